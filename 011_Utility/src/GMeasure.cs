@@ -1,0 +1,7 @@
+namespace Utility
+{
+	/// <summary>
+	/// Summary description for GMeasure.
+	/// </summary>
+	public enum GMeasure { T, kg }
+}

@@ -1,0 +1,7 @@
+namespace Utility
+{
+	/// <summary>
+	/// Summary description for HeSide.
+	/// </summary>
+    public enum HeSide { Hot, Cold   ,  }
+}

@@ -1,0 +1,7 @@
+namespace Utility
+{
+	/// <summary>
+	/// Summary description for QMeasure.
+	/// </summary>
+	public enum QMeasure { Gcal, Mwat, kWat, kkal }
+}

@@ -1,0 +1,7 @@
+namespace Utility
+{
+	/// <summary>
+	/// Summary description for RMeasure.
+	/// </summary>
+	public enum RMeasure { kPa, WaterColumn, bar }
+}

@@ -1,0 +1,7 @@
+namespace Utility
+{
+	/// <summary>
+	/// Summary description for SPMeasure.
+	/// </summary>
+    public enum SPMeasure { ata, bar }
+}

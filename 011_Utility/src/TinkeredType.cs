@@ -1,0 +1,22 @@
+using System.Xml.Serialization;
+
+namespace Utility
+{
+    /// <summary>
+    /// Наборы теплообменников.
+    /// </summary>
+    public enum TinkeredType
+    {
+        /// <summary>
+        /// ELNOVEX.
+        /// </summary>
+        [XmlEnum("Elnovex")]
+        Elnovex,
+
+        /// <summary>
+        /// Dorrevia.
+        /// </summary>
+        [XmlEnum("Dorrevia")]
+        Dorrevia,
+    }
+}
