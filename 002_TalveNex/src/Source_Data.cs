@@ -225,8 +225,8 @@ namespace TalveNex
             for (int i = 0; i < 10; i++)
             {
                 double middle = (tin + tout) / 2;
-                cp = pf.Cp(middle);
-                dif_cp = pf.Dif_Cp(middle);
+                cp = pf.Cp(middle, 0);
+                dif_cp = pf.Dif_Cp(middle, 0);
 
                 funk = cp * G * (tout - tin) - Q;
 
@@ -252,14 +252,14 @@ namespace TalveNex
         public void RestoreBalance()
         {
             // Расчет тепл. мощности
-            Q1 = pfHot.Cp((T1 + T2) / 2) * G1 * (T1 - T2);
-            Q2 = pfHot.Cp((T2 + T3) / 2) * G1 * (T2 - T3);
+            Q1 = pfHot.Cp((T1 + T2) / 2, 0) * G1 * (T1 - T2);
+            Q2 = pfHot.Cp((T2 + T3) / 2, 0) * G1 * (T2 - T3);
 
             // A missing cold flow is found from its two given temperatures. If T7 equals T6 the
             // division gives infinity or NaN.
             if (G3 == 0)
             {
-                G3 = Q1 / (pfCold1.Cp((T7 + T6) / 2) * (T7 - T6));
+                G3 = Q1 / (pfCold1.Cp((T7 + T6) / 2, 0) * (T7 - T6));
             }
             else
             {
@@ -270,7 +270,7 @@ namespace TalveNex
 
             if (G2 == 0)
             {
-                G2 = Q2 / (pfCold2.Cp((T5 + T4) / 2) * (T5 - T4));
+                G2 = Q2 / (pfCold2.Cp((T5 + T4) / 2, 0) * (T5 - T4));
             }
             else
             {

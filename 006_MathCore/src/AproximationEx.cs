@@ -7,7 +7,7 @@ namespace MathCore
     /// <summary>
     /// Класс приближения данных для интерполяии и экстраполяции кривых
     /// </summary>
-    public class AproximationEx
+    public static class AproximationEx
     {
         #region Лагранж
         /// <summary>
@@ -56,7 +56,7 @@ namespace MathCore
         /// <param name="Y">Ординаты точек</param>
         /// <returns>Линейное приближение для заданного набора точек : Массив из двух элементов
         /// Первый элемент - ax, второй - b в уравнении y = a * x + b</returns>
-        public static double[] LinearTrend(double[] X, double[] Y)
+        public static double[] LinearTrend(this double[] X, double[] Y)
         {
             // Returns null for mismatched or empty input. The three-argument overload then
             // dereferences it and throws.
@@ -286,7 +286,7 @@ namespace MathCore
         /// <param name="X0">Абсцисса, в которой необходимо выполнить аппроксимацию</param>
         /// <param name="UseCubicApprox">Использовать кубическую аппроксимацию?</param>
         /// <returns>Значение ординаты в указанной точке, полученные с помощью одного из типов аппроксимации* </returns>
-        public static double Lines(double[] X, double[] Y, double X0, bool UseCubicApprox)
+        public static double Lines(double[] X, double[] Y, double X0, bool UseCubicApprox = false)
         {
             // A null or empty X throws. A single point returns its Y.
             int n = X.Length;

@@ -39,16 +39,19 @@ namespace PhisicsDependency
     /// </summary>
     public class Lines : AbstractCurve
     {
-        public Lines(double[] X, double[] Y)
+        bool m_useCubicApprox;
+
+        public Lines(double[] X, double[] Y, bool UseCubicApprox = false)
             : base(X, Y)
         {
+            m_useCubicApprox = UseCubicApprox;
         }
 
 
         public override double Value(double t)
         {
             // Piecewise-linear interpolation between the tabulated points.
-            return MathCore.AproximationEx.Lines(m_X, m_Y, t);
+            return MathCore.AproximationEx.Lines(m_X, m_Y, t, m_useCubicApprox);
         }
     }
 

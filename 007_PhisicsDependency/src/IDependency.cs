@@ -75,7 +75,7 @@ namespace PhisicsDependency
             m_A = null;
         }
 
-        public PolynomialDependency(double[] A)
+        public PolynomialDependency(params double[] A)
         {
             // The array is stored by reference; later changes to it by the caller change the
             // polynomial.

@@ -57,21 +57,21 @@ namespace PhisicsDependency
 
             // With no approximation X holds polynomial coefficients, passed reversed to
             // PolynomialDependency; Y is unused.
-            if (this.Aproximation == Aproximation.Нет)
+            if (this.Aproximation == Aproximation.PolynomialCoeff)
             {
                 dependency = new PolynomialDependency(this.X.Reverse().ToArray());
             }
-            else if (this.Aproximation == Aproximation.Лагранжа)
+            else if (this.Aproximation == Aproximation.PolynomialPoint)
             {
                 dependency = new Lagrang(this.X, this.Y);
             }
-            else if (this.Aproximation == Aproximation.МНК)
+            else if (this.Aproximation == Aproximation.LinearTrend)
             {               
                 // Least-squares fit of Y against X; the resulting coefficients define the
                 // polynomial.
                 dependency = new PolynomialDependency(AproximationEx.LinearTrend(this.X, this.Y));
             }
-            else if (this.Aproximation == Aproximation.Гипербола)
+            else if (this.Aproximation == Aproximation.HyperbolicTrend)
             {
                 double a;
                 double b;
@@ -80,7 +80,7 @@ namespace PhisicsDependency
                 AproximationEx.ExpApproximate(this.X, this.Y, k, out a, out b);
                 dependency = new ExpHyperbolic() { A = a, B = b, C = k };
             }
-            else if (this.Aproximation == Aproximation.Ломанная)
+            else if (this.Aproximation == Aproximation.Lines)
             {
                 // Broken-line approximation uses the two-argument Lines constructor, unlike the
                 // three-argument form used for coolant curves.

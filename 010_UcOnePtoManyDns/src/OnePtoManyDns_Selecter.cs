@@ -39,7 +39,7 @@ namespace UcOnePtoManyDns
         #endregion
 
         #region Constructor
-        private LanguageSwitcher.LangSwitcher m_languageSwitcher = new LanguageSwitcher.LangSwitcher(LanguageSwitcher.LangSwitcher.Languages.ru); // Для смены языка
+        private LanguageSwitcher.LangSwitcher m_languageSwitcher = new LanguageSwitcher.LangSwitcher(0); // Для смены языка
         /// <summary>
         /// With this constructor the solver property must be assigned before Load, because Load
         /// fills the combo from it.
@@ -77,7 +77,7 @@ namespace UcOnePtoManyDns
             else
             {
                 Utility.MonoblockList monoblockList = new Utility.MonoblockList();
-                cmbPhe.Items.AddRange(((Utility.PTO_Name)monoblockList).collection);
+                cmbPhe.Items.AddRange(((Utility.PTO_Name)monoblockList).GetList().ToArray());
             }
             ptoIndex = 0;
             curDns = 0;

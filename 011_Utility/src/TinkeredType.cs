@@ -18,5 +18,11 @@ namespace Utility
         /// </summary>
         [XmlEnum("Dorrevia")]
         Dorrevia,
+
+        /// <summary>
+        /// Не набор.
+        /// </summary>
+        [XmlEnum("NotTinkered")]
+        NotTinkered,
     }
 }
