@@ -169,7 +169,7 @@ namespace GalsaVan
 	/// </summary>
 	public class SolvotroGvsSolution
 	{
-		public SolvotroGvsSolution(PrimarySolution step1, PrimarySolution step2, double pr, EGvsType gvsType)
+		public SolvotroGvsSolution(PrimarySolution step1, PrimarySolution step2, double pr, Utility.GVS_Solution gvsType)
 		{
 			firstStepSolution = step1;
 			secondStepSolution = step2;
@@ -180,7 +180,7 @@ namespace GalsaVan
 		public double price { get; set;}
 		public PrimarySolution firstStepSolution { get; private set;}
 		public PrimarySolution secondStepSolution { get; private set;}
-		public EGvsType solutionType { get; set;}
+		public Utility.GVS_Solution solutionType { get; set;}
 
 		/// <summary>
 		/// Always reports Standart_GVS2, whatever solutionType holds.
@@ -196,4 +196,27 @@ namespace GalsaVan
         }
 	}
 	#endregion
+
+	/// <summary>
+	/// Kind of a calculation. OL.CalcType holds either the name or the number of a member, so the
+	/// order of the members is part of that contract.
+	/// </summary>
+	public enum CalculationType
+	{
+		Standart_Liquid_Liquid,
+		Validate_Liquid_Liquid,
+		Validate_Liquid_Liquid_plus,
+		Standart_Steam_Liquid,
+		Validate_Steam_Liquid,
+		Standart_GVS2,
+		Validate_GVS2
+	}
+
+	/// <summary>
+	/// Each member names the PrimarySolution property that MySolutionComparer sorts by.
+	/// </summary>
+	public enum enSolutionSortType
+	{
+		price
+	}
 }

@@ -31,7 +31,7 @@ namespace GalsaVan {
 			// GetIndexByGuid gives the index into this new manager's media list, and that index is
 			// used on the same manager on the next line.
 			int EnvInd = mgr.GetIndexByGuid(Env);
-			double _ro = mgr[EnvInd].Ro(T, (heSide == HeSide.heHotSide) ? 0 : 1);
+			double _ro = mgr[EnvInd].Ro(T, (heSide == HeSide.Hot) ? 0 : 1);
 			return Gv * _ro / 1000 / 3.6;
 		}
 
@@ -2970,7 +2970,7 @@ namespace GalsaVan {
 		}
 
 		public static ArrayList CheckFor2(DataRow drIn, string connectionString) {
-			return CheckFor2Core(drIn, USER_ROL.urUser, connectionString);
+			return CheckFor2Core(drIn, USER_ROL.SimpleUser, connectionString);
 		}
 
 		//2014.07.05
@@ -3221,7 +3221,7 @@ namespace GalsaVan {
 				double GcoValue;
 				Guid convertfrom = (Guid)dr["GMeasureId"];
 				if (convertfrom == new Guid("5B7B08A0-1B05-4E1F-9326-2C6A25F215C4")) {
-					GcoValue = GetGV((double)dr["Gco"], water, 32, HeSide.heHotSide);
+					GcoValue = GetGV((double)dr["Gco"], water, 32, HeSide.Hot);
 				}
 				else {
 					GcoValue = gMeasureMan.ConvertToSI((double)dr["Gco"], convertfrom);
@@ -3579,7 +3579,7 @@ namespace GalsaVan {
 			if (bG11_valid) {
 				Guid convertfrom = (Guid)dr["GMeasureId"];
 				if (convertfrom == new Guid("5B7B08A0-1B05-4E1F-9326-2C6A25F215C4")) {
-					GviewValue = GetGV((double)dr["G11"], water, 32, HeSide.heHotSide);
+					GviewValue = GetGV((double)dr["G11"], water, 32, HeSide.Hot);
 				}
 				else {
 					GviewValue = gMeasureMan.ConvertToSI((double)dr["G11"], convertfrom);

@@ -1,14 +1,7 @@
 namespace GalsaVan
 {
-    public class Solver : TalveNex.Solver_Base
+    public partial class Solver : TalveNex.Solver_Base
     {
-        /// <summary>
-        /// Maps each plate-material and gasket key to a catalogue record identifier, stored as a
-        /// GUID string. Each Create_HH_ method fills it with Add, so it must be non-null before any
-        /// of them runs.
-        /// </summary>
-        private TalveNex.SerializableDictionary<TalveNex.PlateMaterialAndGasketKeys, string> m_dictionaryPlateMaterial;
-
         /// <summary>
         /// Fills the table for the HH_62 model. Dictionary.Add throws ArgumentException on a key
         /// that is already present. Running this twice, or after another Create_HH_ method without

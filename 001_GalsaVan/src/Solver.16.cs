@@ -149,9 +149,8 @@ namespace GalsaVan
         
         /// <summary>
         /// Fills the table for HH_152, which holds only fifteen keys. AISi316L, Ni270Y, CuNi10,
-        /// Ni201, FPM, EPDM, EPDM_Gliss and most of the solder keys have no entry, so callers have
-        /// to deal with a key not being found, for example by using TryGetValue instead of the
-        /// indexer.
+        /// Ni201, FPM, EPDM, EPDM_Gliss and most of the solder keys have no entry; GetValue gives
+        /// null for them.
         /// </summary>
         private void Create_HH_152()
         {

@@ -1,10 +1,7 @@
 using System;
 using TalveNex;
 using Utility;
-using Math_Physics_Dependency;
 using MathCore;
-using Math_Physics;
-using MathCore.Utility;
 
 
 namespace GalsaVan
@@ -161,9 +158,9 @@ namespace GalsaVan
             // The two records differ only in the third coefficient: 0.0023 with the old
             // parameters, 0.0025 otherwise.
             if (m_bOldParam)
-                hh.AddHotRecord(Channel.ChannelHot, 0.719, 0.43, 0.0023, 0.1135, 0.363, 0.192, 6.805, -0.060);
+                hh.AddHotRecord(Channel.TL, 0.719, 0.43, 0.0023, 0.1135, 0.363, 0.192, 6.805, -0.060);
             else
-                hh.AddHotRecord(Channel.ChannelHot, 0.719, 0.43, 0.0025, 0.1135, 0.363, 0.192, 6.805, -0.060);
+                hh.AddHotRecord(Channel.TL, 0.719, 0.43, 0.0025, 0.1135, 0.363, 0.192, 6.805, -0.060);
             #endregion
 
             #region Инвариантные значения
@@ -474,7 +471,7 @@ namespace GalsaVan
 
             // Unlike HH_04, there is no old-parameter branch: the third coefficient is always
             // 0.0023.
-            hh.AddHotRecord(Channel.ChannelHot, b, 0.43, 0.0023, 0.1135, 0.621, d, c, s);
+            hh.AddHotRecord(Channel.TL, b, 0.43, 0.0023, 0.1135, 0.621, d, c, s);
 
             #endregion
 

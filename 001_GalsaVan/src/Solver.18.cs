@@ -36,12 +36,12 @@ namespace GalsaVan
             exchanger.components = allComponents;
             
             
-            // One record per channel: Hot, Warm, Cold. Only the first and the last three
+            // One record per channel: TL, TM, TK. Only the first and the last three
             // coefficients differ between channels, while 0.43, 0.0023, 0.226 and 0.693 are
             // shared.
-            exchanger.AddHotRecord(Channel.Hot, 0.6338, 0.43, 0.0023, 0.226, 0.693, 0.4044, 5.906, -0.1124);
-            exchanger.AddHotRecord(Channel.Warm, 0.845, 0.43, 0.0023, 0.226, 0.693, 0.0437, 1.0563, -0.0633);
-            exchanger.AddHotRecord(Channel.Cold, 0.7068, 0.43, 0.0023, 0.226, 0.693, 0.0975, 0.5097, -0.033);
+            exchanger.AddHotRecord(Channel.TL, 0.6338, 0.43, 0.0023, 0.226, 0.693, 0.4044, 5.906, -0.1124);
+            exchanger.AddHotRecord(Channel.TM, 0.845, 0.43, 0.0023, 0.226, 0.693, 0.0437, 1.0563, -0.0633);
+            exchanger.AddHotRecord(Channel.TK, 0.7068, 0.43, 0.0023, 0.226, 0.693, 0.0975, 0.5097, -0.033);
 
             exchanger.SetInvariantValues(this.m_standartNames.HH_19, 0.065, 0.22);
             // Both first-side nominal sizes equal the 0.065 passed to SetInvariantValues and the
@@ -362,15 +362,15 @@ namespace GalsaVan
             // 0.0026). All other values per channel are identical.
             if (m_bOldParam)
             {
-                exchanger.AddHotRecord(Channel.Hot, 0.675, 0.43, 0.00245, 0.3455, 0.706, 0.28, 11, -0.136);
-                exchanger.AddHotRecord(Channel.Warm, 0.706, 0.43, 0.00245, 0.3455, 0.706, 0.145, 4.182, -0.147);
-                exchanger.AddHotRecord(Channel.Cold, 0.714, 0.43, 0.00245, 0.3455, 0.706, 0.084, 5.028, -0.248);
+                exchanger.AddHotRecord(Channel.TL, 0.675, 0.43, 0.00245, 0.3455, 0.706, 0.28, 11, -0.136);
+                exchanger.AddHotRecord(Channel.TM, 0.706, 0.43, 0.00245, 0.3455, 0.706, 0.145, 4.182, -0.147);
+                exchanger.AddHotRecord(Channel.TK, 0.714, 0.43, 0.00245, 0.3455, 0.706, 0.084, 5.028, -0.248);
             }
             else
             {
-                exchanger.AddHotRecord(Channel.Hot, 0.675, 0.43, 0.0026, 0.3455, 0.706, 0.28, 11, -0.136);
-                exchanger.AddHotRecord(Channel.Warm, 0.706, 0.43, 0.0026, 0.3455, 0.706, 0.145, 4.182, -0.147);
-                exchanger.AddHotRecord(Channel.Cold, 0.714, 0.43, 0.0026, 0.3455, 0.706, 0.084, 5.028, -0.248);
+                exchanger.AddHotRecord(Channel.TL, 0.675, 0.43, 0.0026, 0.3455, 0.706, 0.28, 11, -0.136);
+                exchanger.AddHotRecord(Channel.TM, 0.706, 0.43, 0.0026, 0.3455, 0.706, 0.145, 4.182, -0.147);
+                exchanger.AddHotRecord(Channel.TK, 0.714, 0.43, 0.0026, 0.3455, 0.706, 0.084, 5.028, -0.248);
             }
 
 

@@ -3,8 +3,6 @@ using System;
 using TalveNex;
 
 using Utility;
-using Utility.Logger.Parametr;
-using Utility.Math_Class;
 
 
 namespace GalsaVan
@@ -44,15 +42,15 @@ namespace GalsaVan
             {
                 // The old and new parameter sets differ only in the third value, 0.00385 versus
                 // 0.004. The other seven numbers per channel are the same.
-                obj_HE.AddHotRecord(Channel.Middle, 0.719, 0.43, 0.00385, 0.336, 0.685, 0.2, 12.61, -0.141);
-                obj_HE.AddHotRecord(Channel.MiddleLow, 0.709, 0.43, 0.00385, 0.336, 0.685, 0.18, 5.566, -0.097);
-                obj_HE.AddHotRecord(Channel.Low, 0.718, 0.43, 0.00385, 0.336, 0.685, 0.095, 8.928, -0.275);
+                obj_HE.AddHotRecord(Channel.TL, 0.719, 0.43, 0.00385, 0.336, 0.685, 0.2, 12.61, -0.141);
+                obj_HE.AddHotRecord(Channel.TM, 0.709, 0.43, 0.00385, 0.336, 0.685, 0.18, 5.566, -0.097);
+                obj_HE.AddHotRecord(Channel.TK, 0.718, 0.43, 0.00385, 0.336, 0.685, 0.095, 8.928, -0.275);
             }
             else
             {
-                obj_HE.AddHotRecord(Channel.Middle, 0.719, 0.43, 0.004, 0.336, 0.685, 0.2, 12.61, -0.141);
-                obj_HE.AddHotRecord(Channel.MiddleLow, 0.709, 0.43, 0.004, 0.336, 0.685, 0.18, 5.566, -0.097);
-                obj_HE.AddHotRecord(Channel.Low, 0.718, 0.43, 0.004, 0.336, 0.685, 0.095, 8.928, -0.275);
+                obj_HE.AddHotRecord(Channel.TL, 0.719, 0.43, 0.004, 0.336, 0.685, 0.2, 12.61, -0.141);
+                obj_HE.AddHotRecord(Channel.TM, 0.709, 0.43, 0.004, 0.336, 0.685, 0.18, 5.566, -0.097);
+                obj_HE.AddHotRecord(Channel.TK, 0.718, 0.43, 0.004, 0.336, 0.685, 0.095, 8.928, -0.275);
             }
             // The two numbers match the default nozzle size 0.1 used for DyHot1/DyCold1 and the
             // first entry of Dns.
@@ -377,15 +375,15 @@ namespace GalsaVan
             {
                 // As in HH_22, only the third value changes between the parameter sets: 0.00245
                 // versus 0.0026.
-                obj_HE.AddHotRecord(Channel.Middle, 0.722, 0.43, 0.00245, 0.457, 0.917, 0.19, 9.286, -0.155);
-                obj_HE.AddHotRecord(Channel.MiddleLow, 0.719, 0.43, 0.00245, 0.457, 0.917, 0.125, 6, -0.184);
-                obj_HE.AddHotRecord(Channel.Low, 0.712, 0.43, 0.00245, 0.457, 0.917, 0.069, 2.387, -0.203);
+                obj_HE.AddHotRecord(Channel.TL, 0.722, 0.43, 0.00245, 0.457, 0.917, 0.19, 9.286, -0.155);
+                obj_HE.AddHotRecord(Channel.TM, 0.719, 0.43, 0.00245, 0.457, 0.917, 0.125, 6, -0.184);
+                obj_HE.AddHotRecord(Channel.TK, 0.712, 0.43, 0.00245, 0.457, 0.917, 0.069, 2.387, -0.203);
             }
             else
             {
-                obj_HE.AddHotRecord(Channel.Middle, 0.722, 0.43, 0.0026, 0.457, 0.917, 0.19, 9.286, -0.155);
-                obj_HE.AddHotRecord(Channel.MiddleLow, 0.719, 0.43, 0.0026, 0.457, 0.917, 0.125, 6, -0.184);
-                obj_HE.AddHotRecord(Channel.Low, 0.712, 0.43, 0.0026, 0.457, 0.917, 0.069, 2.387, -0.203);
+                obj_HE.AddHotRecord(Channel.TL, 0.722, 0.43, 0.0026, 0.457, 0.917, 0.19, 9.286, -0.155);
+                obj_HE.AddHotRecord(Channel.TM, 0.719, 0.43, 0.0026, 0.457, 0.917, 0.125, 6, -0.184);
+                obj_HE.AddHotRecord(Channel.TK, 0.712, 0.43, 0.0026, 0.457, 0.917, 0.069, 2.387, -0.203);
             }
             // 0.15 matches DyHot1/DyCold1 and the first Dns entry.
             obj_HE.SetInvariantValues(m_standartNames.HH_41, 0.15, 0.45);            

@@ -42,7 +42,7 @@ namespace GalsaVan
             };
             // Добавляем параметры для горячей воды
             hot.AddHotRecord(
-                        Channel.Lower, // На самом деле подсчет ведется по наилучшей стороне.
+                        Channel.TL, // На самом деле подсчет ведется по наилучшей стороне.
                         0.663,            // rho
                         0.33,             // mu
                         0.002,            // step
@@ -54,7 +54,7 @@ namespace GalsaVan
 
             // параметры для холодной воды
             hot.AddHotRecord(
-                        Channel.Upper,
+                        Channel.TM,
                         0.663,
                         0.33,
                         0.002,
@@ -66,7 +66,7 @@ namespace GalsaVan
 
             // Параметры для холодной воды
             hot.AddHotRecord(
-                        Channel.Middle,
+                        Channel.TK,
                         0.663,
                         0.33,
                         0.002,
@@ -130,7 +130,7 @@ namespace GalsaVan
             {
                 // The first block starts at index 0, so GuidString[i] reads the part ids written
                 // just above for each plate size i.
-                tp.SetPrice(i, Channel.Middle,
+                tp.SetPrice(i, Channel.TK,
                     Convert.ToSingle(GetPriceFromXML(tp.GuidString[i])));
 
                 // Delivery is written per plate index only, with no channel, so each later side's
@@ -187,7 +187,7 @@ namespace GalsaVan
                 // The second block starts right after the first, so GuidString[i + tp.Count] reads
                 // it only if exactly tp.Count ids were written in the first block and in this
                 // order.
-                tp.SetPrice(i, Channel.Lower,
+                tp.SetPrice(i, Channel.TL,
                     Convert.ToSingle(GetPriceFromXML(tp.GuidString[i + tp.Count])));
 
                 // This overwrites the delivery times from the first side, so the last side
@@ -243,7 +243,7 @@ namespace GalsaVan
             {
                 // The third block starts at 2 * tp.Count; for example, with a count of 36, index 0
                 // of this side reads GuidString[72].
-                tp.SetPrice(i, Channel.Upper,
+                tp.SetPrice(i, Channel.TM,
                     Convert.ToSingle(GetPriceFromXML(tp.GuidString[i + 2 * tp.Count])));
 
                 // This is the last delivery pass, so the third block's values are the ones that
@@ -424,7 +424,7 @@ namespace GalsaVan
 
             // Добавляем параметры для горячей воды
             hot.AddHotRecord(
-                        Channel.Lower, // На самом деле подсчет ведется по наилучшей стороне.
+                        Channel.TL, // На самом деле подсчет ведется по наилучшей стороне.
                         rho,            // rho
                         mu,             // mu
                         step,           // step
@@ -440,7 +440,7 @@ namespace GalsaVan
 
             // Параметры для холодной воды
             hot.AddHotRecord(
-                        Channel.Middle,
+                        Channel.TK,
                         rho,
                         mu,
                         step,
@@ -503,9 +503,9 @@ namespace GalsaVan
             // Прописываем цены для тарелок
             for (i = 0; i < tp.Count; i++)
             {
-                // For Dorrevia models the first block prices the Lower channel and the second
-                // prices Middle; no Upper prices are set.
-                tp.SetPrice(i, Channel.Lower,
+                // For Dorrevia models the first block prices the TL channel and the second
+                // prices TK; no TM prices are set.
+                tp.SetPrice(i, Channel.TL,
                     Convert.ToSingle(GetPriceFromXML(tp.GuidString[i])));
 
                 tp.SetDelivery(i, GetDeliveryFromXML(tp.GuidString[i]));
@@ -527,7 +527,7 @@ namespace GalsaVan
             for (i = 0; i < tp.Count; i++)
             {
                 // The offset tp.Count assumes exactly six ids were written in the first block.
-                tp.SetPrice(i, Channel.Middle,
+                tp.SetPrice(i, Channel.TK,
                     Convert.ToSingle(GetPriceFromXML(tp.GuidString[i + tp.Count])));
 
                 // This overwrites the delivery from the first block, because delivery is stored
@@ -581,7 +581,7 @@ namespace GalsaVan
 
             // This is set after Weight on the same TP object that was attached before the GUIDs
             // were filled in.
-            hot.TP.tinkeredType = TinkeredType.IntermatingOnOne;
+            hot.TP.tinkeredType = TinkeredType.Dorrevia;
 
             // Worked value: he = 0.3105 * 0.06764 * 0.002, about 4.2e-5, used for both hot and
             // cold channel volumes.
@@ -629,7 +629,7 @@ namespace GalsaVan
 
             // Добавляем параметры для горячей воды
             hot.AddHotRecord(
-                        Channel.Lower, // На самом деле подсчет ведется по наилучшей стороне.
+                        Channel.TL, // На самом деле подсчет ведется по наилучшей стороне.
                         rho,            // rho
                         mu,             // mu
                         step,           // step
@@ -644,7 +644,7 @@ namespace GalsaVan
 
             // Параметры для холодной воды
             hot.AddHotRecord(
-                        Channel.Middle,
+                        Channel.TK,
                         rho,
                         mu,
                         step,
@@ -701,7 +701,7 @@ namespace GalsaVan
             // Прописываем цены для тарелок
              for (i = 0; i < tp.Count; i++)
             {
-                tp.SetPrice(i, Channel.Lower,
+                tp.SetPrice(i, Channel.TL,
                     Convert.ToSingle(GetPriceFromXML(tp.GuidString[i])));
 
                 tp.SetDelivery(i, GetDeliveryFromXML(tp.GuidString[i]));
@@ -726,7 +726,7 @@ namespace GalsaVan
             // Прописываем цены для тарелок
             for (i = 0; i < tp.Count; i++)
             {
-                tp.SetPrice(i, Channel.Middle,
+                tp.SetPrice(i, Channel.TK,
                     Convert.ToSingle(GetPriceFromXML(tp.GuidString[i + tp.Count])));
 
                 tp.SetDelivery(i, GetDeliveryFromXML(tp.GuidString[i + tp.Count]));
@@ -792,7 +792,7 @@ namespace GalsaVan
 
             hot.TP.Weight = weights;
 
-            hot.TP.tinkeredType = TinkeredType.IntermatingOnOne;
+            hot.TP.tinkeredType = TinkeredType.Dorrevia;
 
             // Worked value: he = 0.3 * 0.1 * 0.002 = 6e-5.
             hot.ChannelVolumeHot = hot.ChannelVolumeCold = he;
@@ -836,7 +836,7 @@ namespace GalsaVan
 
             // Добавляем параметры для горячей воды
             hot.AddHotRecord(
-                        Channel.Lower, // На самом деле подсчет ведется по наилучшей стороне.
+                        Channel.TL, // На самом деле подсчет ведется по наилучшей стороне.
                         rho,            // rho
                         mu,             // mu
                         step,           // step
@@ -852,7 +852,7 @@ namespace GalsaVan
 
             // Параметры для холодной воды
             hot.AddHotRecord(
-                        Channel.Middle,
+                        Channel.TK,
                         rho,
                         mu,
                         step,
@@ -885,8 +885,8 @@ namespace GalsaVan
             // Прописываем цены для тарелок
             for (i = 0; i < tp.Count; i++)
             {
-                // The first block prices the Lower channel, and the second below prices Middle.
-                tp.SetPrice(i, Channel.Lower,
+                // The first block prices the TL channel, and the second below prices TK.
+                tp.SetPrice(i, Channel.TL,
                     Convert.ToSingle(GetPriceFromXML(tp.GuidString[i])));
 
                 tp.SetDelivery(i, GetDeliveryFromXML(tp.GuidString[i]));
@@ -914,7 +914,7 @@ namespace GalsaVan
             {
                 // The offset tp.Count means this block must follow exactly ten ids from the first
                 // block.
-                tp.SetPrice(i, Channel.Middle,
+                tp.SetPrice(i, Channel.TK,
                     Convert.ToSingle(GetPriceFromXML(tp.GuidString[i + tp.Count])));
 
                 tp.SetDelivery(i, GetDeliveryFromXML(tp.GuidString[i + tp.Count]));
@@ -1002,7 +1002,7 @@ namespace GalsaVan
 
             hot.TP.Weight = weights;
 
-            hot.TP.tinkeredType = TinkeredType.IntermatingOnOne;
+            hot.TP.tinkeredType = TinkeredType.Dorrevia;
 
             hot.ChannelVolumeHot = hot.ChannelVolumeCold = he;
 

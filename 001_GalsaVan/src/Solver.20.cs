@@ -48,15 +48,15 @@ namespace GalsaVan
 			// 0.0038. All other channel values are identical in both branches.
 			if (m_bOldParam == true)
             {
-				he.AddHotRecord(Un_1.Channel.Two, 0.752, 0.43, 0.00375, 0.452, 0.924, 0.13, 9.759, -0.111);
-				he.AddHotRecord(Un_1.Channel.Three, 0.685, 0.43, 0.00375, 0.452, 0.924, 0.138, 3.462, -0.109);
-				he.AddHotRecord(Un_1.Channel.Four, 0.688, 0.43, 0.00375, 0.452, 0.924, 0.088, 1.547, -0.151);
+				he.AddHotRecord(Un_1.Channel.TL, 0.752, 0.43, 0.00375, 0.452, 0.924, 0.13, 9.759, -0.111);
+				he.AddHotRecord(Un_1.Channel.TM, 0.685, 0.43, 0.00375, 0.452, 0.924, 0.138, 3.462, -0.109);
+				he.AddHotRecord(Un_1.Channel.TK, 0.688, 0.43, 0.00375, 0.452, 0.924, 0.088, 1.547, -0.151);
 			}
 			else
             {
-				he.AddHotRecord(Un_1.Channel.Two, 0.752, 0.43, 0.0038, 0.452, 0.924, 0.13, 9.759, -0.111);
-				he.AddHotRecord(Un_1.Channel.Three, 0.685, 0.43, 0.0038, 0.452, 0.924, 0.138, 3.462, -0.109);
-				he.AddHotRecord(Un_1.Channel.Four, 0.688, 0.43, 0.0038, 0.452, 0.924, 0.088, 1.547, -0.151);
+				he.AddHotRecord(Un_1.Channel.TL, 0.752, 0.43, 0.0038, 0.452, 0.924, 0.13, 9.759, -0.111);
+				he.AddHotRecord(Un_1.Channel.TM, 0.685, 0.43, 0.0038, 0.452, 0.924, 0.138, 3.462, -0.109);
+				he.AddHotRecord(Un_1.Channel.TK, 0.688, 0.43, 0.0038, 0.452, 0.924, 0.088, 1.547, -0.151);
 			}
 
 
@@ -345,15 +345,15 @@ namespace GalsaVan
 			// against 0.0026.
 			if (m_bOldParam == true)
 			{
-				he.AddHotRecord(Un_1.Channel.Two, 0.752, 0.43, 0.00245, 0.3455, 1.283, 0.16, 13.87, -0.16);
-				he.AddHotRecord(Un_1.Channel.Three, 0.743, 0.43, 0.00245, 0.3455, 1.283, 0.12, 5.52, -0.16);
-				he.AddHotRecord(Un_1.Channel.Four, 0.71, 0.43, 0.00245, 0.3455, 1.283, 0.084, 1.87, -0.203);
+				he.AddHotRecord(Un_1.Channel.TL, 0.752, 0.43, 0.00245, 0.3455, 1.283, 0.16, 13.87, -0.16);
+				he.AddHotRecord(Un_1.Channel.TM, 0.743, 0.43, 0.00245, 0.3455, 1.283, 0.12, 5.52, -0.16);
+				he.AddHotRecord(Un_1.Channel.TK, 0.71, 0.43, 0.00245, 0.3455, 1.283, 0.084, 1.87, -0.203);
 			}
 			else
             {
-				he.AddHotRecord(Un_1.Channel.Two, 0.752, 0.43, 0.0026, 0.3455, 1.283, 0.16, 13.87, -0.16);
-				he.AddHotRecord(Un_1.Channel.Three, 0.743, 0.43, 0.0026, 0.3455, 1.283, 0.12, 5.52, -0.16);
-				he.AddHotRecord(Un_1.Channel.Four, 0.71, 0.43, 0.0026, 0.3455, 1.283, 0.084, 1.87, -0.203);
+				he.AddHotRecord(Un_1.Channel.TL, 0.752, 0.43, 0.0026, 0.3455, 1.283, 0.16, 13.87, -0.16);
+				he.AddHotRecord(Un_1.Channel.TM, 0.743, 0.43, 0.0026, 0.3455, 1.283, 0.12, 5.52, -0.16);
+				he.AddHotRecord(Un_1.Channel.TK, 0.71, 0.43, 0.0026, 0.3455, 1.283, 0.084, 1.87, -0.203);
 			}
 
 			he.SetInvariantValues(m_standartNames.HH_47, 0.1, 0.51);

@@ -38,15 +38,15 @@ namespace GalsaVan
             // Every other thermal and hydraulic coefficient stays the same.
             if (m_bOldParam)
             {
-                hex.AddHotRecord(Channel.AvrHot, 0.688, 0.430, 0.00245, 0.457, 1.316, 0.26, 11.774, -0.151);
-                hex.AddHotRecord(Channel.AvrCold, 0.759, 0.430, 0.00245, 0.457, 1.316, 0.1, 5.02, -0.162);
-                hex.AddHotRecord(Channel.Narrow, 0.734, 0.430, 0.00245, 0.457, 1.316, 0.07, 4.69, -0.280);
+                hex.AddHotRecord(Channel.TL, 0.688, 0.430, 0.00245, 0.457, 1.316, 0.26, 11.774, -0.151);
+                hex.AddHotRecord(Channel.TM, 0.759, 0.430, 0.00245, 0.457, 1.316, 0.1, 5.02, -0.162);
+                hex.AddHotRecord(Channel.TK, 0.734, 0.430, 0.00245, 0.457, 1.316, 0.07, 4.69, -0.280);
             }
             else
             {
-                hex.AddHotRecord(Channel.AvrHot, 0.688, 0.430, 0.0026, 0.457, 1.316, 0.26, 11.774, -0.151);
-                hex.AddHotRecord(Channel.AvrCold, 0.759, 0.430, 0.0026, 0.457, 1.316, 0.1, 5.02, -0.162);
-                hex.AddHotRecord(Channel.Narrow, 0.734, 0.430, 0.0026, 0.457, 1.316, 0.07, 4.69, -0.280);
+                hex.AddHotRecord(Channel.TL, 0.688, 0.430, 0.0026, 0.457, 1.316, 0.26, 11.774, -0.151);
+                hex.AddHotRecord(Channel.TM, 0.759, 0.430, 0.0026, 0.457, 1.316, 0.1, 5.02, -0.162);
+                hex.AddHotRecord(Channel.TK, 0.734, 0.430, 0.0026, 0.457, 1.316, 0.07, 4.69, -0.280);
             }
            
             // 0.150 also appears as DyHot1/DyCold1 and as the first entry of Dns, so a change to
@@ -308,9 +308,9 @@ namespace GalsaVan
             double W = 0.457;
             double S = 0.0038;
 
-            hex.AddHotRecord(Channel.AvrHot, 0.74, 0.43, S, W, H, 0.204, 6.421, -0.05);
-            hex.AddHotRecord(Channel.AvrCold, 0.74, 0.43, S, W, H, 0.133, 0.870, 0.05);
-            hex.AddHotRecord(Channel.Narrow, 0.74, 0.43, S, W, H, 0.080, 0.767, -0.05);
+            hex.AddHotRecord(Channel.TL, 0.74, 0.43, S, W, H, 0.204, 6.421, -0.05);
+            hex.AddHotRecord(Channel.TM, 0.74, 0.43, S, W, H, 0.133, 0.870, 0.05);
+            hex.AddHotRecord(Channel.TK, 0.74, 0.43, S, W, H, 0.080, 0.767, -0.05);
 
             hex.SetInvariantValues(m_standartNames.HH_63, 0.150, 0.68);
             hex.DyHot1 = hex.DyCold1 = 0.150;

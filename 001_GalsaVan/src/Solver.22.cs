@@ -52,21 +52,21 @@ namespace GalsaVan
             // made in both branches or the two modes will drift apart.
             if (m_bOldParam)
             {
-                // Each record takes eight numbers in a fixed order. Hot, cold and free channels
+                // Each record takes eight numbers in a fixed order. TL, TM and TK channels
                 // share the second through fifth values and differ in the rest.
-                hotExchanger.AddHotRecord(Channel.HotChannel,
+                hotExchanger.AddHotRecord(Channel.TL,
                     0.695, 0.43,
                     0.0025, 0.622,
                     0.872, 0.27,
                     4.06, -0.06);
 
-                hotExchanger.AddHotRecord(Channel.ColdChannel,
+                hotExchanger.AddHotRecord(Channel.TM,
                     0.692, 0.43,
                     0.0025, 0.622,
                     0.872, 0.18,
                     4.25, -0.182);
 
-                hotExchanger.AddHotRecord(Channel.Free,
+                hotExchanger.AddHotRecord(Channel.TK,
                     0.72, 0.43,
                     0.0025, 0.622,
                     0.872, 0.095,
@@ -74,19 +74,19 @@ namespace GalsaVan
             }
             else
             {
-                hotExchanger.AddHotRecord(Channel.HotChannel,
+                hotExchanger.AddHotRecord(Channel.TL,
                     0.695, 0.43,
                     0.0026, 0.622,
                     0.872, 0.27,
                     4.06, -0.06);
 
-                hotExchanger.AddHotRecord(Channel.ColdChannel,
+                hotExchanger.AddHotRecord(Channel.TM,
                     0.692, 0.43,
                     0.0026, 0.622,
                     0.872, 0.18,
                     4.25, -0.182);
 
-                hotExchanger.AddHotRecord(Channel.Free,
+                hotExchanger.AddHotRecord(Channel.TK,
                     0.72, 0.43,
                     0.0026, 0.622,
                     0.872, 0.095,
@@ -386,8 +386,8 @@ namespace GalsaVan
             hotExchanger.UseInCRM = false;
             hotExchanger.UseInWebAPI = false;
             #region Характеристики пластин
-            // A single Free record, unlike the three channel records in Add_HH_43.
-            hotExchanger.AddHotRecord(Channel.Free,
+            // A single TK record, unlike the three channel records in Add_HH_43.
+            hotExchanger.AddHotRecord(Channel.TK,
                     l1p1, hc,
                     n, hp1,
                     dec, b,

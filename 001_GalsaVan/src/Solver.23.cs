@@ -38,17 +38,17 @@ namespace GalsaVan
             // The two parameter sets differ only in the fourth argument (.0025 versus .0026). All
             // other coefficients per channel are identical.
             if (m_bOldParam) {
-                // There is one record per channel type. LU, TF and Universal each get their own
+                // There is one record per channel type. TL, TM and TK each get their own
                 // coefficients, while the second, fourth and fifth arguments are the same for all
                 // three.
-                hot.AddHotRecord(Channel.LU, .753, .43, .0025, 0.696, 1.142, 0.16, 8.71, -0.126);
-                hot.AddHotRecord(Channel.TF, .714, .43, .0025, 0.696, 1.142, 0.15, 3.478, -0.126);
-                hot.AddHotRecord(Channel.Universal, .725, .43, .0025, 0.696, 1.142, 0.095, 2.19, -0.187);
+                hot.AddHotRecord(Channel.TL, .753, .43, .0025, 0.696, 1.142, 0.16, 8.71, -0.126);
+                hot.AddHotRecord(Channel.TM, .714, .43, .0025, 0.696, 1.142, 0.15, 3.478, -0.126);
+                hot.AddHotRecord(Channel.TK, .725, .43, .0025, 0.696, 1.142, 0.095, 2.19, -0.187);
             }
             else {
-                hot.AddHotRecord(Channel.LU, .753, .43, .0026, 0.696, 1.142, 0.16, 8.71, -0.126);
-                hot.AddHotRecord(Channel.TF, .714, .43, .0026, 0.696, 1.142, 0.15, 3.478, -0.126);
-                hot.AddHotRecord(Channel.Universal, .725, .43, .0026, 0.696, 1.142, 0.095, 2.19, -0.187);
+                hot.AddHotRecord(Channel.TL, .753, .43, .0026, 0.696, 1.142, 0.16, 8.71, -0.126);
+                hot.AddHotRecord(Channel.TM, .714, .43, .0026, 0.696, 1.142, 0.15, 3.478, -0.126);
+                hot.AddHotRecord(Channel.TK, .725, .43, .0026, 0.696, 1.142, 0.095, 2.19, -0.187);
             }
             hot.SetInvariantValues(m_bigSize.HH_65, .200, 0.68);
             // The chained assignment keeps the hot and cold values equal. Changing one side alone
@@ -328,9 +328,9 @@ namespace GalsaVan
             hot.WebAdress = "http://www.hexvendor.example/products/catalog-rpto/teploobmennik-nn-31";
             hot.components = this.allComponents;
             #region ParamHH_31
-            hot.AddHotRecord(Channel.LU, .73, .43, .0023, 0.226, 1.0395, 0.215, 5.448, -0.1);
-            hot.AddHotRecord(Channel.TF, .7, .43, .0023, 0.226, 1.0395, 0.165, 4.142, -0.2);
-            hot.AddHotRecord(Channel.Universal, .72, .43, .0023, 0.226, 1.0395, 0.088, 0.629, -0.1);
+            hot.AddHotRecord(Channel.TL, .73, .43, .0023, 0.226, 1.0395, 0.215, 5.448, -0.1);
+            hot.AddHotRecord(Channel.TM, .7, .43, .0023, 0.226, 1.0395, 0.165, 4.142, -0.2);
+            hot.AddHotRecord(Channel.TK, .72, .43, .0023, 0.226, 1.0395, 0.088, 0.629, -0.1);
             // The sizes array used here is m_standartNames, whereas HH_65 uses m_bigSize.
             hot.SetInvariantValues(m_standartNames.HH_31, .065, 0.33);
             hot.DyHot1 = hot.DyCold1 = .065;

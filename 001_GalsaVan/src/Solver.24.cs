@@ -11,13 +11,13 @@ namespace GalsaVan
         {
             // Each Add_* method builds one exchanger model, fills its thermal, material, price,
             // weight, delivery and frame data, and appends it to m_list as the last step.
-            HotExchanger hotExchanger = base.CreateHotExchanger();
+            HotExchanger hotExchanger = this.CreateHotExchanger();
             // A fresh dictionary per model, so plate material entries from a previously added
             // model are not carried over; Create_HH_64 runs after this so its entries go into the
             // new instance.
             this.m_dictionaryPlateMaterial = new SerializableDictionary<PlateMaterialAndGasketKeys, string>();
             Create_HH_64();
-            HotFeatures features = base.CreateHotFeatures();
+            HotFeatures features = this.CreateHotFeatures();
             // The same dictionary instance is handed to the exchanger, not a copy, so later
             // changes to m_dictionaryPlateMaterial would be seen through PlateMaterialDictionary.
             hotExchanger.PlateMaterialDictionary = this.m_dictionaryPlateMaterial;
@@ -28,11 +28,11 @@ namespace GalsaVan
             hotExchanger.UseInWebAPI = false;
             hotExchanger.WebAdress = @"http://www.vendor.example/products/catalog-rpto/teploobmennik-nn-64";
             hotExchanger.components = this.allComponents;
-            // Three channel records (Min, Mid, Max) share the first five coefficients and differ
+            // Three channel records (TL, TM, TK) share the first five coefficients and differ
             // only in the last three.
-            hotExchanger.AddHotRecord(Channel.Min, 0.74, 0.43, 0.0026, 0.345, 1.665, 0.235, 6.4, -0.05);
-            hotExchanger.AddHotRecord(Channel.Mid, 0.74, 0.43, 0.0026, 0.345, 1.665, 0.152, 2.106, -0.05);
-            hotExchanger.AddHotRecord(Channel.Max, 0.74, 0.43, 0.0026, 0.345, 1.665, 0.094, 3.034, -0.15);
+            hotExchanger.AddHotRecord(Channel.TL, 0.74, 0.43, 0.0026, 0.345, 1.665, 0.235, 6.4, -0.05);
+            hotExchanger.AddHotRecord(Channel.TM, 0.74, 0.43, 0.0026, 0.345, 1.665, 0.152, 2.106, -0.05);
+            hotExchanger.AddHotRecord(Channel.TK, 0.74, 0.43, 0.0026, 0.345, 1.665, 0.094, 3.034, -0.15);
             hotExchanger.SetInvariantValues(this.m_standartNames.HH_64, 0.1, 0.69);
             hotExchanger.DyHot1 = (hotExchanger.DyCold1 = 0.1);
             hotExchanger.KM = 1.0;
@@ -84,10 +84,10 @@ namespace GalsaVan
             }
             // Each material gets three delta values; -1.0 appears where a slot is not offered, and
             // SMO_254 is -1.0 in all three.
-            hotExchanger.AddKeyValue(KitConstant.AISI_316, base.GetDeltaArray(4.0, 5.0, -1.0));
-            hotExchanger.AddKeyValue(KitConstant.SMO_254, base.GetDeltaArray(-1.0, -1.0, -1.0));
-            hotExchanger.AddKeyValue(KitConstant.Titan, base.GetDeltaArray(5.0, 6.0, -1.0));
-            hotExchanger.AddKeyValue(KitConstant.AISI_304, base.GetDeltaArray(4.0, 5.0, -1.0));
+            hotExchanger.AddKeyValue(KitConstant.AISI_316, this.GetDeltaArray(4.0, 5.0, -1.0));
+            hotExchanger.AddKeyValue(KitConstant.SMO_254, this.GetDeltaArray(-1.0, -1.0, -1.0));
+            hotExchanger.AddKeyValue(KitConstant.Titan, this.GetDeltaArray(5.0, 6.0, -1.0));
+            hotExchanger.AddKeyValue(KitConstant.AISI_304, this.GetDeltaArray(4.0, 5.0, -1.0));
             Furniture furniture = new Furniture();
             if (this.m_bWeightXML)
             {
@@ -241,7 +241,7 @@ namespace GalsaVan
 			};
             // The double list has one value per assembly unit, in the same order as the frame
             // ranges.
-            base.SetComplect10(hotExchanger, complect, assemblyUnits, 169.38000000000002, new double[]
+            this.SetComplect10(hotExchanger, complect, assemblyUnits, 169.38000000000002, new double[]
 			{
 				12.790000000000001,
 				15.59,
@@ -285,7 +285,7 @@ namespace GalsaVan
 				"0e5cb67d-0039-44e9-bba6-46f9fc8af882",
 				"fe8016b6-dd0f-4f47-8a50-94ea45161388"
 			};
-            base.SetComplect16(hotExchanger, complect, assemblyUnits, 199.55, new double[]
+            this.SetComplect16(hotExchanger, complect, assemblyUnits, 199.55, new double[]
 			{
 				15.59,
 				20.79,
@@ -328,7 +328,7 @@ namespace GalsaVan
 				"0e5cb67d-0039-44e9-bba6-46f9fc8af882",
 				"fe8016b6-dd0f-4f47-8a50-94ea45161388"
 			};
-            base.SetComplect25(hotExchanger, complect, assemblyUnits, 199.55, new double[]
+            this.SetComplect25(hotExchanger, complect, assemblyUnits, 199.55, new double[]
 			{
 				15.59,
 				20.79,
@@ -362,7 +362,7 @@ namespace GalsaVan
 
         private void Add_HH_16()
         {
-            HotExchanger hotExchanger = base.CreateHotExchanger();
+            HotExchanger hotExchanger = this.CreateHotExchanger();
             this.m_dictionaryPlateMaterial = new SerializableDictionary<PlateMaterialAndGasketKeys, string>();
             Create_HH_16();
             Furniture furniture = new Furniture();
@@ -395,13 +395,13 @@ namespace GalsaVan
             double surfDegree = -0.23;
             // min, max, aSurf and surfDegree are overwritten between the two AddHotRecord calls,
             // so each call must stay after the values meant for it.
-            hotExchanger.AddHotRecord(Channel.Min, max, 0.43, num3, dx, num, min, aSurf, surfDegree);
-            // This model has Min and Max records only, no Mid.
+            hotExchanger.AddHotRecord(Channel.TL, max, 0.43, num3, dx, num, min, aSurf, surfDegree);
+            // This model has TL and TK records only, no TM.
             min = 0.13;
             max = 0.65;
             aSurf = 0.25219;
             surfDegree = -0.04;
-            hotExchanger.AddHotRecord(Channel.Max, max, 0.43, num3, dx, num, min, aSurf, surfDegree);
+            hotExchanger.AddHotRecord(Channel.TK, max, 0.43, num3, dx, num, min, aSurf, surfDegree);
             hotExchanger.SetInvariantValues(this.m_standartNames.HH_16, num2, dx2);
             hotExchanger.DyHot1 = (hotExchanger.DyCold1 = dy);
             hotExchanger.crmName = this.m_crmNames.HH_16;
@@ -427,10 +427,10 @@ namespace GalsaVan
             hotExchanger.FlanceWeight = FlancePrice(num4, num4, num4);
             num4 = this.GetWeightFromXML(GetValue(PlateMaterialAndGasketKeys.T847));
             hotExchanger.FlanceWrapperWeight = FlancePrice(num4, num4, num4);
-            hotExchanger.AddKeyValue(KitConstant.AISI_316, base.GetDeltaArray(4.0, 4.0, -1.0));
-            hotExchanger.AddKeyValue(KitConstant.SMO_254, base.GetDeltaArray(-1.0, -1.0, -1.0));
-            hotExchanger.AddKeyValue(KitConstant.Titan, base.GetDeltaArray(-1.0, -1.0, -1.0));
-            hotExchanger.AddKeyValue(KitConstant.AISI_304, base.GetDeltaArray(-1.0, -1.0, -1.0));
+            hotExchanger.AddKeyValue(KitConstant.AISI_316, this.GetDeltaArray(4.0, 4.0, -1.0));
+            hotExchanger.AddKeyValue(KitConstant.SMO_254, this.GetDeltaArray(-1.0, -1.0, -1.0));
+            hotExchanger.AddKeyValue(KitConstant.Titan, this.GetDeltaArray(-1.0, -1.0, -1.0));
+            hotExchanger.AddKeyValue(KitConstant.AISI_304, this.GetDeltaArray(-1.0, -1.0, -1.0));
             // SetAisi316 fills AISI and AISI304 then shares that array, so both materials carry
             // the same weights, prices and delivery.
             this.SetAisi316(new Solver.StringToDouble(this.GetWeightFromXML), furniture);
@@ -495,7 +495,7 @@ namespace GalsaVan
 				"9364f7df-1119-4cce-8790-bacf37df81e4"
 			};
             // No price and no per-unit list are passed for this model's complects (0.0 and null).
-            base.SetComplect10(hotExchanger, complect, assemblyUnits, 0.0, null);
+            this.SetComplect10(hotExchanger, complect, assemblyUnits, 0.0, null);
             features.L10 = new int[]
 			{
 				480,
@@ -525,7 +525,7 @@ namespace GalsaVan
 				"477a97f6-65d3-4c1d-85ca-c482330f9ced",
 				"0e27dd1f-9c7e-49d9-8fb3-0da7c4089d96"
 			};
-            base.SetComplect16(hotExchanger, complect, assemblyUnits, 0.0, null);
+            this.SetComplect16(hotExchanger, complect, assemblyUnits, 0.0, null);
             features.L16 = new int[]
 			{
 				480,
@@ -555,7 +555,7 @@ namespace GalsaVan
 				"269a2344-a71a-4209-9cf5-0755134a6a2f",
 				"269a2344-a71a-4209-9cf5-0755134a6a2f"
 			};
-            base.SetComplect25(hotExchanger, complect, assemblyUnits, 0.0, null);
+            this.SetComplect25(hotExchanger, complect, assemblyUnits, 0.0, null);
             features.L25 = new int[]
 			{
 				480,

@@ -4,7 +4,6 @@ using System;
 
 using TalveNex;
 using Utility;
-using Utility.CodingHandler;
 using MathCore;
 using PhisicsDependency;
 
@@ -43,15 +42,15 @@ namespace GalsaVan
             // 0.00260. Every other coefficient per channel is the same.
             if (m_bOldParam)
             {
-                hot.AddHotRecord(Channel.C0, 0.7573, 0.33, 0.00245, 0.446, 2.244, 0.2496, 5.8, -0.0710);
-                hot.AddHotRecord(Channel.C1, 0.7389, 0.33, 0.00245, 0.446, 2.244, 0.1790, 1.499, -0.0710);
-                hot.AddHotRecord(Channel.C2, 0.7577, 0.33, 0.00245, 0.446, 2.244, 0.0890, 1.0100, -0.0985);
+                hot.AddHotRecord(Channel.TL, 0.7573, 0.33, 0.00245, 0.446, 2.244, 0.2496, 5.8, -0.0710);
+                hot.AddHotRecord(Channel.TM, 0.7389, 0.33, 0.00245, 0.446, 2.244, 0.1790, 1.499, -0.0710);
+                hot.AddHotRecord(Channel.TK, 0.7577, 0.33, 0.00245, 0.446, 2.244, 0.0890, 1.0100, -0.0985);
             }
             else
             {
-                hot.AddHotRecord(Channel.C0, 0.7573, 0.33, 0.00260, 0.446, 2.244, 0.2496, 5.8, -0.0710);
-                hot.AddHotRecord(Channel.C1, 0.7389, 0.33, 0.00260, 0.446, 2.244, 0.1790, 1.499, -0.0710);
-                hot.AddHotRecord(Channel.C2, 0.7577, 0.33, 0.00260, 0.446, 2.244, 0.0890, 1.0100, -0.0985);
+                hot.AddHotRecord(Channel.TL, 0.7573, 0.33, 0.00260, 0.446, 2.244, 0.2496, 5.8, -0.0710);
+                hot.AddHotRecord(Channel.TM, 0.7389, 0.33, 0.00260, 0.446, 2.244, 0.1790, 1.499, -0.0710);
+                hot.AddHotRecord(Channel.TK, 0.7577, 0.33, 0.00260, 0.446, 2.244, 0.0890, 1.0100, -0.0985);
             }
 
             // The second argument, 0.15, matches the DyHot1 and DyCold1 value set just below.
@@ -309,9 +308,9 @@ namespace GalsaVan
             #region EXCHANGER PART
             // HH_113 has a single parameter set with no m_bOldParam branch. The third value,
             // 0.00275, is shared by all three channels.
-            hot.AddHotRecord(Channel.C0, 0.5880, 0.33, 0.00275, 0.698, 1.777, 0.8300, 24.02, -0.3414);
-            hot.AddHotRecord(Channel.C1, 0.6120, 0.33, 0.00275, 0.698, 1.777, 0.5200, 11.39, -0.3342);
-            hot.AddHotRecord(Channel.C2, 0.6321, 0.33, 0.00275, 0.698, 1.777, 0.2800, 5.7940, -0.3409);
+            hot.AddHotRecord(Channel.TL, 0.5880, 0.33, 0.00275, 0.698, 1.777, 0.8300, 24.02, -0.3414);
+            hot.AddHotRecord(Channel.TM, 0.6120, 0.33, 0.00275, 0.698, 1.777, 0.5200, 11.39, -0.3342);
+            hot.AddHotRecord(Channel.TK, 0.6321, 0.33, 0.00275, 0.698, 1.777, 0.2800, 5.7940, -0.3409);
 
             // The second argument, 0.25, matches DyHot1 and DyCold1 below and the first Dns entry.
             hot.SetInvariantValues(m_bigSize.HH_113, 0.25, 1.13);

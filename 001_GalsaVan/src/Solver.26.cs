@@ -46,15 +46,15 @@ namespace GalsaVan
             // other value must stay identical in both branches.
             if (m_bOldParam)
             {
-                hotEx.AddHotRecord(Channel.AUX, 0.6632, 0.33, 0.00345, 0.78, 1.38, 0.39, 15.216, -0.3064);
-                hotEx.AddHotRecord(Channel.FLOW, 0.6784, 0.33, 0.00345, 0.78, 1.38, 0.262, 8.6, -0.3064);
-                hotEx.AddHotRecord(Channel.WAVE, 0.6842, 0.33, 0.00345, 0.78, 1.38, 0.158, 3.21, -0.2831);
+                hotEx.AddHotRecord(Channel.TL, 0.6632, 0.33, 0.00345, 0.78, 1.38, 0.39, 15.216, -0.3064);
+                hotEx.AddHotRecord(Channel.TM, 0.6784, 0.33, 0.00345, 0.78, 1.38, 0.262, 8.6, -0.3064);
+                hotEx.AddHotRecord(Channel.TK, 0.6842, 0.33, 0.00345, 0.78, 1.38, 0.158, 3.21, -0.2831);
             }
             else
             {
-                hotEx.AddHotRecord(Channel.AUX, 0.6632, 0.33, 0.0034, 0.78, 1.38, 0.39, 15.216, -0.3064);
-                hotEx.AddHotRecord(Channel.FLOW, 0.6784, 0.33, 0.0034, 0.78, 1.38, 0.262, 8.6, -0.3064);
-                hotEx.AddHotRecord(Channel.WAVE, 0.6842, 0.33, 0.0034, 0.78, 1.38, 0.158, 3.21, -0.2831);
+                hotEx.AddHotRecord(Channel.TL, 0.6632, 0.33, 0.0034, 0.78, 1.38, 0.39, 15.216, -0.3064);
+                hotEx.AddHotRecord(Channel.TM, 0.6784, 0.33, 0.0034, 0.78, 1.38, 0.262, 8.6, -0.3064);
+                hotEx.AddHotRecord(Channel.TK, 0.6842, 0.33, 0.0034, 0.78, 1.38, 0.158, 3.21, -0.2831);
             }
             // The size key from m_bigSize must match the size being built here, HH_81.
             hotEx.SetInvariantValues(m_bigSize.HH_81, 0.3, 0.84);
@@ -330,15 +330,15 @@ namespace GalsaVan
             // versus 0.0034.
             if (m_bOldParam)
             {
-                hotEx.AddHotRecord(Channel.AUX, 0.6529, 0.33, 0.00345, 0.78, 1.79, 0.457, 24.89, -0.3243);
-                hotEx.AddHotRecord(Channel.FLOW, 0.6598, 0.33, 0.00345, 0.78, 1.79, 0.322, 12.1, -0.3195);
-                hotEx.AddHotRecord(Channel.WAVE, 0.6724, 0.33, 0.00345, 0.78, 1.79, 0.184, 6.222, -0.3279);
+                hotEx.AddHotRecord(Channel.TL, 0.6529, 0.33, 0.00345, 0.78, 1.79, 0.457, 24.89, -0.3243);
+                hotEx.AddHotRecord(Channel.TM, 0.6598, 0.33, 0.00345, 0.78, 1.79, 0.322, 12.1, -0.3195);
+                hotEx.AddHotRecord(Channel.TK, 0.6724, 0.33, 0.00345, 0.78, 1.79, 0.184, 6.222, -0.3279);
             }
             else
             {
-                hotEx.AddHotRecord(Channel.AUX, 0.6529, 0.33, 0.0034, 0.78, 1.79, 0.457, 24.89, -0.3243);
-                hotEx.AddHotRecord(Channel.FLOW, 0.6598, 0.33, 0.0034, 0.78, 1.79, 0.322, 12.1, -0.3195);
-                hotEx.AddHotRecord(Channel.WAVE, 0.6724, 0.33, 0.0034, 0.78, 1.79, 0.184, 6.222, -0.3279);
+                hotEx.AddHotRecord(Channel.TL, 0.6529, 0.33, 0.0034, 0.78, 1.79, 0.457, 24.89, -0.3243);
+                hotEx.AddHotRecord(Channel.TM, 0.6598, 0.33, 0.0034, 0.78, 1.79, 0.322, 12.1, -0.3195);
+                hotEx.AddHotRecord(Channel.TK, 0.6724, 0.33, 0.0034, 0.78, 1.79, 0.184, 6.222, -0.3279);
             }
             
             // The third argument differs from HH_81: 1.26 here against 0.84 there.

@@ -37,15 +37,15 @@ namespace GalsaVan
             // parameter mode versus 0.0034 otherwise; all other values per channel are identical.
             if (m_bOldParam)
             {
-                ex.AddHotRecord(Channel.ChannelA, 0.6313, 0.33, 0.00345, 0.78, 2.42, 0.621, 32.23, -0.3283);
-                ex.AddHotRecord(Channel.ChannelB, 0.6441, 0.33, 0.00345, 0.78, 2.42, 0.418, 16.07, -0.327);
-                ex.AddHotRecord(Channel.ChannelC, 0.6688, 0.33, 0.00345, 0.78, 2.42, 0.209, 9.15, -0.3453);
+                ex.AddHotRecord(Channel.TL, 0.6313, 0.33, 0.00345, 0.78, 2.42, 0.621, 32.23, -0.3283);
+                ex.AddHotRecord(Channel.TM, 0.6441, 0.33, 0.00345, 0.78, 2.42, 0.418, 16.07, -0.327);
+                ex.AddHotRecord(Channel.TK, 0.6688, 0.33, 0.00345, 0.78, 2.42, 0.209, 9.15, -0.3453);
             }
             else
             {
-                ex.AddHotRecord(Channel.ChannelA, 0.6313, 0.33, 0.0034, 0.78, 2.42, 0.621, 32.23, -0.3283);
-                ex.AddHotRecord(Channel.ChannelB, 0.6441, 0.33, 0.0034, 0.78, 2.42, 0.418, 16.07, -0.327);
-                ex.AddHotRecord(Channel.ChannelC, 0.6688, 0.33, 0.0034, 0.78, 2.42, 0.209, 9.15, -0.3453);
+                ex.AddHotRecord(Channel.TL, 0.6313, 0.33, 0.0034, 0.78, 2.42, 0.621, 32.23, -0.3283);
+                ex.AddHotRecord(Channel.TM, 0.6441, 0.33, 0.0034, 0.78, 2.42, 0.418, 16.07, -0.327);
+                ex.AddHotRecord(Channel.TK, 0.6688, 0.33, 0.0034, 0.78, 2.42, 0.209, 9.15, -0.3453);
             }
 
             // The last argument 1.963 is this model's figure alongside 0.3; HH_251 uses 2.625 in
@@ -228,13 +228,13 @@ namespace GalsaVan
             ex.UseInCRM = true;
             ex.UseInWebAPI = false;
             ex.WebAdress = "http://www.heatvendor.example/products/catalog-rpto/teploobmennik-nn-251";
-            // Only ChannelA exists for this model; the old and new modes again differ only in
+            // Only TL exists for this model; the old and new modes again differ only in
             // 0.00345 versus 0.0034.
             if (m_bOldParam)
-                ex.AddHotRecord(Channel.ChannelA, 0.6397, 0.33, 0.00345, 0.78, 3.05, 0.629, 39.44, -0.3381);
+                ex.AddHotRecord(Channel.TL, 0.6397, 0.33, 0.00345, 0.78, 3.05, 0.629, 39.44, -0.3381);
             else
             {
-                ex.AddHotRecord(Channel.ChannelA, 0.6397, 0.33, 0.0034, 0.78, 3.05, 0.629, 39.44, -0.3381);
+                ex.AddHotRecord(Channel.TL, 0.6397, 0.33, 0.0034, 0.78, 3.05, 0.629, 39.44, -0.3381);
             }
 
             ex.SetInvariantValues(m_bigSize.HH_251, 0.3, 2.625);

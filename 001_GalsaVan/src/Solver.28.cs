@@ -44,20 +44,20 @@ namespace GalsaVan
             if (m_bOldParam)
             {
                 //горячий
-                item.AddHotRecord(TalveNex.Channel.Moderate, 0.6645, 0.33, 0.00345, 1.072, 1.81, 0.333, 19.56, -0.3308);
+                item.AddHotRecord(TalveNex.Channel.TL, 0.6645, 0.33, 0.00345, 1.072, 1.81, 0.333, 19.56, -0.3308);
                 //средний
-                item.AddHotRecord(TalveNex.Channel.Narrow, 0.6616, 0.33, 0.00345, 1.072, 1.81, 0.333, 8.91, -0.3193);
+                item.AddHotRecord(TalveNex.Channel.TM, 0.6616, 0.33, 0.00345, 1.072, 1.81, 0.333, 8.91, -0.3193);
                 //узкий
-                item.AddHotRecord(TalveNex.Channel.Wide, 0.6781, 0.33, 0.00345, 1.072, 1.81, 0.189, 6.09, -0.3573);
+                item.AddHotRecord(TalveNex.Channel.TK, 0.6781, 0.33, 0.00345, 1.072, 1.81, 0.189, 6.09, -0.3573);
             }
             else
             {
                 //горячий
-                item.AddHotRecord(TalveNex.Channel.Moderate, 0.6645, 0.33, 0.0038, 1.072, 1.81, 0.333, 19.56, -0.3308);
+                item.AddHotRecord(TalveNex.Channel.TL, 0.6645, 0.33, 0.0038, 1.072, 1.81, 0.333, 19.56, -0.3308);
                 //средний
-                item.AddHotRecord(TalveNex.Channel.Narrow, 0.6616, 0.33, 0.0038, 1.072, 1.81, 0.333, 8.91, -0.3193);
+                item.AddHotRecord(TalveNex.Channel.TM, 0.6616, 0.33, 0.0038, 1.072, 1.81, 0.333, 8.91, -0.3193);
                 //узкий
-                item.AddHotRecord(TalveNex.Channel.Wide, 0.6781, 0.33, 0.0038, 1.072, 1.81, 0.189, 6.09, -0.3573);
+                item.AddHotRecord(TalveNex.Channel.TK, 0.6781, 0.33, 0.0038, 1.072, 1.81, 0.189, 6.09, -0.3573);
             }
             //########
             item.SetInvariantValues(m_bigSize.HH_145, 0.4, 1.45);
@@ -265,20 +265,20 @@ namespace GalsaVan
             if (m_bOldParam)
             {
                 //горячий
-                item.AddHotRecord(TalveNex.Channel.Moderate, 0.652, 0.33, 0.00345, 1.072, 2.301, 0.437, 23.4, -0.3308);
+                item.AddHotRecord(TalveNex.Channel.TL, 0.652, 0.33, 0.00345, 1.072, 2.301, 0.437, 23.4, -0.3308);
                 //средний
-                item.AddHotRecord(TalveNex.Channel.Narrow, 0.6638, 0.33, 0.00345, 1.072, 2.301, 0.288, 11.91, -0.3314);
+                item.AddHotRecord(TalveNex.Channel.TM, 0.6638, 0.33, 0.00345, 1.072, 2.301, 0.288, 11.91, -0.3314);
                 //узкий
-                item.AddHotRecord(TalveNex.Channel.Wide, 0.6762, 0.33, 0.00345, 1.072, 2.301, 0.171, 6.96, -0.3518);
+                item.AddHotRecord(TalveNex.Channel.TK, 0.6762, 0.33, 0.00345, 1.072, 2.301, 0.171, 6.96, -0.3518);
             }
             else
             {
                 //горячий
-                item.AddHotRecord(TalveNex.Channel.Moderate, 0.652, 0.33, 0.0038, 1.072, 2.301, 0.437, 23.4, -0.3308);
+                item.AddHotRecord(TalveNex.Channel.TL, 0.652, 0.33, 0.0038, 1.072, 2.301, 0.437, 23.4, -0.3308);
                 //средний
-                item.AddHotRecord(TalveNex.Channel.Narrow, 0.6638, 0.33, 0.0038, 1.072, 2.301, 0.288, 11.91, -0.3314);
+                item.AddHotRecord(TalveNex.Channel.TM, 0.6638, 0.33, 0.0038, 1.072, 2.301, 0.288, 11.91, -0.3314);
                 //узкий
-                item.AddHotRecord(TalveNex.Channel.Wide, 0.6762, 0.33, 0.0038, 1.072, 2.301, 0.171, 6.96, -0.3518);
+                item.AddHotRecord(TalveNex.Channel.TK, 0.6762, 0.33, 0.0038, 1.072, 2.301, 0.171, 6.96, -0.3518);
             }
             //########
             item.SetInvariantValues(m_bigSize.HH_210, 0.4, 2.1);

@@ -38,15 +38,15 @@ namespace GalsaVan
             // for all three channels.
             if (m_bOldParam)
             {
-                heSell.AddHotRecord(Channel.A, 0.7536, 0.33, 0.00345, 1.172, 2.322, 0.194, 2.04, -0.04);
-                heSell.AddHotRecord(Channel.B, 0.7661, 0.33, 0.00345, 1.172, 2.322, 0.126, 0.959, -0.0454);
-                heSell.AddHotRecord(Channel.C, 0.7728, 0.33, 0.00345, 1.172, 2.322, 0.0695, 0.558, -0.0821);
+                heSell.AddHotRecord(Channel.TL, 0.7536, 0.33, 0.00345, 1.172, 2.322, 0.194, 2.04, -0.04);
+                heSell.AddHotRecord(Channel.TM, 0.7661, 0.33, 0.00345, 1.172, 2.322, 0.126, 0.959, -0.0454);
+                heSell.AddHotRecord(Channel.TK, 0.7728, 0.33, 0.00345, 1.172, 2.322, 0.0695, 0.558, -0.0821);
             }
             else
             {
-                heSell.AddHotRecord(Channel.A, 0.7536, 0.33, 0.0034, 1.172, 2.322, 0.194, 2.04, -0.04);
-                heSell.AddHotRecord(Channel.B, 0.7661, 0.33, 0.0034, 1.172, 2.322, 0.126, 0.959, -0.0454);
-                heSell.AddHotRecord(Channel.C, 0.7728, 0.33, 0.0034, 1.172, 2.322, 0.0695, 0.558, -0.0821);
+                heSell.AddHotRecord(Channel.TL, 0.7536, 0.33, 0.0034, 1.172, 2.322, 0.194, 2.04, -0.04);
+                heSell.AddHotRecord(Channel.TM, 0.7661, 0.33, 0.0034, 1.172, 2.322, 0.126, 0.959, -0.0454);
+                heSell.AddHotRecord(Channel.TK, 0.7728, 0.33, 0.0034, 1.172, 2.322, 0.0695, 0.558, -0.0821);
             }
 
             // The second value here matches DyHot1 and the first entry of Dns below (0.5).
@@ -264,17 +264,17 @@ namespace GalsaVan
             // also differs, 0.7469 against 0.747.
             if (m_bOldParam)
             {
-                heSell.AddHotRecord(Channel.A, 0.752, 0.33, 0.00245, 0.446, 1.844, 0.24, 5.97, -0.0778);
-                heSell.AddHotRecord(Channel.B, 0.7469, 0.33, 0.00245, 0.446, 1.844, 0.1515, 1.394, -0.0371);
+                heSell.AddHotRecord(Channel.TL, 0.752, 0.33, 0.00245, 0.446, 1.844, 0.24, 5.97, -0.0778);
+                heSell.AddHotRecord(Channel.TM, 0.7469, 0.33, 0.00245, 0.446, 1.844, 0.1515, 1.394, -0.0371);
 
-                heSell.AddHotRecord(Channel.C, 0.761, 0.33, 0.00245, 0.446, 1.844, 0.0808, 0.883, -0.0851);
+                heSell.AddHotRecord(Channel.TK, 0.761, 0.33, 0.00245, 0.446, 1.844, 0.0808, 0.883, -0.0851);
             }
             else
             {
-                heSell.AddHotRecord(Channel.A, 0.752, 0.33, 0.0026, 0.446, 1.844, 0.24, 5.97, -0.0778);
-                heSell.AddHotRecord(Channel.B, 0.747, 0.33, 0.0026, 0.446, 1.844, 0.1515, 1.394, -0.0371);
+                heSell.AddHotRecord(Channel.TL, 0.752, 0.33, 0.0026, 0.446, 1.844, 0.24, 5.97, -0.0778);
+                heSell.AddHotRecord(Channel.TM, 0.747, 0.33, 0.0026, 0.446, 1.844, 0.1515, 1.394, -0.0371);
 
-                heSell.AddHotRecord(Channel.C, 0.761, 0.33, 0.0026, 0.446, 1.844, 0.0808, 0.883, -0.0851);
+                heSell.AddHotRecord(Channel.TK, 0.761, 0.33, 0.0026, 0.446, 1.844, 0.0808, 0.883, -0.0851);
             }
 
             heSell.SetInvariantValues(m_bigSize.HH_86, 0.15,0.9);

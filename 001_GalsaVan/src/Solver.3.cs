@@ -40,14 +40,14 @@ namespace GalsaVan
             // There is no correction term for this correlation, and the same variable is reused
             // later for the plate volume.
             d = 0;
-            he.AddHotRecord(Channel.hot, HotLength, HotTx, HotThicknessPlate,
+            he.AddHotRecord(Channel.TL, HotLength, HotTx, HotThicknessPlate,
                             HotWidthPlate, HotLengthPlate, HotBx, HotKx, d);
 
             HotLength = 0.663; HotTx = 0.33;
             HotBx = +0.3243;
             HotKx = +1.365;
             d = 0;
-            he.AddHotRecord(Channel.medium, HotLength, HotTx, HotThicknessPlate,
+            he.AddHotRecord(Channel.TM, HotLength, HotTx, HotThicknessPlate,
                             HotWidthPlate, HotLengthPlate, HotBx, HotKx, d);
 
             #endregion
@@ -81,7 +81,7 @@ namespace GalsaVan
             tp.GuidString[j++] = "1358ac4d-5b20-4858-8ef7-56f4cd64d84f";
             for (i = 0; i < tp.Count; i++)
             {
-                tp.SetPrice(i, Channel.hot, Convert.ToSingle(GetPriceFromXML(tp.GuidString[i])));
+                tp.SetPrice(i, Channel.TL, Convert.ToSingle(GetPriceFromXML(tp.GuidString[i])));
                 tp.SetDelivery(i, GetDeliveryFromXML(tp.GuidString[i]));
             }
             // j is not reset, so these ten identifiers go into slots 10 to 19. The first loop only
@@ -102,7 +102,7 @@ namespace GalsaVan
                 // The second article block sits directly after the first, so entry i of this block
                 // is read at i + tp.Count. This only works while j has run exactly tp.Count
                 // entries in each block and the property was created with room for two blocks.
-                tp.SetPrice(i, Channel.medium, Convert.ToSingle(GetPriceFromXML(tp.GuidString[i + tp.Count])));
+                tp.SetPrice(i, Channel.TM, Convert.ToSingle(GetPriceFromXML(tp.GuidString[i + tp.Count])));
                 // The delivery time is set again for the same index i, so the value from the
                 // second article block is the one written last.
                 tp.SetDelivery(i, GetDeliveryFromXML(tp.GuidString[i + tp.Count]));
@@ -160,7 +160,7 @@ namespace GalsaVan
             #endregion
 
             // The model is marked as an n-channel type before its channel count limit is computed.
-            he.TP.tinkeredType = TinkeredType.tp_nchannel;
+            he.TP.tinkeredType = TinkeredType.Dorrevia;
 			he.ChannelVolumeHot = he.ChannelVolumeCold = d;
             // This is called after TP, Features, weights and both channel volumes are assigned,
             // just before the model is added to m_list.
@@ -199,17 +199,17 @@ namespace GalsaVan
             HotLength = 0.6338; HotTx = 0.43;
             HotBx = +0.4472;
             HotKx = +3.7026;
-            // The correlation term for the hot channel is passed through d. The variable is
+            // The correlation term for the TL channel is passed through d. The variable is
             // overwritten before each record.
             d = -0.0436;
-            he.AddHotRecord(Channel.hot, HotLength, HotTx, HotThicknessPlate,
+            he.AddHotRecord(Channel.TL, HotLength, HotTx, HotThicknessPlate,
                             HotWidthPlate, HotLengthPlate, HotBx, HotKx, d);
 
             HotLength = 0.663; HotTx = 0.43;
             HotBx = +0.3082;
             HotKx = +5.712E-001;
             d = -2.4000E-002;
-            he.AddHotRecord(Channel.cold, HotLength, HotTx, HotThicknessPlate,
+            he.AddHotRecord(Channel.TK, HotLength, HotTx, HotThicknessPlate,
                             HotWidthPlate, HotLengthPlate, HotBx, HotKx, d);
 
             #endregion
@@ -257,7 +257,7 @@ namespace GalsaVan
             tp.GuidString[j++] = "7cf2c3ef-f271-408a-8f64-19f22db2a402";
             for (i = 0; i < tp.Count; i++)
             {
-                tp.SetPrice(i, Channel.hot, Convert.ToSingle(GetPriceFromXML(tp.GuidString[i])));
+                tp.SetPrice(i, Channel.TL, Convert.ToSingle(GetPriceFromXML(tp.GuidString[i])));
                 tp.SetDelivery(i, GetDeliveryFromXML(tp.GuidString[i]));
             }
             // Второй вид
@@ -290,7 +290,7 @@ namespace GalsaVan
             {
                 // As in the first block, identifier i of this block is stored at i + tp.Count,
                 // here slots 25 to 49.
-                tp.SetPrice(i, Channel.cold, Convert.ToSingle(GetPriceFromXML(tp.GuidString[i + tp.Count])));
+                tp.SetPrice(i, Channel.TK, Convert.ToSingle(GetPriceFromXML(tp.GuidString[i + tp.Count])));
                 tp.SetDelivery(i, GetDeliveryFromXML(tp.GuidString[i + tp.Count]));
             }
             #endregion
@@ -372,7 +372,7 @@ namespace GalsaVan
             he.TP.Weight = tp_weight;
             #endregion
 
-            he.TP.tinkeredType = TinkeredType.tp_nchannel;
+            he.TP.tinkeredType = TinkeredType.Dorrevia;
 			he.ChannelVolumeHot = he.ChannelVolumeCold = d;
 
             // This is called after TP, Features, weights and both channel volumes are assigned,
@@ -412,7 +412,7 @@ namespace GalsaVan
             HotBx = +0.63;
             HotKx = +1.434E2;
             d = -0.3E0;
-            he.AddHotRecord(Channel.hot, HotLength, HotTx, HotThicknessPlate,
+            he.AddHotRecord(Channel.TL, HotLength, HotTx, HotThicknessPlate,
                             HotWidthPlate, HotLengthPlate, HotBx, HotKx, d);
 
             #endregion
@@ -447,7 +447,7 @@ namespace GalsaVan
 
             for (i = 0; i < tp.Count; i++)
             {
-                tp.SetPrice(i, Channel.hot, Convert.ToSingle(GetPriceFromXML(tp.GuidString[i])));
+                tp.SetPrice(i, Channel.TL, Convert.ToSingle(GetPriceFromXML(tp.GuidString[i])));
                 tp.SetDelivery(i, GetDeliveryFromXML(tp.GuidString[i]));
             }            
 
@@ -495,7 +495,7 @@ namespace GalsaVan
             he.TP.Weight = tp_weight;
             #endregion
 
-            he.TP.tinkeredType = TinkeredType.tp_nchannel;
+            he.TP.tinkeredType = TinkeredType.Dorrevia;
 
             // This is called after TP, Features and weights are assigned, just before the model is
             // added to m_list.
@@ -543,8 +543,8 @@ namespace GalsaVan
 	        hf.L16=Weights    ;
             #endregion
                        
-            // Each pass builds one variant: j = 0 uses the cold channel, j = 1 the medium channel
-            // and j = 2 the hot channel. Each variant gets its own correlations, articles and
+            // Each pass builds one variant: j = 0 uses the TK channel, j = 1 the TM channel
+            // and j = 2 the TL channel. Each variant gets its own correlations, articles and
             // name.
             for (j = 0; j < 3; j++)
             {
@@ -574,7 +574,7 @@ namespace GalsaVan
                     HotBx = 0.331e+000;
                     HotKx = 0.6049e+001;
                     d = -0.15e+000;
-                    channel = Channel.cold;
+                    channel = Channel.TK;
 
                     he.AddHotRecord(channel, HotLength, HotTx, HotThicknessPlate,
                                     HotWidthPlate, HotLengthPlate, HotBx, HotKx, d);
@@ -583,7 +583,7 @@ namespace GalsaVan
                     HotBx = 0.368e+000;
                     HotKx = 0.2025e+001;
                     d = -0.1e+000;
-                    channel = Channel.cold;
+                    channel = Channel.TK;
 
                     // This variant is flagged Asymm further down, and it carries a second
                     // correlation set for the same channel next to the first one.
@@ -610,7 +610,7 @@ namespace GalsaVan
                     {
                         // Prices are stored for the channel this variant uses, so the channel here
                         // must match the one passed to the correlation records above.
-                        tp.SetPrice(i, Channel.cold, Convert.ToSingle(GetPriceFromXML(tp.GuidString[i])));
+                        tp.SetPrice(i, Channel.TK, Convert.ToSingle(GetPriceFromXML(tp.GuidString[i])));
                         tp.SetDelivery(i, GetDeliveryFromXML(tp.GuidString[i]));
 
                         // The plate count of article i is taken from Frames at the same index, so
@@ -644,7 +644,7 @@ namespace GalsaVan
                     HotBx = 0.331e+000;
                     HotKx = 0.6049e+001;
                     d = -0.15e+000;
-                    channel = Channel.medium;
+                    channel = Channel.TM;
 
                     he.AddHotRecord(channel, HotLength, HotTx, HotThicknessPlate,
                                     HotWidthPlate, HotLengthPlate, HotBx, HotKx, d);
@@ -653,7 +653,7 @@ namespace GalsaVan
                     HotBx = 0.331e+000;
                     HotKx = 0.8447e+001;
                     d = -0.2e+000;
-                    channel = Channel.medium;
+                    channel = Channel.TM;
 
                     he.AddAsymmRecord(channel, HotLength, HotTx, HotThicknessPlate,
                                     HotWidthPlate, HotLengthPlate, HotBx, HotKx, d);
@@ -675,9 +675,9 @@ namespace GalsaVan
                     tp.GuidString[i++] = "b20a6cf1-93f3-407a-899e-5a74e6ec22ea";
                     for (i = 0; i < tp.Count; i++)
                     {
-                        // Prices are stored on the medium channel, the same channel as this
+                        // Prices are stored on the TM channel, the same channel as this
                         // variant's correlation records.
-                        tp.SetPrice(i, Channel.medium, Convert.ToSingle(GetPriceFromXML(tp.GuidString[i])));
+                        tp.SetPrice(i, Channel.TM, Convert.ToSingle(GetPriceFromXML(tp.GuidString[i])));
                         tp.SetDelivery(i, GetDeliveryFromXML(tp.GuidString[i]));
 
                         tp.SetPlateSplit(i, Frames[i]);
@@ -708,7 +708,7 @@ namespace GalsaVan
                     HotBx = 0.295e+000;
                     HotKx = 0.7705e+001;
                     d = -0.1e+000;
-                    channel = Channel.hot;
+                    channel = Channel.TL;
 
                     he.AddHotRecord(channel, HotLength, HotTx, HotThicknessPlate,
                                     HotWidthPlate, HotLengthPlate, HotBx, HotKx, d);
@@ -717,7 +717,7 @@ namespace GalsaVan
                     HotBx = 0.295e+000;
                     HotKx = 0.10742e+002;
                     d = -0.15e+000;
-                    channel = Channel.hot;
+                    channel = Channel.TL;
 
                     he.AddAsymmRecord(channel, HotLength, HotTx, HotThicknessPlate,
                                     HotWidthPlate, HotLengthPlate, HotBx, HotKx, d);
@@ -739,9 +739,9 @@ namespace GalsaVan
                     tp.GuidString[i++] = "eede3039-2c82-42ea-9927-e8f2ef263075";
                     for (i = 0; i < tp.Count; i++)
                     {
-                        // Prices are stored on the hot channel, the same channel as this variant's
+                        // Prices are stored on the TL channel, the same channel as this variant's
                         // correlation records.
-                        tp.SetPrice(i, Channel.hot, Convert.ToSingle(GetPriceFromXML(tp.GuidString[i])));
+                        tp.SetPrice(i, Channel.TL, Convert.ToSingle(GetPriceFromXML(tp.GuidString[i])));
                         tp.SetDelivery(i, GetDeliveryFromXML(tp.GuidString[i]));
 
                         tp.SetPlateSplit(i, Frames[i]);
@@ -770,7 +770,7 @@ namespace GalsaVan
 
                 he.Features = hf;
                 he.TP.Weight = Weight;
-                he.TP.tinkeredType = TinkeredType.tp_nchannel;
+                he.TP.tinkeredType = TinkeredType.Dorrevia;
                 // The channel volumes here are fixed constants, not derived from the plate size as
                 // in the other models.
                 he.ChannelVolumeHot = HotVolume;

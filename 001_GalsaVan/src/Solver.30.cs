@@ -1,8 +1,6 @@
 using System;
 using TalveNex;
 using Utility;
-using MathCore.HeatExchange;
-using MathCore.ResourseApi;
 
 /// Краткое описание класса продукции и расчета
 
@@ -55,19 +53,19 @@ namespace GalsaVan
             // three.
             var hl_hot = 5.803;
             var hl_cold = -0.0500;
-            hh87.AddHotRecord(Channel.Full, deltaL, plateWidth, deltaChannel, LShliceCold, LShliceHot, deltaW, hl_hot, hl_cold);
+            hh87.AddHotRecord(Channel.TL, deltaL, plateWidth, deltaChannel, LShliceCold, LShliceHot, deltaW, hl_hot, hl_cold);
 
             deltaW = 0.148;
             deltaL = 0.74;
             hl_hot = 1.178;
             hl_cold = 0.0;
-            hh87.AddHotRecord(Channel.Medium, deltaL, plateWidth, deltaChannel, LShliceCold, LShliceHot, deltaW, hl_hot, hl_cold);
+            hh87.AddHotRecord(Channel.TM, deltaL, plateWidth, deltaChannel, LShliceCold, LShliceHot, deltaW, hl_hot, hl_cold);
 
             deltaW = 0.09;
             deltaL = 0.74;
             hl_hot = 0.706;
             hl_cold = -0.050;
-            hh87.AddHotRecord(Channel.Between, deltaL, plateWidth, deltaChannel, LShliceCold, LShliceHot, deltaW, hl_hot, hl_cold);
+            hh87.AddHotRecord(Channel.TK, deltaL, plateWidth, deltaChannel, LShliceCold, LShliceHot, deltaW, hl_hot, hl_cold);
 
             // DyHot1 and DyCold1 are assigned after this call, so the values set on the next line
             // are the ones the model keeps whatever this call sets.
@@ -471,15 +469,15 @@ namespace GalsaVan
             // record values are the same.
             if (m_bOldParam)
             {
-                hh130.AddHotRecord(Channel.Full, 0.684, 0.33, 0.0025, 0.595, 2.091, 0.392, 3.4, -0.0575);
-                hh130.AddHotRecord(Channel.Medium, 0.674, 0.33, 0.0025, 0.595, 2.091, 0.288, 2.55, -0.13);
-                hh130.AddHotRecord(Channel.Between, 0.645, 0.33, 0.0025, 0.595, 2.091, 0.252, 1.270, -0.1463);
+                hh130.AddHotRecord(Channel.TL, 0.684, 0.33, 0.0025, 0.595, 2.091, 0.392, 3.4, -0.0575);
+                hh130.AddHotRecord(Channel.TM, 0.674, 0.33, 0.0025, 0.595, 2.091, 0.288, 2.55, -0.13);
+                hh130.AddHotRecord(Channel.TK, 0.645, 0.33, 0.0025, 0.595, 2.091, 0.252, 1.270, -0.1463);
             }
             else
             {
-                hh130.AddHotRecord(Channel.Full, 0.684, 0.33, 0.0026, 0.595, 2.091, 0.392, 3.4, -0.0575);
-                hh130.AddHotRecord(Channel.Medium, 0.674, 0.33, 0.0026, 0.595, 2.091, 0.288, 2.55, -0.13);
-                hh130.AddHotRecord(Channel.Between, 0.645, 0.33, 0.0026, 0.595, 2.091, 0.252, 1.270, -0.1463);
+                hh130.AddHotRecord(Channel.TL, 0.684, 0.33, 0.0026, 0.595, 2.091, 0.392, 3.4, -0.0575);
+                hh130.AddHotRecord(Channel.TM, 0.674, 0.33, 0.0026, 0.595, 2.091, 0.288, 2.55, -0.13);
+                hh130.AddHotRecord(Channel.TK, 0.645, 0.33, 0.0026, 0.595, 2.091, 0.252, 1.270, -0.1463);
             }
             
             

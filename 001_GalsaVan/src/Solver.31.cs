@@ -44,15 +44,15 @@ namespace GalsaVan
                 // The old-parameter set differs from the other branch only in the third argument,
                 // 2.5/1000 against 2.6/1000. Every other coefficient is the same in both branches,
                 // so a change to one of them must be made in both.
-                he.AddHotRecord(Channel.CHANNEL_0, 0.663, 0.330, 2.5 / 1000, 0.595, 1.689, 0.420, 2.550, -0.0362);
-                he.AddHotRecord(Channel.CHANNEL_1, 0.677, 0.330, 2.5 / 1000, 0.595, 1.689, 0.256, 2.989, -0.1631);
-                he.AddHotRecord(Channel.CHANNEL_2, 0.690, 0.330, 2.5 / 1000, 0.595, 1.689, 0.166, 1.522, -0.1798);
+                he.AddHotRecord(Channel.TL, 0.663, 0.330, 2.5 / 1000, 0.595, 1.689, 0.420, 2.550, -0.0362);
+                he.AddHotRecord(Channel.TM, 0.677, 0.330, 2.5 / 1000, 0.595, 1.689, 0.256, 2.989, -0.1631);
+                he.AddHotRecord(Channel.TK, 0.690, 0.330, 2.5 / 1000, 0.595, 1.689, 0.166, 1.522, -0.1798);
             }
             else
             {
-                he.AddHotRecord(Channel.CHANNEL_0, 0.663, 0.330, 2.6 / 1000, 0.595, 1.689, 0.420, 2.550, -0.0362);
-                he.AddHotRecord(Channel.CHANNEL_1, 0.677, 0.330, 2.6 / 1000, 0.595, 1.689, 0.256, 2.989, -0.1631);
-                he.AddHotRecord(Channel.CHANNEL_2, 0.690, 0.330, 2.6 / 1000, 0.595, 1.689, 0.166, 1.522, -0.1798);
+                he.AddHotRecord(Channel.TL, 0.663, 0.330, 2.6 / 1000, 0.595, 1.689, 0.420, 2.550, -0.0362);
+                he.AddHotRecord(Channel.TM, 0.677, 0.330, 2.6 / 1000, 0.595, 1.689, 0.256, 2.989, -0.1631);
+                he.AddHotRecord(Channel.TK, 0.690, 0.330, 2.6 / 1000, 0.595, 1.689, 0.166, 1.522, -0.1798);
             }
             // Same values as the dns and cp locals passed in the second model: 0.20 and 1.0.
             he.SetInvariantValues(m_bigSize.HH_100, 0.20, 1.0);
@@ -164,10 +164,10 @@ namespace GalsaVan
 
             SetWrappers(GetDeliveryFromXML, fur);
 
-            FillDictPlate(fur.dicPlateAISI316, new[] { GetDeliveryFromXML(GetValue(PlateMaterialAndGasketKeys.Gasket01)), GetDeliveryFromXML(GetValue(PlateMaterialAndGasketKeys.Gasket02)), GetDeliveryFromXML(GetValue(PlateMaterialAndGasketKeys.Gasket03)), GetDeliveryFromXML(GetValue(PlateMaterialAndGasketKeys.Gasket04)) });
-            FillDictPlate(fur.dicPlateSMO254, new[] { 0, GetDeliveryFromXML(GetValue(PlateMaterialAndGasketKeys.Gasket05)), GetDeliveryFromXML(GetValue(PlateMaterialAndGasketKeys.Gasket06)), GetDeliveryFromXML(GetValue(PlateMaterialAndGasketKeys.Gasket07)) });
-            FillDictPlate(fur.dicPlateTitan, new[] { 0, GetDeliveryFromXML(GetValue(PlateMaterialAndGasketKeys.Gasket10)), GetDeliveryFromXML(GetValue(PlateMaterialAndGasketKeys.Gasket11)), GetDeliveryFromXML(GetValue(PlateMaterialAndGasketKeys.Gasket12)) });
-            FillDictPlate(fur.dicPlateAISI304, new[] { GetDeliveryFromXML(GetValue(PlateMaterialAndGasketKeys.Gasket14)), GetDeliveryFromXML(GetValue(PlateMaterialAndGasketKeys.Gasket15)), GetDeliveryFromXML(GetValue(PlateMaterialAndGasketKeys.Gasket16)), GetDeliveryFromXML(GetValue(PlateMaterialAndGasketKeys.Gasket17)) });
+            FillDictPlate(fur.dicPlateAISI316, new double[] { GetDeliveryFromXML(GetValue(PlateMaterialAndGasketKeys.Gasket01)), GetDeliveryFromXML(GetValue(PlateMaterialAndGasketKeys.Gasket02)), GetDeliveryFromXML(GetValue(PlateMaterialAndGasketKeys.Gasket03)), GetDeliveryFromXML(GetValue(PlateMaterialAndGasketKeys.Gasket04)) });
+            FillDictPlate(fur.dicPlateSMO254, new double[] { 0, GetDeliveryFromXML(GetValue(PlateMaterialAndGasketKeys.Gasket05)), GetDeliveryFromXML(GetValue(PlateMaterialAndGasketKeys.Gasket06)), GetDeliveryFromXML(GetValue(PlateMaterialAndGasketKeys.Gasket07)) });
+            FillDictPlate(fur.dicPlateTitan, new double[] { 0, GetDeliveryFromXML(GetValue(PlateMaterialAndGasketKeys.Gasket10)), GetDeliveryFromXML(GetValue(PlateMaterialAndGasketKeys.Gasket11)), GetDeliveryFromXML(GetValue(PlateMaterialAndGasketKeys.Gasket12)) });
+            FillDictPlate(fur.dicPlateAISI304, new double[] { GetDeliveryFromXML(GetValue(PlateMaterialAndGasketKeys.Gasket14)), GetDeliveryFromXML(GetValue(PlateMaterialAndGasketKeys.Gasket15)), GetDeliveryFromXML(GetValue(PlateMaterialAndGasketKeys.Gasket16)), GetDeliveryFromXML(GetValue(PlateMaterialAndGasketKeys.Gasket17)) });
 
             he.FDelivery = fur;
 
@@ -275,21 +275,21 @@ namespace GalsaVan
             ro = -0.05;
             // Records are added in the order channel 2, then 1, then 0, the reverse of the first
             // model.
-            he.AddHotRecord(Channel.CHANNEL_2, m, kit_m, s, len, Le, mut, Prt, ro);
+            he.AddHotRecord(Channel.TK, m, kit_m, s, len, Le, mut, Prt, ro);
 
             m = 0.700;
             kit_m = 0.430;
             mut = 0.212;
             Prt = 0.506;
             ro = 0.1;
-            he.AddHotRecord(Channel.CHANNEL_1, m, kit_m, s, len, Le, mut, Prt, ro);
+            he.AddHotRecord(Channel.TM, m, kit_m, s, len, Le, mut, Prt, ro);
 
             m = 0.700;
             kit_m = 0.430;
             mut = 0.296;
             Prt = 10.778;
             ro = -0.15;
-            he.AddHotRecord(Channel.CHANNEL_0, m, kit_m, s, len, Le, mut, Prt, ro);
+            he.AddHotRecord(Channel.TL, m, kit_m, s, len, Le, mut, Prt, ro);
 
             he.SetInvariantValues(m_bigSize.HH_100AD, dns, cp);
             he.DyHot1 = he.DyCold1 = dy;

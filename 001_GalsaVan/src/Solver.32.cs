@@ -1,11 +1,8 @@
 using System;
-using ErrorCatcher;
-using HuffmanDotNet;
 using MathCore;
 using PhisicsDependency;
 using TalveNex;
 using Utility;
-using XMLWorkAssistant;
 
 namespace GalsaVan
 {
@@ -38,11 +35,11 @@ namespace GalsaVan
             // other coefficient is the same.
             if (m_bOldParam)
             {
-                heat.AddHotRecord(Channel.HOT,   0.644, 0.330, 0.0025, 0.595, 2.391, 0.550, 3.360, -0.0477);
+                heat.AddHotRecord(Channel.TL,   0.644, 0.330, 0.0025, 0.595, 2.391, 0.550, 3.360, -0.0477);
             }
             else
             {
-                heat.AddHotRecord(Channel.HOT, 0.644, 0.330, 0.0026, 0.595, 2.391, 0.550, 3.360, -0.0477);
+                heat.AddHotRecord(Channel.TL, 0.644, 0.330, 0.0026, 0.595, 2.391, 0.550, 3.360, -0.0477);
             }
             
             // These are the name and the two nozzle diameters that SetInvariantValues records for
@@ -218,11 +215,11 @@ namespace GalsaVan
             b = 0.344; we = 0.74; d = 84.43380; Dh = 0.032;
             // Each AddHotRecord call uses the b, we and d values set on the line just above it.
             // The assignments and calls must stay paired in this order.
-            heat.AddHotRecord(Channel.HOT, we, betttaPlate, L, C, W, b, d, -0.14);
+            heat.AddHotRecord(Channel.TL, we, betttaPlate, L, C, W, b, d, -0.14);
             b = 0.242; we = 0.73; d = 16.37435; Dh = 0.032;
-            heat.AddHotRecord(Channel.MIX, we, betttaPlate, L, C, W, b, d, -0.15);
+            heat.AddHotRecord(Channel.TM, we, betttaPlate, L, C, W, b, d, -0.15);
             b = 0.183; we = 0.72; d = 33.628; Dh = 0.032;
-            heat.AddHotRecord(Channel.COLD, we, betttaPlate, L, C, W, b, d, -0.32);
+            heat.AddHotRecord(Channel.TK, we, betttaPlate, L, C, W, b, d, -0.32);
 
             heat.SetInvariantValues(m_xgmNames.XGM_032, Dh2, DH);
             // Dh is assigned inside every record block above and holds 0.032 by this point. It is
@@ -354,14 +351,14 @@ namespace GalsaVan
             heat.WebAdress = "http://www.vendor.example/products/catalog-rpto/teploobmennik-xgm050";
             double W = 0.7, C = 0.243, L = 0.002, DH = 0.119, Dh = 0.060, Dh2 = 0.050, kTeta = 1.0745, betttaPlate = 0.43, b, we, d;
             b = 0.234; we = 0.73; d = 14.45600;
-            heat.AddHotRecord(Channel.HOT, we, betttaPlate, L, C, W, b, d, -0.15);
+            heat.AddHotRecord(Channel.TL, we, betttaPlate, L, C, W, b, d, -0.15);
             b = 0.169; we = 0.72; d =  8.389;
-            heat.AddHotRecord(Channel.MIX, we, betttaPlate, L, C, W, b, d, -0.15);
+            heat.AddHotRecord(Channel.TM, we, betttaPlate, L, C, W, b, d, -0.15);
 
-            // The COLD channel alone uses a gap of 0.0032. L is overwritten here, so any record
+            // The TK channel alone uses a gap of 0.0032. L is overwritten here, so any record
             // added after this line would also get 0.0032 unless L is reassigned first.
             b = 0.22575; we = 0.66; d = 9.837; L = 0.0032;
-            heat.AddHotRecord(Channel.COLD, we, betttaPlate, L, C, W, b, d, -0.15);
+            heat.AddHotRecord(Channel.TK, we, betttaPlate, L, C, W, b, d, -0.15);
 
             heat.SetInvariantValues(m_xgmNames.XGM_050, Dh2, DH);
             heat.DyHot1 = heat.DyCold1 = Dh;

@@ -66,7 +66,7 @@ namespace GalsaVan
 			const double defaultConnection = 0.22;
 			const double exCoefA = 17.06;
 			const double exCoefB = -0.09;
-			model.AddHotRecord(Channel.H, defaultCoverPitch, 0.43, 0.0021, 0.105, 0.292, defaultConnection, exCoefA, exCoefB);
+			model.AddHotRecord(Channel.TL, defaultCoverPitch, 0.43, 0.0021, 0.105, 0.292, defaultConnection, exCoefA, exCoefB);
 			model.SetInvariantValues(m_xgNames.XG_10, 0.025, 0.027);
 			model.DyHot1 = model.DyCold1 = 0.031;
 			// MinChannels is set to 4 twice; both values are the same.
@@ -439,13 +439,13 @@ namespace GalsaVan
 			hExCoef = 5.279596;
 			const double hEXCoefB1 = -0.21;
 			// This model has two channel records, L and H, to match its two components.
-			model.AddHotRecord(Channel.L, coverPitch, 0.43, oilDelta, hMin, hMax, hExConst, hExCoef, hEXCoefB1);
+			model.AddHotRecord(Channel.TK, coverPitch, 0.43, oilDelta, hMin, hMax, hExConst, hExCoef, hEXCoefB1);
 			
 			hExConst = 0.2604;
 			coverPitch = 0.66;
 			hExCoef = 16.109522;
 			const double hEXCoefB2 = -0.25;
-			model.AddHotRecord(Channel.H, coverPitch, 0.43, oilDelta, hMin, hMax, hExConst, hExCoef, hEXCoefB2);
+			model.AddHotRecord(Channel.TL, coverPitch, 0.43, oilDelta, hMin, hMax, hExConst, hExCoef, hEXCoefB2);
 
 			model.SetInvariantValues(m_xgNames.XG_31, Dh, L);
 			model.DyHot1 = model.DyCold1 = delta;
@@ -770,7 +770,7 @@ namespace GalsaVan
 			{
 				// In XML serialization mode the models are read from the price table instead of
 				// being built in code.
-				ReadFromDataBase(m_dtPrice, TalveNex.enTakePhe.BigSize);
+				ReadFromDataBase(m_dtPrice, TalveNex.enTakePhe.UseInWebAPI);
 			}
 		}
 		public void AddTinkeredHE()
@@ -876,7 +876,7 @@ namespace GalsaVan
 			} 
 			else
 			{
-				ReadFromDataBase(m_dtPrice, TalveNex.enTakePhe.Web);
+				ReadFromDataBase(m_dtPrice, TalveNex.enTakePhe.UseInROL);
 			}
 		}
 		public void AddDorrevia()

@@ -107,36 +107,36 @@ namespace GalsaVan
 			{
 				if (m_bOldParam)
 				{
-					// The third parameter depends on m_bOldParam, 0.00245 or 0.00255. For the cold
-					// and hot channels the old set takes 0.00245. For the middle channel the
+					// The third parameter depends on m_bOldParam, 0.00245 or 0.00255. For the TL
+					// and TM channels the old set takes 0.00245. For the TK channel the
 					// pairing is the other way round, with the old set taking 0.00255.
-					hotPE.AddHotRecord(Channel.Cold, 0.63, 0.43, 0.00245, 0.201, 0.364, 0.35, 9.25, -0.172);
+					hotPE.AddHotRecord(Channel.TL, 0.63, 0.43, 0.00245, 0.201, 0.364, 0.35, 9.25, -0.172);
 				}
 				else
 				{
-					hotPE.AddHotRecord(Channel.Cold, 0.63, 0.43, 0.00255, 0.201, 0.364, 0.35, 9.25, -0.172);
+					hotPE.AddHotRecord(Channel.TL, 0.63, 0.43, 0.00255, 0.201, 0.364, 0.35, 9.25, -0.172);
 				}
 			}
 			if (TK)
 			{
 				if (m_bOldParam)
 				{
-					hotPE.AddHotRecord(Channel.Middle, 0.655, 0.43, 0.00255, 0.201, 0.364, 0.155, 3.75, -0.206);
+					hotPE.AddHotRecord(Channel.TK, 0.655, 0.43, 0.00255, 0.201, 0.364, 0.155, 3.75, -0.206);
 				}
 				else
 				{
-					hotPE.AddHotRecord(Channel.Middle, 0.655, 0.43, 0.00245, 0.201, 0.364, 0.155, 3.75, -0.206);
+					hotPE.AddHotRecord(Channel.TK, 0.655, 0.43, 0.00245, 0.201, 0.364, 0.155, 3.75, -0.206);
 				}
 			}
 			if (TM)
 			{
 				if (m_bOldParam)
 				{
-					hotPE.AddHotRecord(Channel.Hot, 0.682, 0.43, 0.00245, 0.201, 0.364, 0.158, 8.894, -0.232);
+					hotPE.AddHotRecord(Channel.TM, 0.682, 0.43, 0.00245, 0.201, 0.364, 0.158, 8.894, -0.232);
 				}
 				else
 				{
-					hotPE.AddHotRecord(Channel.Hot, 0.682, 0.43, 0.00255, 0.201, 0.364, 0.158, 8.894, -0.232);
+					hotPE.AddHotRecord(Channel.TM, 0.682, 0.43, 0.00255, 0.201, 0.364, 0.158, 8.894, -0.232);
 				}
 			}
 

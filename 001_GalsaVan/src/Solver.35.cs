@@ -45,16 +45,16 @@ namespace GalsaVan
             // same in both.
             if( m_bOldParam )
             {
-                he.AddHotRecord( Channel.hcChannelI, 0.63, 0.43, 0.00245, 0.201, 0.364, 0.35, 9.25, -0.172);
-                he.AddHotRecord( Channel.hcChannelII, 0.682, 0.43, 0.00245, 0.201, 0.364, 0.158, 8.894, -0.232);
-                he.AddHotRecord( Channel.hcChannelIII, 0.655, 0.43, 0.00245, 0.201, 0.364, 0.155, 3.75, -0.206);
+                he.AddHotRecord( Channel.TL, 0.63, 0.43, 0.00245, 0.201, 0.364, 0.35, 9.25, -0.172);
+                he.AddHotRecord( Channel.TM, 0.682, 0.43, 0.00245, 0.201, 0.364, 0.158, 8.894, -0.232);
+                he.AddHotRecord( Channel.TK, 0.655, 0.43, 0.00245, 0.201, 0.364, 0.155, 3.75, -0.206);
   
             }
             else
             {
-                he.AddHotRecord( Channel.hcChannelI, 0.63, 0.43, 0.00255, 0.201, 0.364, 0.35, 9.25, -0.172);
-                he.AddHotRecord( Channel.hcChannelII, 0.682, 0.43, 0.00255, 0.201, 0.364, 0.158, 8.894, -0.232);
-                he.AddHotRecord( Channel.hcChannelIII, 0.655, 0.43, 0.00255, 0.201, 0.364, 0.155, 3.75, -0.206);
+                he.AddHotRecord( Channel.TL, 0.63, 0.43, 0.00255, 0.201, 0.364, 0.35, 9.25, -0.172);
+                he.AddHotRecord( Channel.TM, 0.682, 0.43, 0.00255, 0.201, 0.364, 0.158, 8.894, -0.232);
+                he.AddHotRecord( Channel.TK, 0.655, 0.43, 0.00255, 0.201, 0.364, 0.155, 3.75, -0.206);
             }
 
             he.SetInvariantValues(m_standartNames.HH_07, 0.05, 0.073);

@@ -224,8 +224,8 @@ namespace GalsaVan
 			hh_04.CreatedByUser = true;
 			// установка основных параметров теплообменника
 
-			if (m_bOldParam) hh_04.AddHotRecord(enChannel.TY, 0.719, 0.43, 0.0023, 0.1135, 0.363, 0.192, 6.805, -0.06);
-			else hh_04.AddHotRecord(enChannel.TY, 0.719, 0.43, 0.0025, 0.1135, 0.363, 0.192, 6.805, -0.06);
+			if (m_bOldParam) hh_04.AddHotRecord(enChannel.TL, 0.719, 0.43, 0.0023, 0.1135, 0.363, 0.192, 6.805, -0.06);
+			else hh_04.AddHotRecord(enChannel.TL, 0.719, 0.43, 0.0025, 0.1135, 0.363, 0.192, 6.805, -0.06);
 			// HH_04----------
 			hh_04.SetInvariantValues(m_standartNames.HH_04, 0.032, 0.042);
 			hh_04.DyHot1 = hh_04.DyCold1 = 0.032;
@@ -825,6 +825,11 @@ namespace GalsaVan
 
 		public void WriteToDataBase(string path)
 		{
+			WriteXmlToDataBase(path, "Storing data from HexEditor");
+		}
+
+		public void WriteXmlToDataBase(string path, string comment)
+		{
 			string xmlString = null;
 			using (var st = new StreamReader(path))
 			{
@@ -837,7 +842,7 @@ namespace GalsaVan
 				cm.CommandType = CommandType.StoredProcedure;
 				cm.Parameters.AddWithValue("@xml_field", xmlString);
 				cm.Parameters.AddWithValue("@user", Environment.UserName);
-				cm.Parameters.AddWithValue("@com", "Storing data from HexEditor");
+				cm.Parameters.AddWithValue("@com", comment);
 				cn.Open();
 				// Failures of the stored procedure are swallowed, so the caller gets no sign that
 				// nothing was stored.

@@ -14,7 +14,7 @@ namespace GalsaVan
     /// Solver adds price and weight rules for prebuilt units, runtime switches, input logging and
     /// copy helpers on top of Solver_Base.
     /// </summary>
-    public class Solver : Solver_Base
+    public partial class Solver : Solver_Base
     {
         #region static
         /// <summary>
@@ -564,7 +564,7 @@ namespace GalsaVan
 
             // GetFrameIndex is treated as 1-based: index 1 reads dFurnitWeight[0], and 0 or a
             // value above the table length throws.
-            int nameIndex = he.GetFrameIndex(plates, power, re1.Configure);
+            int nameIndex = he.GetFrameIndex(1, plates, power, re1.Configure);
 
             double dWeigth = 0;
             dWeigth += dFurnitureWeight;
@@ -611,7 +611,7 @@ namespace GalsaVan
             {
                 // Count of the frames listed in MonoblockList; a new list is built on every call.
                 MonoblockList mList = new MonoblockList();
-                return (mList as PTO_Name).Count;
+                return (mList as PTO_Name).GetList().Count;
             }
         }
 
@@ -622,7 +622,7 @@ namespace GalsaVan
         public HotExchanger GetMonoblock(int index)
         {
             MonoblockList listM = new MonoblockList();
-            ArrayList list = (listM as PTO_Name).GetList();
+            ArrayList list = new ArrayList((listM as PTO_Name).GetList());
 
             int ind = GetIndexByName((string)list[index]);
             return HotExchangerList[ind] as HotExchanger;

@@ -12,79 +12,10 @@ namespace GalsaVan
     /// <summary>
     /// Решатель 2 - Инженерный расчет
     /// </summary>
-    public class Solver : Solver_Base
+    public partial class Solver : Solver_Base
     {
-        #region Поля
-        private PhisicFeatureManager m_manager;                 // Менеджер спификации коэффициентов
-        private double m_outDQ;                                 // Отклонение от нормы в процентах
-        private double m_dQ;                                    // Фактическая мощность
-        private double m_T3;                                    // Температура входа холодного потока
-        private double m_T4;                                    // Температура выхода холодного потока
-        private double m_Ts;                                    // Средняя температура
-        private double m_Rotl;                                  // Расчетная оборачиваемость
-        private double m_lambdaHot;                             // Фактор теплопередачи от продукта по горячей стороне
-        private double m_lambdaCold;                            // Фактор теплопередачи от продукта по холодной стороне
-        private double m_RoHot;                                 // Плотность горячего теплоносителя
-        private double m_RoCold;                                // Плотность холодного теплоносителя
-        private double m_VfHot;                                 // Вязкость горячего теплоносителя
-        private double m_VfCold;                                // Вязкость холодного теплоносителя
-        private double m_VwHot;                                 // Вязкость по стенке по горячей стороне
-        private double m_VwCold;                                // Вязкость по стенке по холодной стороне
-        private double m_CpHot;                                 // Теплоемкость горячего потока
-        private double m_CpCold;                                // Теплоемкость холодного потока
-        private double m_deltaPHot;                             // Перепад давления по горячей стороне
-        private double m_deltaPCold;                            // Перепад давления по холодной стороне
-        private DataTable m_dtPrice;                            // Таблица цен
-        private int m_ShellHotIndex;                            // Индекс материала ПТА по горячей стороне
-        private int m_ShellColdIndex;                           // Индекс материала ПТА по холодной стороне
-        private int m_ShellHotProc;                             // Поправка на ПТА по горячей стороне
-        private int m_ShellColdProc;                            // Поправка на ПТА по холодной стороне
-        private ArrayList m_list;                               // Список теплообменников
-        private double m_lambdaP;                               // Теплопроводность пластин
-        private int m_nMaxPowerIndex;                           // Макс. давление
-        private string m_ShellHotName;                          // Имя оболочки по горячей стороне
-        private string m_ShellColdName;                         // Имя по холодной стороне
-        private XGM_Names m_xgmNames;                           // Имена ХГМ
-        private XG_Names m_xgNames;                             // Иммена ХГ
-        private string m_Wrapper;                               // Имя прокладки
-        private string m_plateMaterial;                         // Материал пластин
-        private bool m_bFlanceInclude;                          // Включены ли штуцера?
-        private string m_connectionToDbString;  
-        #endregion
 
         #region Свойства
-        /// <summary>
-        /// Максимально допустимая температура
-        /// </summary>
-        public double maxT { get; set; }
-        /// <summary>
-        /// Толщина пластин
-        /// </summary>
-        public int plateThicknessIndex { get; set; }
-        /// <summary>
-        /// Курс евро
-        /// </summary>
-        public double EURO { get; set; }
-        /// <summary>
-        /// Тепловая мощность
-        /// </summary>
-        public double Q { get; set; }
-        /// <summary>
-        /// Расход горячего теплоносителя
-        /// </summary>
-        public double G1 { get; set; }
-        /// <summary>
-        /// Расход холодного теплоносителя
-        /// </summary>
-        public double G2 { get; set; }
-        /// <summary>
-        /// Температура входа горячего теплоносителя
-        /// </summary>
-        public double T1 { get; set; }
-        /// <summary>
-        /// Температура выхода горячего теплоносителя
-        /// </summary>
-        public double T2 { get; set; }
         /// <summary> 
         /// Температура входа холодного теплоносителя
         /// </summary>
@@ -423,6 +354,30 @@ namespace GalsaVan
             set { m_connectionToDbString = value; }
         }
         /// <summary>
+        /// Идентификатор среды по горячей стороне (среда ShellHotIndex в менеджере)
+        /// </summary>
+        public Guid mediumHotGuid
+        {
+            get { Guid id; Guid.TryParse(m_manager[m_ShellHotIndex].guid, out id); return id; }
+            set { m_ShellHotIndex = m_manager.GetIndexByGuid(value); }
+        }
+        /// <summary>
+        /// Идентификатор среды по холодной стороне (среда ShellColdIndex в менеджере)
+        /// </summary>
+        public Guid mediumColdGuid
+        {
+            get { Guid id; Guid.TryParse(m_manager[m_ShellColdIndex].guid, out id); return id; }
+            set { m_ShellColdIndex = m_manager.GetIndexByGuid(value); }
+        }
+        /// <summary>
+        /// Количество ходов схемы
+        /// </summary>
+        public int pass { get; set; } = 1;
+        /// <summary>
+        /// Ограничение по количеству ходов
+        /// </summary>
+        public int passFilter { get; set; }
+        /// <summary>
         /// Из HotExchanger в PrimarySolution
         /// </summary>
         /// <param name="OL">Параметры ручной настройки</param>
@@ -557,7 +512,7 @@ namespace GalsaVan
             primary.liquidVolumeHot = channelVolumeHot;
             primary.liquidVolumeCold = channelVolumeCold;
             primary.liquidVolume = channelVolumeHot + channelVolumeCold;
-            primary.price = he.GetPrice(record.ChannelType, record.plates, cond.name, m_Wrapper, this.MaxPowerIndex, this.plateThicknessIndex, m_bFlanceInclude, defaultFlange, defaultFlange, m_dtPrice, this.EURO, null, null, record.Configure);
+            primary.price = he.GetPrice(record.ChannelType, record.plates, cond.name, m_Wrapper, this.MaxPowerIndex, this.plateThicknessIndex, m_bFlanceInclude, defaultFlange, defaultFlange, m_dtPrice, this.EURO, null, null, record.Configure, record.pass);
             primary.delivery = he.GetDelivery(record.plates, cond.name, m_Wrapper, this.MaxPowerIndex, this.plateThicknessIndex, m_bFlanceInclude, defaultFlange, defaultFlange, m_dtPrice);
             primary.solution = he.GetStringSolution(this.MaxPowerIndex);
             primary.square = record.Square;
@@ -637,9 +592,9 @@ namespace GalsaVan
                 // channels, rounded and clamped to 1..99. For example, 10 of 41 channels gives 25.
                 primary.arrangement = record.Configure;
                 double fProc;
-                // When the first channel type is NarrowHard, its count comes from ChannelCount_TM;
+                // When the first channel type is TK, its count comes from ChannelCount_TM;
                 // otherwise ChannelsCount is used.
-                if (record.ChannelType1 == Channel.NarrowHard)
+                if (record.ChannelType1 == Channel.TK)
                 {
                     fProc = ((double)record.ChannelCount_TM / (double)(record.plates - 1)) * 100;
                 }

@@ -444,8 +444,8 @@ namespace GalsaVan
         {
             // One-frame units look the frame up by plate count. Other types use N / 10 in integer
             // division, for example 57 gives 4.
-            if (he.PTOType == (int)PtoType.OneFrame)
-                re.FrameIndex = he.GetFrameIndex(N, m_nMaxPowerIndex, configure);
+            if (he.PTOType == HotExchangerPTOType.nPTO)
+                re.FrameIndex = he.GetFrameIndex(re.pass, N, m_nMaxPowerIndex, configure);
             else
                 re.FrameIndex = N / 10;
 
@@ -532,7 +532,7 @@ namespace GalsaVan
             bool flagCorrectXoutOnWa = IsXout();
             // Velocity limits depend on whether inlet dryness is corrected and below one.
             double WmaxHot = flagIncreaseWa && m_Xin < 1.0 ? KitConstant.AirMaxChannelWa : KitConstant.AirMaxChannelSu;
-            double port1_maxVelocity = flagIncreaseWa && m_Xin < 1.0 ? KitConstant.AirMaxPortWa : KitConstant.AirMaxPortSu;
+            double port1_maxVelocity = flagIncreaseWa && m_Xin < 1.0 ? KitConstant.GetAirMaxPortWa(m_bIsWeb) : KitConstant.GetAirMaxPortSu(m_bIsWeb);
 
             KitConstant.GetN12(N, out nn, out mm);
             T4Block = m_T1;

@@ -18,7 +18,7 @@ namespace GalsaVan
             
             x1 = 0.79; x2 = 0.43; l1 = 0.00135; lb1 = 0.315; lb2 = 0.09;
             dy = 0.12749; ksi = 11.2138; b3 = -0.200;
-            he.AddHotRecord(Channel.L, x1, x2, l1, lb2, lb1, dy, ksi, b3);
+            he.AddHotRecord(Channel.TK, x1, x2, l1, lb2, lb1, dy, ksi, b3);
             he.UseInROL = true;
             he.UseOfflineSolvotro = true;
             he.UseOfflineDorrevia = false;
@@ -129,7 +129,7 @@ namespace GalsaVan
 
             x1 = 0.63; x2 = 0.43; l1 = 0.00100; lb1 = 0.315; lb2 = 0.09;
             dy = 0.34921; ksi = 10.4141; b3 = -0.22;
-            he.AddHotRecord(Channel.H, x1, x2, l1, lb2, lb1, dy, ksi, b3);
+            he.AddHotRecord(Channel.TL, x1, x2, l1, lb2, lb1, dy, ksi, b3);
             he.UseInROL = true;
             he.UseOfflineSolvotro = true;
             he.UseOfflineDorrevia = false;
@@ -218,7 +218,7 @@ namespace GalsaVan
 
             dy = 0.17447; ksi = 6.5728; b3 = -0.14;
             x1 = 0.78; x2 = 0.43; l1 = 0.00150; lb1 = 0.2832; lb2 = 0.1122;
-            he.AddHotRecord(Channel.L, x1, x2, l1, lb2, lb1, dy, ksi, b3);
+            he.AddHotRecord(Channel.TK, x1, x2, l1, lb2, lb1, dy, ksi, b3);
             he.UseInROL = true;
             he.UseOfflineSolvotro = true;
             he.UseOfflineDorrevia = false;
@@ -317,7 +317,7 @@ namespace GalsaVan
 
             dy = 0.14980; ksi = 5.61992; b3 = -0.13;
             x1 = 0.79; x2 = 0.43; l1 = 0.00115; lb1 = 0.2832; lb2 = 0.1122;
-            he.AddHotRecord(Channel.M, x1, x2, l1, lb2, lb1, dy, ksi, b3);
+            he.AddHotRecord(Channel.TM, x1, x2, l1, lb2, lb1, dy, ksi, b3);
             he.UseInROL = true;
             he.UseOfflineSolvotro = true;
             he.UseOfflineDorrevia = false;
@@ -414,7 +414,7 @@ namespace GalsaVan
 
             dy = 0.12937; ksi = 4.66653; b3 = -0.11;
             x1 = 0.81; x2 = 0.43; l1 = 0.00095; lb1 = 0.2832; lb2 = 0.1122;
-            he.AddHotRecord(Channel.H, x1, x2, l1, lb2, lb1, dy, ksi, b3);
+            he.AddHotRecord(Channel.TL, x1, x2, l1, lb2, lb1, dy, ksi, b3);
             he.UseInROL = true;
             he.UseOfflineSolvotro = true;
             he.UseOfflineDorrevia = false;
@@ -515,7 +515,7 @@ namespace GalsaVan
 
             x1 = 0.73; x2 = 0.43; l1 = 0.00148; lb1 = 0.5192; lb2 = 0.1122;
             dy = 0.191510; ksi = 1.98401; b3 = -0.140;
-            he.AddHotRecord(Channel.L, x1, x2, l1, lb2, lb1, dy, ksi, b3);
+            he.AddHotRecord(Channel.TK, x1, x2, l1, lb2, lb1, dy, ksi, b3);
             he.UseInROL = true;
             he.UseOfflineSolvotro = true;
             he.UseOfflineDorrevia = false;

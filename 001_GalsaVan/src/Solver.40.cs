@@ -399,7 +399,7 @@ namespace GalsaVan
                 Mixed = true,
                 ChannelsCount = nTK,
                 ChannelCount_TM = nTM,
-                ChannelType1 = Channel.OMEGA,
+                ChannelType1 = Channel.TK,
                 Q = Dt0,
                 OutDQ = (Kc - Ki) / Ki * 100,
                 Square = SpSec,
@@ -516,7 +516,7 @@ namespace GalsaVan
                 Mixed = true,
                 ChannelsCount = nTL,
                 ChannelCount_TM = nTM,
-                ChannelType1 = Channel.DELTA,
+                ChannelType1 = Channel.TL,
                 Q = Dt0,
                 OutDQ = (Kc - Ki) / Ki * 100,
                 K = Kqa,
@@ -695,8 +695,8 @@ namespace GalsaVan
 
             if (he.Count > 1)
             {
-                rTK = he.GetRecord(Channel.OMEGA);
-                rTL = he.GetRecord(Channel.DELTA);
+                rTK = he.GetRecord(Channel.TK);
+                rTL = he.GetRecord(Channel.TL);
 
                 int N_2 = he.GetMaxChannels(m_nMaxPowerIndex);
                 // The upper bound is the count that TL allows and the lower bound is the count
@@ -754,15 +754,15 @@ namespace GalsaVan
                         if (!solRecord.Mixed)
                         {
                             N = solRecord.ChannelsCount;
-                            if (solRecord.ChannelType == Channel.OMEGA)
+                            if (solRecord.ChannelType == Channel.TK)
                             {
-                                HotRecord rTK = he.GetRecord(Channel.OMEGA);
+                                HotRecord rTK = he.GetRecord(Channel.TK);
                                 bestRecord = TechPolytic_Simple(rTK, N, dT, ref he);
                             }
-                            else if (solRecord.ChannelType == Channel.GAMMA)
+                            else if (solRecord.ChannelType == Channel.TM)
                             {
-                                HotRecord rTK = he.GetRecord(Channel.OMEGA);
-                                HotRecord rTM = he.GetRecord(Channel.GAMMA);
+                                HotRecord rTK = he.GetRecord(Channel.TK);
+                                HotRecord rTM = he.GetRecord(Channel.TM);
 
                                 bestRecord = TechPolytic_TKTM(rTK, rTM, dT, ref he, N);
                                 HotRecord recordSimple = TechPolytic_Simple(rTM, N, dT, ref he);
@@ -779,12 +779,12 @@ namespace GalsaVan
                                     }
                                 }
                             }
-                            else if (solRecord.ChannelType == Channel.DELTA)
+                            else if (solRecord.ChannelType == Channel.TL)
                             {
                                 if (he.Count > 1)
                                 {
-                                    HotRecord rTK = he.GetRecord(Channel.OMEGA);
-                                    HotRecord rTL = he.GetRecord(Channel.DELTA);
+                                    HotRecord rTK = he.GetRecord(Channel.TK);
+                                    HotRecord rTL = he.GetRecord(Channel.TL);
 
                                     bestRecord = TechPolytic_TKTL(rTK, rTL, dT, ref he, N);
                                     HotRecord recordSimple = TechPolytic_Simple(rTL, N, dT, ref he);
@@ -803,7 +803,7 @@ namespace GalsaVan
                                 }
                                 else
                                 {
-                                    HotRecord rTL = he.GetRecord(Channel.DELTA);
+                                    HotRecord rTL = he.GetRecord(Channel.TL);
                                     bestRecord = TechPolytic_Simple(rTL, N, dT, ref he);
                                 }
                             }
@@ -815,21 +815,21 @@ namespace GalsaVan
                             N = solRecord.ChannelsCount + solRecord.ChannelCount_TM;
                             if (solRecord.Configure == KitConstant.TKTM)
                             {
-                                HotRecord rTK = he.GetRecord(Channel.OMEGA);
-                                HotRecord rTM = he.GetRecord(Channel.GAMMA);
+                                HotRecord rTK = he.GetRecord(Channel.TK);
+                                HotRecord rTM = he.GetRecord(Channel.TM);
                                 bestRecord = TechPolytic_TKTM(rTK, rTM, dT, ref he, N);
                             }
                             else if (solRecord.Configure == KitConstant.TKTL)
                             {
-                                HotRecord rTK = he.GetRecord(Channel.OMEGA);
-                                HotRecord rTL = he.GetRecord(Channel.DELTA);
+                                HotRecord rTK = he.GetRecord(Channel.TK);
+                                HotRecord rTL = he.GetRecord(Channel.TL);
                                 bestRecord = TechPolytic_TKTL(rTK, rTL, dT, ref he, N);
                             }
                             else if (solRecord.Configure == KitConstant.TMTL)
                             {
-                                HotRecord rTK = he.GetRecord(Channel.OMEGA);
-                                HotRecord rTM = he.GetRecord(Channel.GAMMA);
-                                HotRecord rTL = he.GetRecord(Channel.DELTA);
+                                HotRecord rTK = he.GetRecord(Channel.TK);
+                                HotRecord rTM = he.GetRecord(Channel.TM);
+                                HotRecord rTL = he.GetRecord(Channel.TL);
                                 bestRecord = TechPolytic_TMTL(rTK, rTM, rTL, dT, ref he, N);
                             }
                         }
@@ -837,34 +837,34 @@ namespace GalsaVan
                     else
                     {
                         N = solRecord.ChannelsCount;
-                        if (solRecord.ChannelType == Channel.OMEGA)
+                        if (solRecord.ChannelType == Channel.TK)
                         {
-                            bestRecord = TechPolytic_Simple(he.GetRecord(Channel.OMEGA), N, dT, ref he);
+                            bestRecord = TechPolytic_Simple(he.GetRecord(Channel.TK), N, dT, ref he);
                         }
-                        else if (solRecord.ChannelType == Channel.GAMMA)
+                        else if (solRecord.ChannelType == Channel.TM)
                         {
-                            bestRecord = TechPolytic_Simple(he.GetRecord(Channel.GAMMA), N, dT, ref he);
+                            bestRecord = TechPolytic_Simple(he.GetRecord(Channel.TM), N, dT, ref he);
                         }
-                        else if (solRecord.ChannelType == Channel.DELTA)
+                        else if (solRecord.ChannelType == Channel.TL)
                         {
-                            bestRecord = TechPolytic_Simple(he.GetRecord(Channel.DELTA), N, dT, ref he);
+                            bestRecord = TechPolytic_Simple(he.GetRecord(Channel.TL), N, dT, ref he);
                         }
                     }
                 }
                 else  // для тех пто, в которых надо еще выбирать оптимальное решение по весу
                 {
                     HotRecord zeroRecord = null;
-                    if (solRecord.ChannelType == Channel.OMEGA)
+                    if (solRecord.ChannelType == Channel.TK)
                     {
-                        zeroRecord = he.GetRecord(Channel.OMEGA);
+                        zeroRecord = he.GetRecord(Channel.TK);
                     }
-                    else if (solRecord.ChannelType == Channel.GAMMA)
+                    else if (solRecord.ChannelType == Channel.TM)
                     {
-                        zeroRecord = he.GetRecord(Channel.GAMMA);
+                        zeroRecord = he.GetRecord(Channel.TM);
                     }
                     else
                     {
-                        zeroRecord = he.GetRecord(Channel.DELTA);
+                        zeroRecord = he.GetRecord(Channel.TL);
                     }
                     bestRecord = TechPolyticTinkered(zeroRecord, sol.TP.SolutionIndex, dT, ref he);
                 }
@@ -996,7 +996,7 @@ namespace GalsaVan
                                     record.Mixed = true;
                                     record.ChannelsCount = Nline1;
                                     record.ChannelCount_TM = Nline2;
-                                    record.ChannelType1 = Channel.DELTA;
+                                    record.ChannelType1 = Channel.TL;
                                     record.Q = Dt0;
                                     record.OutDQ = (Kc - Ki) / Ki * 100;
                                     record.K = Kqa;

@@ -584,7 +584,7 @@ namespace GalsaVan
 
             // Classic exchangers are selected record by record. The other exchanger types use
             // SearchForOne.
-            if (hotexchanger.PTOType == PTOControl.TypeTOU.Classic)
+            if (hotexchanger.PTOType == HotExchangerPTOType.nPTO)
             {
                 HotRecord r, rTK, rTM, rTL;
                 HotRecord hR = null;

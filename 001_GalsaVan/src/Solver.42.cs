@@ -18,8 +18,8 @@ namespace GalsaVan
             HotRecord[] hotChannel = null;
             HotRecord offerHR = null;
             TinkeredName tkName = new TinkeredName();
-            // One record: only the default arrangement. Two: D55 tries UpStream first, others
-            // UpUpStream, then the default. Otherwise UpUpStream, UpStream, default, in that
+            // One record: only the default arrangement. Two: D55 tries TM first, others
+            // TK, then the default. Otherwise TK, TM, default, in that
             // order.
             if (he.Count == 1)
             {
@@ -29,14 +29,14 @@ namespace GalsaVan
             else if (he.Count == 2)
             {
                 hotChannel = new HotRecord[2];
-                hotChannel[0] = he.GetRecord(he.Name == m_dorreviaCollection.D55 ? Channel.UpStream : Channel.UpUpStream);
+                hotChannel[0] = he.GetRecord(he.Name == m_dorreviaCollection.D55 ? Channel.TM : Channel.TK);
                 hotChannel[1] = he.GetRecord(0);
             }
             else
             {
                 hotChannel = new HotRecord[3];
-                hotChannel[0] = he.GetRecord(Channel.UpUpStream);
-                hotChannel[1] = he.GetRecord(Channel.UpStream);
+                hotChannel[0] = he.GetRecord(Channel.TK);
+                hotChannel[1] = he.GetRecord(Channel.TM);
                 hotChannel[2] = he.GetRecord(0);
             }
             for (int pIdx = 0; pIdx < he.TP.Count; pIdx++)
@@ -45,8 +45,8 @@ namespace GalsaVan
                 for (int hcIdx = 0; hcIdx < hotChannel.Length; hcIdx++)
                 {
                     offerHR = hotChannel[hcIdx];
-                    // For SL_333 the UpUpStream arrangement is not tried beyond split index 26.
-                    if (he.Name == tkName.SL_333 && pIdx > 26 && offerHR.ChannelType == Channel.UpUpStream) break;
+                    // For SL_333 the TK arrangement is not tried beyond split index 26.
+                    if (he.Name == tkName.SL_333 && pIdx > 26 && offerHR.ChannelType == Channel.TK) break;
                     // The plate conductivity is forced to the AISI 316 value for this evaluation
                     // and restored after, so later searches keep the configured material.
                     double lambdasaved = m_lambdaP;
@@ -107,7 +107,7 @@ namespace GalsaVan
             SetupAirPropety(ref ShellAir, m_deltaAirP);
             // Velocity limits differ for wet and superheated inlet air.
             double maxChannelW = isAHWA ? KitConstant.AirMaxChannelWa : KitConstant.AirMaxChannelSu;
-            double maxPortW = isAHWA ? KitConstant.AirMaxPortWa : KitConstant.AirMaxPortSu;
+            double maxPortW = isAHWA ? KitConstant.GetAirMaxPortWa(m_bIsWeb) : KitConstant.GetAirMaxPortSu(m_bIsWeb);
             double Sp1 = Math.PI / 4 * he.DyHot1 * he.DyHot1;
             double Spc1 = Math.PI / 4 * he.DyCold1 * he.DyCold1;
             double dWoperCold = m_G2 / m_RoCold / Spc1;
@@ -362,9 +362,9 @@ namespace GalsaVan
                 int idx = GetIndexByName(he.Name);
                 double acu = ZFactor == 0 ? 0.0001 : 0.2;
                 double acu_Increase = 0.0001;
-                if (objHotRecord.ChannelType == Channel.UpUpStream)
+                if (objHotRecord.ChannelType == Channel.TK)
                     values = 0;
-                else if (objHotRecord.ChannelType == Channel.UpStream)
+                else if (objHotRecord.ChannelType == Channel.TM)
                     values = 1;
                 else values = 2;
                 // ZFactor 0 solves for the surface margin OutDQ; otherwise the fouling resistance
@@ -718,17 +718,17 @@ namespace GalsaVan
         private HotExchanger AirChoose(ref HotExchanger he, Channel channel, int Nmin, int Nmax, bool bTech)
         {
             HotRecord offerHR = null;
-            if (Channel.UpUpStream == channel)
+            if (Channel.TK == channel)
             {
-                offerHR = he.GetRecord(Channel.UpUpStream);
+                offerHR = he.GetRecord(Channel.TK);
             }
-            else if (Channel.UpStream == channel)
+            else if (Channel.TM == channel)
             {
-                offerHR = he.GetRecord(Channel.UpStream);
+                offerHR = he.GetRecord(Channel.TM);
             }
             else
             {
-                offerHR = he.GetRecord(Channel.DownStream);
+                offerHR = he.GetRecord(Channel.TL);
             }
             for (int n = Nmin; n <= Nmax; n++)
             {
@@ -760,14 +760,14 @@ namespace GalsaVan
             else if (he.Count == 2)
             {
                 hotChannel = new HotRecord[2];
-                hotChannel[0] = he.GetRecord(he.Name == m_dorreviaCollection.D55 ? Channel.UpStream : Channel.UpUpStream);
+                hotChannel[0] = he.GetRecord(he.Name == m_dorreviaCollection.D55 ? Channel.TM : Channel.TK);
                 hotChannel[1] = he.GetRecord(0);
             }
             else
             {
                 hotChannel = new HotRecord[3];
-                hotChannel[0] = he.GetRecord(Channel.UpUpStream);
-                hotChannel[1] = he.GetRecord(Channel.UpStream);
+                hotChannel[0] = he.GetRecord(Channel.TK);
+                hotChannel[1] = he.GetRecord(Channel.TM);
                 hotChannel[2] = he.GetRecord(0);
             }
             for (int n = Nmin; n <= Nmax; n++)

@@ -34,7 +34,7 @@ namespace GalsaVan
                 return false;
             int nmin = he.MinChannels;
             int nmax = he.GetMaxChannels(m_nMaxPowerIndex);
-            if (he.PTOType == ChannelType.Bolting)
+            if (he.PTOType == HotExchangerPTOType.nPTO)
             {
                 if (he.Count == 1)
                 {
@@ -60,7 +60,7 @@ namespace GalsaVan
                 }
                 else if (he.Count == 2)
                 {
-                    find = AirChoose(ref he, Channel.К_050, nmin, nmax, false);
+                    find = AirChoose(ref he, Channel.TK, nmin, nmax, false);
                     if (find != null)
                     {
                         list.Add(find);
@@ -77,7 +77,7 @@ namespace GalsaVan
                             }
                         }
                     }
-                    find = AirChoose(ref he, Channel.Т_004, nmin, nmax, false);
+                    find = AirChoose(ref he, Channel.TL, nmin, nmax, false);
                     if (find != null)
                     {
                         list.Add(find);
@@ -97,7 +97,7 @@ namespace GalsaVan
                 }
                 else
                 {
-                    find = AirChoose(ref he, Channel.К_050, nmin, nmax, false);
+                    find = AirChoose(ref he, Channel.TK, nmin, nmax, false);
                     if (find != null)
                     {
                         list.Add(find);
@@ -114,7 +114,7 @@ namespace GalsaVan
                             }
                         }
                     }
-                    find = AirChoose(ref he, Channel.M_035, nmin, nmax, false);
+                    find = AirChoose(ref he, Channel.TM, nmin, nmax, false);
                     if (find != null)
                     {
                         list.Add(find);
@@ -131,7 +131,7 @@ namespace GalsaVan
                             }
                         }
                     }
-                    find = AirChoose(ref he, Channel.Т_004, nmin, nmax, false);
+                    find = AirChoose(ref he, Channel.TL, nmin, nmax, false);
                     if (find != null)
                     {
                         list.Add(find);
@@ -160,23 +160,23 @@ namespace GalsaVan
                 }
                 else if (he.Count == 2)
                 {
-                    // The D55 model uses M_035 where the others use К_050.
-                    find = this.TinkeredAirChoose(ref he, he.Name == m_dorreviaCollection.D55 ? Channel.M_035 : Channel.К_050);
+                    // The D55 model uses TM where the others use TK.
+                    find = this.TinkeredAirChoose(ref he, he.Name == m_dorreviaCollection.D55 ? Channel.TM : Channel.TK);
                     if (find != null)
                         list.Add(find);
-                    find = this.TinkeredAirChoose(ref he, Channel.Т_004);
+                    find = this.TinkeredAirChoose(ref he, Channel.TL);
                     if (find != null)
                         list.Add(find);
                 }
                 else
                 {
-                    find = this.TinkeredAirChoose(ref he, Channel.К_050);
+                    find = this.TinkeredAirChoose(ref he, Channel.TK);
                     if (find != null)
                         list.Add(find);
-                    find = this.TinkeredAirChoose(ref he, Channel.M_035);
+                    find = this.TinkeredAirChoose(ref he, Channel.TM);
                     if (find != null)
                         list.Add(find);
-                    find = this.TinkeredAirChoose(ref he, Channel.Т_004);
+                    find = this.TinkeredAirChoose(ref he, Channel.TL);
                     if (find != null)
                         list.Add(find);
                 }
@@ -229,7 +229,7 @@ namespace GalsaVan
             int nmin = he.MinChannels;
 			int nmax = he.GetMaxChannels(m_nMaxPowerIndex);
 
-			if (he.PTOType == ChannelType.Bolting)
+			if (he.PTOType == HotExchangerPTOType.nPTO)
 			{
 				if (he.Count == 1)
 				{
@@ -256,9 +256,9 @@ namespace GalsaVan
 				}
 				else if (he.Count == 2)
 				{
-					// For a two-type range, the К_050 and Т_004 channel types are searched in
+					// For a two-type range, the TK and TL channel types are searched in
 					// turn. Each may add up to two results.
-					find = AirChoose(ref he,Channel.К_050,nmin,nmax,false);
+					find = AirChoose(ref he,Channel.TK,nmin,nmax,false);
 					if (find != null)
 					{
 						m_solution.Add(find);
@@ -276,7 +276,7 @@ namespace GalsaVan
 						}
 					}
 
-					find = AirChoose(ref he,Channel.Т_004,nmin,nmax,false);
+					find = AirChoose(ref he,Channel.TL,nmin,nmax,false);
 					if (find != null)
 					{
 						m_solution.Add(find);
@@ -296,7 +296,7 @@ namespace GalsaVan
 				}
 				else
 				{
-					find = AirChoose(ref he,Channel.К_050,nmin,nmax,false);
+					find = AirChoose(ref he,Channel.TK,nmin,nmax,false);
 					if (find != null)
 					{
 						m_solution.Add(find);
@@ -313,7 +313,7 @@ namespace GalsaVan
 							}
 						}
 					}
-					find = AirChoose(ref he,Channel.M_035,nmin,nmax,false);
+					find = AirChoose(ref he,Channel.TM,nmin,nmax,false);
 					if (find != null)
 					{
 						m_solution.Add(find);
@@ -330,7 +330,7 @@ namespace GalsaVan
 							}
 						}
 					}
-					find = AirChoose(ref he,Channel.Т_004,nmin,nmax,false);
+					find = AirChoose(ref he,Channel.TL,nmin,nmax,false);
 					if (find != null)
 					{
 						m_solution.Add(find);
@@ -364,23 +364,23 @@ namespace GalsaVan
 				}
 				else if (he.Count == 2)
 				{
-					// The D55 model uses M_035 where the others use К_050.
-					find = this.TinkeredAirChoose(ref he, he.Name == m_dorreviaCollection.D55 ? Channel.M_035 : Channel.К_050);
+					// The D55 model uses TM where the others use TK.
+					find = this.TinkeredAirChoose(ref he, he.Name == m_dorreviaCollection.D55 ? Channel.TM : Channel.TK);
 					if (find != null)
 						m_solution.Add(find);
-					find = this.TinkeredAirChoose(ref he, Channel.Т_004);
+					find = this.TinkeredAirChoose(ref he, Channel.TL);
 					if (find != null)
 						m_solution.Add(find);
 				}
 				else
 				{
-					find = this.TinkeredAirChoose(ref he, Channel.К_050);
+					find = this.TinkeredAirChoose(ref he, Channel.TK);
 					if (find != null)
 						m_solution.Add(find);
-					find = this.TinkeredAirChoose(ref he, Channel.M_035);
+					find = this.TinkeredAirChoose(ref he, Channel.TM);
 					if (find != null)
 						m_solution.Add(find);
-					find = this.TinkeredAirChoose(ref he, Channel.Т_004);
+					find = this.TinkeredAirChoose(ref he, Channel.TL);
 					if (find != null)
 						m_solution.Add(find);
 				}

@@ -2,7 +2,6 @@ using System;
 using MathCore;
 using PhisicsDependency;
 using TalveNex;
-using R_W = LanguageSwitcher.RW;
 
 namespace GalsaVan
 {

@@ -39,20 +39,20 @@ namespace GalsaVan
             
             #region Элемент из пула секций
             // Picks which channel record of the pack is sized. One record means no choice. With
-            // two records, config 0 takes H2 for the D55 model and H3 for all others. With three
-            // or more, configs 0 and 1 map to H3 and H2, and any other config falls back to H1.
+            // two records, config 0 takes TM for the D55 model and TK for all others. With three
+            // or more, configs 0 and 1 map to TK and TM, and any other config falls back to TL.
             TalveNex.HotRecord pr;
             if (he.Count == 1) pr = he.GetRecord(0);
             else if (he.Count == 2)
             {
-                if (nConfigIndex == 0) pr = he.GetRecord(he.Name == m_dorreviaCollection.D55 ? TalveNex.Channel.H2 : TalveNex.Channel.H3);
-                else pr = he.GetRecord(TalveNex.Channel.H1);
+                if (nConfigIndex == 0) pr = he.GetRecord(he.Name == m_dorreviaCollection.D55 ? TalveNex.Channel.TM : TalveNex.Channel.TK);
+                else pr = he.GetRecord(TalveNex.Channel.TL);
             }
             else
             {
-                if (nConfigIndex == 0) pr = he.GetRecord(TalveNex.Channel.H3);
-                else if (nConfigIndex == 1) pr = he.GetRecord(TalveNex.Channel.H2);
-                else pr = he.GetRecord(TalveNex.Channel.H1);
+                if (nConfigIndex == 0) pr = he.GetRecord(TalveNex.Channel.TK);
+                else if (nConfigIndex == 1) pr = he.GetRecord(TalveNex.Channel.TM);
+                else pr = he.GetRecord(TalveNex.Channel.TL);
 
             }
             #endregion

@@ -5,7 +5,7 @@ using PhisicsDependency;
 
 namespace GalsaVan
 {
-	public class Solver : Solver_Base
+	public partial class Solver : Solver_Base
 	{
 		private HotRecord AirProcessSimple2(int nHeIndex, int nConfigIndex, int N, int HotIndex, int ColdIndex)
 		{
@@ -32,19 +32,19 @@ namespace GalsaVan
 				{
 					if (nConfigIndex == 0)
 					{
-						hr = he.GetRecord(he.Name == this.m_dorreviaCollection.D55 ? Channel.Second : Channel.Counter);
+						hr = he.GetRecord(he.Name == this.m_dorreviaCollection.D55 ? Channel.TM : Channel.TK);
 					}
 					else
-						hr = he.GetRecord(Channel.First);
+						hr = he.GetRecord(Channel.TL);
 				}
 				else
 				{
 					if (nConfigIndex == 0)
-						hr = he.GetRecord(Channel.Counter);
+						hr = he.GetRecord(Channel.TK);
 					else if (nConfigIndex == 1)
-						hr = he.GetRecord(Channel.Second);
+						hr = he.GetRecord(Channel.TM);
 					else
-						hr = he.GetRecord(Channel.First);
+						hr = he.GetRecord(Channel.TL);
 				}
 
 			// For this model in configuration 0, channel counts with N + 1 of 280 or more are
@@ -83,10 +83,10 @@ namespace GalsaVan
 			double G1w;
 			double dQy, wPipeHot, dPpHotOut, dPc, dPcHotOut, Kout;
 
-			double deltaGas = GetDelta(hr, HeSide.HotSide);
-			double deltaLiquid = GetDelta(hr, HeSide.ColdSide);
-			double equalDeltaGas = GetDeltaEqual(hr, HeSide.HotSide);
-			double equalDeltaLiquid = GetDeltaEqual(hr, HeSide.ColdSide);
+			double deltaGas = GetDelta(hr, HeSide.Hot);
+			double deltaLiquid = GetDelta(hr, HeSide.Cold);
+			double equalDeltaGas = GetDeltaEqual(hr, HeSide.Hot);
+			double equalDeltaLiquid = GetDeltaEqual(hr, HeSide.Cold);
 			double width = hr.S;
 			double length;
 			double G1;
@@ -267,12 +267,12 @@ namespace GalsaVan
 
 				Wc = m_G2 / (m_RoCold * deltaLiquid * width * n2);
 
-				dPGas = L(hr, Wc, m_VfCold, HeSide.ColdSide) * hr.L / equalDeltaLiquid * m_RoCold * Wc * Wc / 2;
+				dPGas = L(hr, Wc, m_VfCold, HeSide.Cold) * hr.L / equalDeltaLiquid * m_RoCold * Wc * Wc / 2;
 
 				//formula 9.10
 				red = Wc * equalDeltaLiquid / m_VfCold;
 				Pr = m_CpCold * m_VfCold * m_RoCold / m_lambdaCold;
-				nu = ComputeNu(red, Pr, hr, m_VfCold, m_VwCold, HeSide.ColdSide) * m_lambdaCold / equalDeltaLiquid;
+				nu = ComputeNu(red, Pr, hr, m_VfCold, m_VwCold, HeSide.Cold) * m_lambdaCold / equalDeltaLiquid;
 				//formula  9.38
 				K1 = Kdh = K(1 / (1 / fN + 1 / nu + m_DeltaP / m_lambdaP), fN, nu, m_DeltaP);
 
@@ -492,12 +492,12 @@ namespace GalsaVan
 				Wc = m_G2 / (m_RoCold * deltaLiquid * width * n2);
 
 				//formula 9.10
-				dPGas = L(hr, Wc, m_VfCold, HeSide.ColdSide) * hr.L / equalDeltaLiquid * m_RoCold * Wc * Wc / 2;
+				dPGas = L(hr, Wc, m_VfCold, HeSide.Cold) * hr.L / equalDeltaLiquid * m_RoCold * Wc * Wc / 2;
 
 				//formula  9.38
 				red = Wc * equalDeltaLiquid / m_VfCold;
 				Pr = m_CpCold * m_VfCold * m_RoCold / m_lambdaCold;
-				nu = ComputeNu(red, Pr, hr, m_VfCold, m_VwCold, HeSide.ColdSide) * m_lambdaCold / equalDeltaLiquid;
+				nu = ComputeNu(red, Pr, hr, m_VfCold, m_VwCold, HeSide.Cold) * m_lambdaCold / equalDeltaLiquid;
 
 				//formula  9.38
 				K1 = Kdh = K(1 / (1 / fN + 1 / nu + m_DeltaP / m_lambdaP), fN, nu, m_DeltaP);
@@ -614,7 +614,7 @@ namespace GalsaVan
 				}
 
 				// формула 9.20
-				dPAirSub = L(hr, G1, m_VfHot, HeSide.HotSide) * Qn / equalDeltaGas * m_RoHot * G1 * G1 / 2;
+				dPAirSub = L(hr, G1, m_VfHot, HeSide.Hot) * Qn / equalDeltaGas * m_RoHot * G1 * G1 / 2;
 
 				// Averages the new total (latent load plus cooling load) with the previous one to
 				// damp the iteration.
@@ -814,12 +814,12 @@ namespace GalsaVan
 						Wc = m_G2 / (m_RoCold * deltaLiquid * width * n2);
 
 						//formula 9.10
-						dPGas = L(hr, Wc, m_VfCold, HeSide.ColdSide) * hr.L / equalDeltaLiquid * m_RoCold * Wc * Wc / 2;
+						dPGas = L(hr, Wc, m_VfCold, HeSide.Cold) * hr.L / equalDeltaLiquid * m_RoCold * Wc * Wc / 2;
 
 						//formula  9.38
 						red = Wc * equalDeltaLiquid / m_VfCold;
 						Pr = m_CpCold * m_VfCold * m_RoCold / m_lambdaCold;
-						nu = ComputeNu(red, Pr, hr, m_VfCold, m_VwCold, HeSide.ColdSide) * m_lambdaCold / equalDeltaLiquid;
+						nu = ComputeNu(red, Pr, hr, m_VfCold, m_VwCold, HeSide.Cold) * m_lambdaCold / equalDeltaLiquid;
 
 						//formula  9.38
 						K1 = Kdh = K(1 / (1 / fN + 1 / nu + m_DeltaP / m_lambdaP), fN, nu, m_DeltaP);
@@ -921,7 +921,7 @@ namespace GalsaVan
 						{
 							QSub = K1 * lSub * deltaT;
 						}
-						dPAirSub = L(hr, G1, m_VfHot, HeSide.HotSide) * Qn / equalDeltaGas * m_RoHot * G1 * G1 / 2;
+						dPAirSub = L(hr, G1, m_VfHot, HeSide.Hot) * Qn / equalDeltaGas * m_RoHot * G1 * G1 / 2;
 
 						Qa = dQy + QSub;
 

@@ -2,8 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;
-using Calc.HotExchangerSolver.MathCore;
-using Calc.HotExchangerSolver.MathCore.MatrixOperations;
 using LanguageSwitcher;
 using TalveNex;
 using Utility;
@@ -14,149 +12,8 @@ using System.Linq;
 
 namespace GalsaVan
 {
-    public class Solver : Solver_Base
+    public partial class Solver : Solver_Base
     {
-        /// <summary>
-        /// Прайс-лист
-        /// </summary>
-        private DataTable m_dtPrice;
-        /// <summary>
-        /// список ПТО каждый со своими характеристиками.
-        /// служит для просмотра и доступы к исходным данных ПТО без чтения огромного числа формул
-        /// </summary>
-        private ArrayList m_list;
-        /// <summary>
-        /// Коэффициент теплопроводности матерала пластин типа AISI316
-        /// </summary>
-        private double m_lambdaP;
-        /// <summary>
-        /// Индекс, показывающий, какой разрез рассчитывается
-        /// </summary>
-        private int m_nMaxPowerIndex;
-
-        /// <summary>
-        /// Наименования моделей ПТО
-        /// </summary>
-        private XGM_Names m_xgmNames;
-        /// <summary>
-        /// Материал прокладки
-        /// </summary>
-        private string m_Wrapper;
-        /// <summary>
-        /// Материал пластин
-        /// </summary>
-        private string m_plateMaterial;
-        /// <summary>
-        /// Значения максимального значения запаса поверхности
-        /// </summary>
-        private double m_Kmax;
-        /// <summary>
-        /// Включать фланцы в стоимость
-        /// </summary>
-        private bool m_bFlanceInclude;
-
-        /// <summary>
-        /// Переключатель языка
-        /// </summary>
-        private LangSwitcher m_languageSwitcher;
-
-        /// <summary>
-        /// Максимальная температура
-        /// </summary>
-        public double maxT { get; set; }
-        /// <summary>
-        /// Входной патрубок со стороны горячего теплоносителя
-        /// </summary>
-        public Assortment flangeHot { get; set; }
-        /// <summary>
-        /// Входной патрубок со стороны холодного теплоносителя
-        /// </summary>
-        public Assortment flangeCold { get; set; }
-        /// <summary>
-        /// контроль мониторинга ТУ
-        /// </summary>
-        public bool TechPolitic { get; set; }
-        /// <summary>
-        /// Курст Евро
-        /// </summary>
-        public double EURO { get; set; }
-
-        /// <summary>
-        /// Запас поверхности на загрязнение
-        /// </summary>
-        public double Xin { get; set; }
-        /// <summary>
-        /// Поиск по отредактированным пользователем свойствам ПТО
-        /// </summary>
-        public int SearchProperty { get; set; }
-        /// <summary>
-        /// Мощность, кВт
-        /// </summary>
-        public double Q { get; set; }
-        /// <summary>
-        /// Расход со стороны горячего теплоносителя, кг/с
-        /// </summary>
-        public double G1 { get; set; }
-        /// <summary>
-        /// Расход со стороны холодного теплоносителя, кг/с
-        /// </summary>
-        public double G2 { get; set; }
-        /// <summary>
-        /// Температура на входе со стороны горячего теплоносителя, С
-        /// </summary>
-        public double T1 { get; set; }
-        /// <summary>
-        /// Температура на выходе со стороны горячего теплоносителя, С
-        /// </summary>
-        public double T2 { get; set; }
-        /// <summary>
-        /// Температура на входе со стороны холодного теплоносителя, С
-        /// </summary>
-        public double T3 { get; set; }
-        /// <summary>
-        /// Температура на выходе со стороны холодного теплоносителя, С
-        /// </summary>
-        public double T4 { get; set; }
-        /// <summary>
-        /// Запас поверхности на загрязнение, %
-        /// </summary>
-        public double OutDQ { get; set; }
-
-        /// <summary>
-        /// Запас поверхности на загрязнение
-        /// </summary>
-        public double dQ { get; set; }
-        /// <summary>
-        /// Коэффициент теплопроводности, Вт/(м*К)
-        /// </summary>
-        public double LambdaP { get; set; }
-        /// <summary>
-        /// Удельная теплоемкость со стороны горячего теплоносителя, кВт/(кг*С)
-        /// </summary>
-        public double CpHot { get; set; }
-        /// <summary>
-        /// Удельная теплоемкость со стороны холодного  теплоносителя, кВт/(кг*С)
-        /// </summary>
-        public double CpCold { get; set; }
-        /// <summary>
-        /// Гидравлическое сопротивление со стороны горячего теплоносителя, кПа.
-        /// </summary>
-        public double DeltaPHot { get; set; }
-        /// <summary>
-        /// Гидравлическое сопротивление со стороны холодного теплоносителя, кПа.
-        /// </summary>
-        public double DeltaPCold { get; set; }
-
-        /// <summary>
-        /// Максимальное значение мощности в точках, у.е.
-        /// </summary>
-        public int MaxPowerIndex { get; set; }
-
-        /// <summary>
-        /// Список фирменных подогревателей
-        /// </summary>
-        public ArrayList HotExchangerList { get; set; }
-
         /// <summary>
         /// Расчет одинарного подогревателя воздуха
         /// </summary>
@@ -174,7 +31,8 @@ namespace GalsaVan
 
             HotExchanger he = (HotExchanger)m_list[nHeIndex];
             // For PTOType 1, AISI 316 conductivity is used only during this calculation. It is
-            // restored from LambdaP before returning.
+            // restored from lambdaP before returning.
+            double lambdaP = m_lambdaP;
             if (he.PTOType == 1)
             {
                 m_lambdaP = PlaneManager.AISI_316.LambdaP;
@@ -194,7 +52,7 @@ namespace GalsaVan
             hr.ChannelsCount = N;
             hr.ChannelCount_TM = 0;
             hr.plateMaterial = m_plateMaterial;
-            m_lambdaP = LambdaP;
+            m_lambdaP = lambdaP;
             return hr;
         }
         #region Methods for Calibration
@@ -381,7 +239,7 @@ namespace GalsaVan
         private Dictionary<string, string> Validate_Standart_GVS2(CalculateParameters OL1, CalculateParameters OL2, GvsPropertyType gvspt)
         {
             var ed = new Dictionary<string, string>();
-            if (gvspt.gvsType == EGvsType.Monoblock.ToString() && OL1.SearchProperty != OL2.SearchProperty)
+            if (gvspt.gvsType == GVS_Solution.Monoblock.ToString() && OL1.SearchProperty != OL2.SearchProperty)
             {
                 ed.Add("gvsType", "В опросных листах для расчета моноблока, указаны разные ПТО по каждой ступени.");
             }
@@ -522,12 +380,12 @@ namespace GalsaVan
 
             if (m_xgmNames.XGM_050 == he.Name)
             {
-                if (ps1.arrangement == Channel.Hard.ToString() && ps1.arrangement != ps2.arrangement)
+                if (ps1.arrangement == Channel.TK.ToString() && ps1.arrangement != ps2.arrangement)
                 {
                     return false;
                 }
 
-                if (ps2.arrangement == Channel.Hard.ToString() && ps1.arrangement != ps2.arrangement)
+                if (ps2.arrangement == Channel.TK.ToString() && ps1.arrangement != ps2.arrangement)
                 {
                     return false;
                 }
@@ -581,7 +439,7 @@ namespace GalsaVan
             var he = (HotExchanger)m_list.ToArray().FirstOrDefault(h => ((HotExchanger)h).crmName == ps1.crmName);
 
             var l = he.Features.GetL(MaxPowerIndex);
-            var frameIndex = he.GetFrameIndex(ps1.platesNum + ps2.platesNum, MaxPowerIndex, ps1.arrangement);
+            var frameIndex = he.GetFrameIndex(1, ps1.platesNum + ps2.platesNum, MaxPowerIndex, ps1.arrangement);
             // Clamp the frame index to 1..l.Length so that the one-based lookup below stays in
             // range. For example, an index of 0 becomes 1 and reads l[0].
             if (frameIndex > l.Length)
@@ -641,7 +499,7 @@ namespace GalsaVan
             // For a monoblock, only models found in MonoblockList are kept, and both stages are
             // forced onto the same search property. This filter must run before PrepareGvs2OL
             // rewrites SearchProperty.
-            if (gvspt.gvsType == EGvsType.Monoblock.ToString())
+            if (gvspt.gvsType == GVS_Solution.Monoblock.ToString())
             {
                 
                 MonoblockList mbl = new MonoblockList();
@@ -759,7 +617,7 @@ namespace GalsaVan
                 return true;
             }
 
-            if (gvspt.gvsType == EGvsType.Stage2.ToString())
+            if (gvspt.gvsType == GVS_Solution.TwoSteps.ToString())
             {
                 foreach (var ps1 in ss1)
                 {
@@ -767,7 +625,7 @@ namespace GalsaVan
                     {
                         // A two-stage design pairs every candidate of stage 1 with every candidate
                         // of stage 2, so the list grows as |ss1| * |ss2| before the trim below.
-                        solution.Add(new SolvotroGvsSolution(ps1, ps2, ps1.price + ps2.price, EGvsType.Stage2));
+                        solution.Add(new SolvotroGvsSolution(ps1, ps2, ps1.price + ps2.price, GVS_Solution.TwoSteps));
                     }
                 }
             }
@@ -783,7 +641,7 @@ namespace GalsaVan
                         {
                             if (IsMonoblockSolutionValid(ps1, ps2))
                             {
-                                var mbs = new SolvotroGvsSolution(ps1, ps2, GetPriceForMonoblock(ps1, ps2), EGvsType.Monoblock);
+                                var mbs = new SolvotroGvsSolution(ps1, ps2, GetPriceForMonoblock(ps1, ps2), GVS_Solution.Monoblock);
                                 ps1.nettoWeight = GetWeightForMonoblock(ps1, ps2);
                                 ps2.nettoWeight = 0;
                                 ps1.ptoLength = ps2.ptoLength = GetLengthForMonoblock(ps1, ps2);
@@ -800,7 +658,7 @@ namespace GalsaVan
                         {
                             if (IsMonoblockSolutionValid(ps1, ps2))
                             {
-                                var mbs = new SolvotroGvsSolution(ps1, ps2, GetPriceForMonoblock(ps1, ps2), EGvsType.Monoblock);
+                                var mbs = new SolvotroGvsSolution(ps1, ps2, GetPriceForMonoblock(ps1, ps2), GVS_Solution.Monoblock);
                                 ps1.nettoWeight = GetWeightForMonoblock(ps1, ps2);
                                 ps2.nettoWeight = 0;
                                 ps1.ptoLength = ps2.ptoLength = GetLengthForMonoblock(ps1, ps2);
@@ -882,7 +740,7 @@ namespace GalsaVan
             else if (he.Count == 2)
             {
                 // 1. Простое или мульти
-                var rHard = he.GetRecord(Channel.Hard);
+                var rHard = he.GetRecord(Channel.TK);
                 rSol = SimpleChoose(rHard, dT, ref he);
                 if (rSol != null)
                 {
@@ -891,7 +749,7 @@ namespace GalsaVan
                 else
                 {
                     // 2. Теплый лёд
-                    var rLed = he.GetRecord(Channel.Led);
+                    var rLed = he.GetRecord(Channel.TL);
                     rSol = SimpleChooseTL(rLed, dT, ref he);
                     if (rSol != null) r.AddHotRecord(rSol);
                 }
@@ -901,7 +759,7 @@ namespace GalsaVan
                 if (r.CalcMix) // Может возможен MIX
                 {
                     // 1. Простое или мульти
-                    var rHard = he.GetRecord(Channel.Hard);
+                    var rHard = he.GetRecord(Channel.TK);
                     rSol = SimpleChoose(rHard, dT, ref he);
                     if (rSol != null)
                     {
@@ -910,8 +768,8 @@ namespace GalsaVan
                     else
                     {
                         // 2. Mix из теплого льда
-                        var rSoft = he.GetRecord(Channel.Soft);
-                        var rLed = he.GetRecord(Channel.Led);
+                        var rSoft = he.GetRecord(Channel.TM);
+                        var rLed = he.GetRecord(Channel.TL);
                         var maxCommon = he.GetMaxChannels(m_nMaxPowerIndex);
                         var softCommon = GetChannels(he, rSoft);
                         var hardCommon = GetChannels(he, rHard);
@@ -978,21 +836,21 @@ namespace GalsaVan
                     // 1
                     var minCounts = new ArrayList();
 
-                    var rHard = he.GetRecord(Channel.Hard);
+                    var rHard = he.GetRecord(Channel.TK);
                     if (rHard != null)
                     {
                         rSol = SimpleChooseTL(rHard, dT, ref he);
                         if (rSol != null) minCounts.Add(rSol);
                     }
 
-                    var rSoft = he.GetRecord(Channel.Soft);
+                    var rSoft = he.GetRecord(Channel.TM);
                     if (rSoft != null)
                     {
                         rSol = SimpleChooseTL(rSoft, dT, ref he);
                         if (rSol != null) minCounts.Add(rSol);
                     }
 
-                    var rLedt = he.GetRecord(Channel.Led);
+                    var rLedt = he.GetRecord(Channel.TL);
                     if (rLedt != null)
                     {
                         rSol = SimpleChooseTL(rLedt, dT, ref he);

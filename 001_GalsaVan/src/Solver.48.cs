@@ -25,7 +25,7 @@ namespace GalsaVan
             // 2 is handled as the three-channel case.
             if (he.Count == 1)
             {
-                channel1 = he.GetRecord(Channel.Low);
+                channel1 = he.GetRecord(Channel.TL);
                 HotRecord record = SimpleChooseTL(channel1, dT, ref he);
                 if (record != null)
                     result.AddHotRecord(record);
@@ -33,13 +33,13 @@ namespace GalsaVan
             else if (he.Count == 2)
             {
                 HotRecord record = null, record2 = null;
-                channelHot = he.GetRecord(Channel.Hot); //Горячий канал
+                channelHot = he.GetRecord(Channel.TK); //Горячий канал
                 record = SimpleChoose(channelHot, dT, ref he);
                 if (record != null)
                     result.AddHotRecord(record);
                 else
                 {
-                    channelLow = he.GetRecord(Channel.Low); //Холодный канал
+                    channelLow = he.GetRecord(Channel.TL); //Холодный канал
                     record2 = SimpleChooseTL(channelLow, dT, ref he);
                     // A low-channel pack is taken as it is only when mixing is off. With CalcMix
                     // on, the mixed pack is tried first and record2 is the fallback.
@@ -68,14 +68,14 @@ namespace GalsaVan
                 ArrayList forSort = new ArrayList();
 
                 HotRecord channelHotR = null, channelMiddleR = null, channelLowR = null;
-                channelHot = he.GetRecord(Channel.Hot); //Горячий канал
+                channelHot = he.GetRecord(Channel.TK); //Горячий канал
                 if (channelHot != null)
                 {
                     channelHotR = SimpleChooseTL(channelHot, dT, ref he);
                     if (channelHotR != null)
                         forSort.Add(channelHotR);
                 }
-                channel1 = he.GetRecord(Channel.Middle); // Второй канал среднего типа
+                channel1 = he.GetRecord(Channel.TM); // Второй канал среднего типа
                 if (channel1 != null)
                 {
                     channelMiddleR = SimpleChooseTL(channel1, dT, ref he);
@@ -83,7 +83,7 @@ namespace GalsaVan
                         forSort.Add(channelMiddleR);
                 }
 
-                channelLow = he.GetRecord(Channel.Low);	//Низкий канал
+                channelLow = he.GetRecord(Channel.TL);	//Низкий канал
                 if (channelLow != null)
                 {
                     channelLowR = SimpleChooseTL(channelLow, dT, ref he);
@@ -99,7 +99,7 @@ namespace GalsaVan
                     {
                         recordHL.Configure = KitConstant.HM;
                         // A low/middle mix is marked as starting from the low channel.
-                        recordHL.ChannelType1 = Channel.Low;
+                        recordHL.ChannelType1 = Channel.TL;
                         forSort.Add(recordHL);
                     }
                     HotRecord recordML = MixedForXgm(he, channelMiddleR, channelHotR, channel1, channelHot, dT);
@@ -173,7 +173,7 @@ namespace GalsaVan
             HotExchanger result = null;
             if (he.Count == 1)
             {
-                channel1 = he.GetRecord(Channel.Low);
+                channel1 = he.GetRecord(Channel.TL);
                 HotRecord record = TinkereSimpleChoose(channel1, dT, ref he);
                 if (record != null)
                 {
@@ -186,13 +186,13 @@ namespace GalsaVan
                 // For the D55 model the two channel types are middle and low, not hot and low.
                 if (he.Name == m_dorreviaCollection.D55)
                 {
-                    channel1 = he.GetRecord(Channel.Middle); //Средний канал
-                    channelLow = he.GetRecord(Channel.Low); //Холодный канал
+                    channel1 = he.GetRecord(Channel.TM); //Средний канал
+                    channelLow = he.GetRecord(Channel.TL); //Холодный канал
                 }
                 else
                 {
-                    channel1 = he.GetRecord(Channel.Hot); //Горячий канал
-                    channelLow = he.GetRecord(Channel.Low); //Холодный канал
+                    channel1 = he.GetRecord(Channel.TK); //Горячий канал
+                    channelLow = he.GetRecord(Channel.TL); //Холодный канал
                 }
                 HotRecord record1 = null, record2 = null;
                 HotExchanger he1 = null, he2 = null;
@@ -226,9 +226,9 @@ namespace GalsaVan
             }
             else
             {
-                channelHot = he.GetRecord(Channel.Hot); //Горячий канал
-                channel1 = he.GetRecord(Channel.Middle); //Второй канал среднего типа
-                channelLow = he.GetRecord(Channel.Low);	//Низкий канал
+                channelHot = he.GetRecord(Channel.TK); //Горячий канал
+                channel1 = he.GetRecord(Channel.TM); //Второй канал среднего типа
+                channelLow = he.GetRecord(Channel.TL);	//Низкий канал
                 HotRecord record1 = null, record2 = null, record3 = null;
                 HotExchanger he1 = null, he2 = null, he3 = null;
                 record1 = TinkereSimpleChoose(channelHot, dT, ref he);
@@ -318,12 +318,12 @@ namespace GalsaVan
 
             // SolvotroPHE models get separate single-channel packs and mixed packs. All other types
             // are handled as brazed units in the else branch.
-            if (hotexchanger.PTOType == (int)PTOType.SolvotroPHE)
+            if (hotexchanger.PTOType == HotExchangerPTOType.nPTO)
             {
                 HotRecord record, channel1;
                 if (hotexchanger.Count == 1)
                 {
-                    channel1 = hotexchanger.GetRecord(Channel.Low);
+                    channel1 = hotexchanger.GetRecord(Channel.TL);
                     record = SimpleChooseTL(channel1, dT, ref hotexchanger);
                     if (record != null)
                     {
@@ -345,7 +345,7 @@ namespace GalsaVan
                 }
                 else if (hotexchanger.Count == 2)
                 {
-                    channel1 = hotexchanger.GetRecord(Channel.Hot); //Горячий канал
+                    channel1 = hotexchanger.GetRecord(Channel.TK); //Горячий канал
                     record = SimpleChooseTL(channel1, dT, ref hotexchanger);
                     if (record != null)
                     {
@@ -361,7 +361,7 @@ namespace GalsaVan
                             }
                         }
                     }
-                    HotRecord channelLow = hotexchanger.GetRecord(Channel.Low); //Холодный канал
+                    HotRecord channelLow = hotexchanger.GetRecord(Channel.TL); //Холодный канал
                     record = SimpleChooseTL(channelLow, dT, ref hotexchanger);
                     if (record != null)
                     {
@@ -411,7 +411,7 @@ namespace GalsaVan
                 }
                 else
                 {
-                    channel1 = hotexchanger.GetRecord(Channel.Hot); //Горячий канал
+                    channel1 = hotexchanger.GetRecord(Channel.TK); //Горячий канал
                     record = SimpleChooseTL(channel1, dT, ref hotexchanger);
                     if (record != null)
                     {
@@ -427,7 +427,7 @@ namespace GalsaVan
                             }
                         }
                     }
-                    HotRecord channelMiddle = hotexchanger.GetRecord(Channel.Middle); // Второй канал среднего типа
+                    HotRecord channelMiddle = hotexchanger.GetRecord(Channel.TM); // Второй канал среднего типа
                     record = SimpleChooseTL(channelMiddle, dT, ref hotexchanger);
                     if (record != null)
                     {
@@ -443,7 +443,7 @@ namespace GalsaVan
                             }
                         }
                     }
-                    HotRecord channelLow = hotexchanger.GetRecord(Channel.Low); //Холодный канал
+                    HotRecord channelLow = hotexchanger.GetRecord(Channel.TL); //Холодный канал
                     record = SimpleChooseTL(channelLow, dT, ref hotexchanger);
                     if (record != null)
                     {
@@ -604,9 +604,9 @@ namespace GalsaVan
                     // The D55 model uses the middle channel where other two-channel models use the
                     // hot one.
                     if (hotexchanger.Name == m_dorreviaCollection.D55)
-                        he = SearchForOne(ref hotexchanger, dT, Channel.Middle); //Средний канал
+                        he = SearchForOne(ref hotexchanger, dT, Channel.TM); //Средний канал
                     else
-                        he = SearchForOne(ref hotexchanger, dT, Channel.Hot); //Горячий канал
+                        he = SearchForOne(ref hotexchanger, dT, Channel.TK); //Горячий канал
                     if (he != null)
                     {
                         listHotExchangers.Add(he);
@@ -619,7 +619,7 @@ namespace GalsaVan
                             }
                         }
                     }
-                    he = SearchForOne(ref hotexchanger, dT, Channel.Low); //Холодный канал
+                    he = SearchForOne(ref hotexchanger, dT, Channel.TL); //Холодный канал
                     if (he != null)
                     {
                         listHotExchangers.Add(he);
@@ -635,7 +635,7 @@ namespace GalsaVan
                 }
                 else
                 {
-                    HotExchanger he = SearchForOne(ref hotexchanger, dT, Channel.Hot); //Горячий канал
+                    HotExchanger he = SearchForOne(ref hotexchanger, dT, Channel.TK); //Горячий канал
                     if (he != null)
                     {
                         listHotExchangers.Add(he);
@@ -648,7 +648,7 @@ namespace GalsaVan
                             }
                         }
                     }
-                    he = SearchForOne(ref hotexchanger, dT, Channel.Middle); //Средний канал
+                    he = SearchForOne(ref hotexchanger, dT, Channel.TM); //Средний канал
                     if (he != null)
                     {
                         listHotExchangers.Add(he);
@@ -661,7 +661,7 @@ namespace GalsaVan
                             }
                         }
                     }
-                    he = SearchForOne(ref hotexchanger, dT, Channel.Low); //Холодный канал
+                    he = SearchForOne(ref hotexchanger, dT, Channel.TL); //Холодный канал
                     if (he != null)
                     {
                         listHotExchangers.Add(he);
@@ -708,7 +708,7 @@ namespace GalsaVan
             HotRecord record, channel1, channelHot;
             if (hotexchanger.Count == 1)
             {
-                channel1 = hotexchanger.GetRecord(Channel.Low);
+                channel1 = hotexchanger.GetRecord(Channel.TL);
                 record = SimpleChooseTL(channel1, dT, ref hotexchanger);
                 if (record != null)
                 {
@@ -728,7 +728,7 @@ namespace GalsaVan
             }
             else if (hotexchanger.Count == 2)
             {
-                channelHot = hotexchanger.GetRecord(Channel.Hot); //Горячий канал
+                channelHot = hotexchanger.GetRecord(Channel.TK); //Горячий канал
                 HotRecord record1 = SimpleChooseTL(channelHot, dT, ref hotexchanger);
                 if (record1 != null)
                 {
@@ -744,7 +744,7 @@ namespace GalsaVan
                         }
                     }
                 }
-                channel1 = hotexchanger.GetRecord(Channel.Low); //Холодный канал
+                channel1 = hotexchanger.GetRecord(Channel.TL); //Холодный канал
                 HotRecord record2 = SimpleChooseTL(channel1, dT, ref hotexchanger);
                 if (record2 != null)
                 {
@@ -775,7 +775,7 @@ namespace GalsaVan
             }
             else
             {
-                channelHot = hotexchanger.GetRecord(Channel.Hot); //Горячий канал
+                channelHot = hotexchanger.GetRecord(Channel.TK); //Горячий канал
                 HotRecord record1 = SimpleChooseTL(channelHot, dT, ref hotexchanger);
                 if (record1 != null)
                 {
@@ -791,7 +791,7 @@ namespace GalsaVan
                         }
                     }
                 }
-                HotRecord channelMiddle = hotexchanger.GetRecord(Channel.Middle); //Второй канал среднего типа
+                HotRecord channelMiddle = hotexchanger.GetRecord(Channel.TM); //Второй канал среднего типа
                 HotRecord record2 = SimpleChooseTL(channelMiddle, dT, ref hotexchanger);
                 if (record2 != null)
                 {
@@ -807,7 +807,7 @@ namespace GalsaVan
                         }
                     }
                 }
-                channel1 = hotexchanger.GetRecord(Channel.Low);	//Низкий канал
+                channel1 = hotexchanger.GetRecord(Channel.TL);	//Низкий канал
                 HotRecord record3 = SimpleChooseTL(channel1, dT, ref hotexchanger);
                 if (record3 != null)
                 {
@@ -832,7 +832,7 @@ namespace GalsaVan
                     if (recordHL != null)
                     {
                         recordHL.Configure = KitConstant.HM;
-                        recordHL.ChannelType1 = Channel.Low;
+                        recordHL.ChannelType1 = Channel.TL;
                         HotExchanger he = CreateHotExchanger(hotexchanger);
                         he.AddHotRecord(recordHL);
                         listHotExchangers.Add(he);

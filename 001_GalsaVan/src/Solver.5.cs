@@ -21,7 +21,7 @@ namespace GalsaVan
 			double height = 0.056;
 
 			hotExchanger.AddHotRecord(
-				TalveNex.Channel.Second, 
+				TalveNex.Channel.TM, 
 				0.74,
 				0.43,
 				0.002,
@@ -154,7 +154,7 @@ namespace GalsaVan
 			double height = 0.056;
 
 			hotExchanger.AddHotRecord(
-				TalveNex.Channel.First, 
+				TalveNex.Channel.TL, 
 				0.75,
 				0.43,
 				0.0012,
@@ -302,7 +302,7 @@ namespace GalsaVan
 			double H_Flanezh = 0.105;
 	
 
-			hotExchanger.AddHotRecord(TalveNex.Channel.Third, 
+			hotExchanger.AddHotRecord(TalveNex.Channel.TK, 
 				width, height, dy,
 				Cp, Ga, Pt, K_Chught, Kp);
 
@@ -417,7 +417,7 @@ namespace GalsaVan
 			double flanez = 0.105;
 
 
-			hotExchanger.AddHotRecord(TalveNex.Channel.Second, 
+			hotExchanger.AddHotRecord(TalveNex.Channel.TM, 
 				_gln, _wdth, _dy,
 				_cp, _ga, _pt, _k_chught, _k_p);
 
@@ -526,7 +526,7 @@ namespace GalsaVan
             hotExchanger.UseInCRM = true;
             hotExchanger.UseInWebAPI = true;
 
-            hotExchanger.AddHotRecord(TalveNex.Channel.Second,
+            hotExchanger.AddHotRecord(TalveNex.Channel.TM,
                 width, height, dy, boundsWidth, boundsHeight,
                 perekat, khudGa, khudPt);
 
@@ -651,7 +651,7 @@ namespace GalsaVan
 			hotExchanger.UseInCRM = true;
 			hotExchanger.UseInWebAPI = true;
 	
-			hotExchanger.AddHotRecord(TalveNex.Channel.Third, 
+			hotExchanger.AddHotRecord(TalveNex.Channel.TK, 
 				width, height, dy, boundsWidth, boundsHeight, 
 				perekat, khudGa, khudPt);
 
@@ -760,7 +760,7 @@ namespace GalsaVan
 			hotExchanger.UseInCRM = true;
 			hotExchanger.UseInWebAPI = true;
 			
-			hotExchanger.AddHotRecord(TalveNex.Channel.Second, 
+			hotExchanger.AddHotRecord(TalveNex.Channel.TM, 
 				width, height, dy, boundsWidth, boundsHeight, 
 				perekat, khudGa, khudPt);
 

@@ -482,7 +482,7 @@ namespace GalsaVan
                 re.Price = Convert.ToSingle(this.ComputePrice(he, ref re, GasketMaterialId, Plate));
             }
 
-            solution.Sort(new myPriceComparer());
+            solution.Sort(new CompanySolution_Base.myPriceComparer());
             int cnt = solution.Count;
             if (cnt > maxCount)
             {
@@ -506,7 +506,8 @@ namespace GalsaVan
                                     this.m_EURO,
                                     this.m_plugHot,
                                     this.m_plugCold,
-                                    re.Configure);
+                                    re.Configure,
+                                    re.pass);
         }
 
         /// <summary>

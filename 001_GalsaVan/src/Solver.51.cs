@@ -33,7 +33,7 @@ namespace GalsaVan
 			// times 1000 to an integer bore.
 			if (!he.Asymm)
 			{
-				row["DnHot"] = row["DnCold"] = he.crmDn;
+				row["DnHot"] = row["DnCold"] = he.crmDnHot;
 			}
 			else
 			{
@@ -264,7 +264,7 @@ namespace GalsaVan
 				row["Arrangement"] = record.Configure;
 
 				double fPercent;
-				if (record.ChannelType1 == Channel.W)
+				if (record.ChannelType1 == Channel.TK)
 				{
 					// Mixed layout: the share of one channel type among the nPlates - 1 channels,
 					// as a percent. Example: 40 plates give 39 channels; 13 of them gives 33.3,
@@ -409,7 +409,7 @@ namespace GalsaVan
 
 			if (!he.Asymm)
 			{
-				row["DnHot"] = row["DnCold"] = he.crmDn;
+				row["DnHot"] = row["DnCold"] = he.crmDnHot;
 			}
 			else
 			{
@@ -588,7 +588,7 @@ namespace GalsaVan
 				row["Arrangement"] = record.Configure;
 
 				double fPercent;
-				if (record.ChannelType1 == Channel.W)
+				if (record.ChannelType1 == Channel.TK)
 				{
 					fPercent = ((double)record.ChannelCount_TM / (double)(nPlates - 1)) * 100;
 					if (m_xgmNames.IsIn(he.Name))

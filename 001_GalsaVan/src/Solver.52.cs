@@ -3,7 +3,6 @@ using TalveNex;
 using Utility;
 using System.Xml.Serialization;
 using MathCore;
-using MathCore.Vector;
 using System.IO;
 using System.Text;
 using PhisicsDependency;

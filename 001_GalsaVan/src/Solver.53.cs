@@ -187,7 +187,7 @@ namespace GalsaVan
         private TwoTables GetStandartTwoTables(DataRow dataRow, ArrayList solution)
         {
             TwoTables tables2 = new TwoTables();
-            int solutionCount = (m_userROL == USER_ROL.SIMPLE) ? 
+            int solutionCount = (m_userROL == USER_ROL.SimpleUser) ? 
                 KitConstant.SolutionCount_SimpleUser : KitConstant.SolutionCount_Developer;
             CheckException(dataRow, solution);
             // Trimming happens after the exception check, so the count limit applies to what
@@ -557,7 +557,7 @@ namespace GalsaVan
 
             string EPDM = KitConstant.EPDM_160;
             string AISI = KitConstant.AISI_316;
-            int solutionCount = (m_userROL == USER_ROL.SIMPLE) ? KitConstant.SolutionCount_SimpleUser : KitConstant.SolutionCount_Developer;
+            int solutionCount = (m_userROL == USER_ROL.SimpleUser) ? KitConstant.SolutionCount_SimpleUser : KitConstant.SolutionCount_Developer;
             // count is shared by all variant blocks below. Items from the two-step block therefore
             // use up the solutionCount limit, and the monoblock block adds nothing once that limit
             // is reached.
@@ -641,7 +641,7 @@ namespace GalsaVan
                                 break;
                             // Only pairs that can share one monoblock frame are offered. Invalid
                             // pairs do not increase count.
-                            if (this.IsMonoblockSolutionValid(he, cold, hotsolution.MaxPowerIndex))
+                            if (Solver.IsMonoblockSolutionValid(he, cold, hotsolution.MaxPowerIndex))
                             {
                                 WebGvsItem item = new WebGvsItem();
                                 HotRecord re1 = he.GetRecord(0);
@@ -838,7 +838,7 @@ namespace GalsaVan
         private double MonoMinIndex(Solver_Base solver1, Solver_Base solver2)
         {
             double min = Double.MaxValue;
-            ArrayList monoNamesList = new Utility.MonoblockList().GetList();
+            ArrayList monoNamesList = new ArrayList(new Utility.MonoblockList().GetList());
             for (int i = 0; i < monoNamesList.Count; i++)
             {
                 string name = (string)monoNamesList[i];
@@ -869,7 +869,7 @@ namespace GalsaVan
         private int GetLengthForMonoblock(HotExchanger he, int Count)
         {
             int[] lengthArr = he.Features.L16;
-            int nFrameIndex1 = he.GetFrameIndex(Count, m_nMaxPowerIndex, KitConstant.TK);
+            int nFrameIndex1 = he.GetFrameIndex(1, Count, m_nMaxPowerIndex, KitConstant.TK);
 
             // The frame index is 1-based. It is clamped to 1..length so the array access stays in
             // range.

@@ -216,7 +216,7 @@ namespace GalsaVan
 
             // Each monoblock model name is mapped to its index in the exchanger list. SearchMono
             // minus 3 picks one entry from this list.
-            ArrayList names = new MonoblockList().GetList();
+            ArrayList names = new ArrayList(new MonoblockList().GetList());
             int names_length = names.Count;
             int[] indexes = new int[names_length];
             for (int i = 0; i < names_length; ++i)
@@ -287,6 +287,125 @@ namespace GalsaVan
 
             SetupCalcMix(KitConstant.isMixedForXGM, m_xgmNames.XGM_050);
             return true;
+        }
+
+        /// <summary>
+        /// Sizes a two-section cooler with two separate exchangers. The source data must be in SI
+        /// with the balance restored (ConvertToSI, RestoreBalance). solver1 holds section 1 and
+        /// solver2 section 2; both are null when either section finds no exchanger.
+        /// </summary>
+        public bool CalcTwoSectionCoolerSeparate(SourceData2sectionCool sd, out Solver_Base solver1, out Solver_Base solver2)
+        {
+            Solver section1 = CoolerSectionSolver(sd, 1);
+            Solver section2 = CoolerSectionSolver(sd, 2);
+            string[] customeSet = KitConstant.CustomeGVSset;
+            solver1 = solver2 = null;
+            // Search properties below the length of the custom set run the automatic search; higher
+            // ones rate the fixed exchanger pheIndex with its Dn dnsIndex.
+            if (!CoolerSectionChoose(section1, sd.searchPropertySection1 < customeSet.Length, sd.pheIndexSection1, sd.dnsIndexSection1)
+                || !CoolerSectionChoose(section2, sd.searchPropertySection2 < customeSet.Length, sd.pheIndexSection2, sd.dnsIndexSection2))
+                return false;
+            solver1 = section1;
+            solver2 = section2;
+            return true;
+        }
+
+        /// <summary>
+        /// Sizes a two-section cooler as a monoblock: both sections are chosen by one rule, as in
+        /// MonoblockSolution, with searchPropertyMonoblock in the place of SearchMono. From 3 on,
+        /// pheIndexMonoblock is a position in MonoblockList.
+        /// </summary>
+        public bool CalcTwoSectionCoolerMonoblock(SourceData2sectionCool sd, out Solver_Base solver1, out Solver_Base solver2)
+        {
+            var excludelist = GetExcludeList();
+            SetupCalcMix(false, m_xgmNames.XGM_050);
+            Solver section1 = CoolerSectionSolver(sd, 1);
+            Solver section2 = CoolerSectionSolver(sd, 2);
+            section1.ExcludeList = section2.ExcludeList = excludelist;
+            int nIndex = sd.searchPropertyMonoblock;
+            section1.SearchProperty = section2.SearchProperty = (nIndex == 0 || nIndex >= 3) ? 1 : nIndex + 3 - 1;
+            int heIndex = nIndex < 3 ? -1 : GetIndexByName(new MonoblockList().GetList()[sd.pheIndexMonoblock]);
+            solver1 = solver2 = null;
+            bool bOk = CoolerSectionChoose(section1, nIndex < 3, heIndex, sd.dnsIndexMonoblock)
+                && CoolerSectionChoose(section2, nIndex < 3, heIndex, sd.dnsIndexMonoblock);
+            SetupCalcMix(KitConstant.isMixedForXGM, m_xgmNames.XGM_050);
+            if (bOk)
+            {
+                solver1 = section1;
+                solver2 = section2;
+            }
+            return bOk;
+        }
+
+        /// <summary>
+        /// Runs the automatic search, or rates the exchanger heIndex with the Dn dnsIndex set on
+        /// the shared exchanger for this search only.
+        /// </summary>
+        private bool CoolerSectionChoose(Solver solver, bool search, int heIndex, int dnsIndex)
+        {
+            if (search)
+                return solver.PerformChoosing();
+            HotExchanger he = (HotExchanger)solver.HotExchangerList[heIndex];
+            he.curIndexDns = dnsIndex;
+            bool bOk = solver.HeatChoose(heIndex);
+            he.curIndexDns = 0;
+            return bOk;
+        }
+
+        /// <summary>
+        /// Sets up the solver of one cooler section. Section 1 cools the hot medium from T1 to T2
+        /// against cold circuit 1 (T6 to T7, flow G3); section 2 from T2 to T3 against circuit 2
+        /// (T4 to T5, flow G2). P11/P12 and P21/P22 are the hot/cold pressure drops per section.
+        /// Properties use shell 0 for all three media, as SourceData2sectionCool does.
+        /// </summary>
+        private Solver CoolerSectionSolver(SourceData2sectionCool sd, int section)
+        {
+            bool first = section == 1;
+            PrimaryFeature Hotfeature = sd.pfHot;
+            PrimaryFeature Coldfeature = first ? sd.pfCold1 : sd.pfCold2;
+            Solver solver = new Solver();
+            solver.SetManager(ref m_manager);
+            solver.LambdaP = LambdaP;
+            solver.dQ = first ? sd.dQ1 : sd.dQ2;
+            solver.SearchProperty = first ? sd.searchPropertySection1 : sd.searchPropertySection2;
+            solver.EURO = m_EURO;
+            solver.TechPolitic = m_TechPolitic;
+            solver.onePtoManyDn = onePtoManyDn;
+            solver.plateThicknessIndex = sd.plateThicknessIndex;
+            solver.FlangeInclude = sd.FlangeInclude;
+
+            solver.T1 = first ? sd.T1 : sd.T2;
+            solver.T2 = first ? sd.T2 : sd.T3;
+            solver.T3 = first ? sd.T6 : sd.T4;
+            solver.T4 = first ? sd.T7 : sd.T5;
+            solver.Q = first ? sd.Q1 : sd.Q2;
+            solver.DeltaPHot = first ? sd.P11 : sd.P21;
+            solver.DeltaPCold = first ? sd.P12 : sd.P22;
+            solver.G1 = sd.G1;
+            solver.G2 = first ? sd.G3 : sd.G2;
+
+            double T = (solver.T1 + solver.T2) / 2;
+            solver.mediumHotGuid = new Guid(Hotfeature.guid);
+            solver.ShellHotName = Hotfeature.Name;
+            solver.RoHot = Hotfeature.Ro(T, 0);
+            solver.LambdaHot = Hotfeature.Lambda(T, 0);
+            solver.VfHot = Hotfeature.Vf(T, 0);
+            solver.VwHot = Hotfeature.Vf((solver.T1 + solver.T2 + solver.T3 + solver.T4) / 4d, 0);
+            solver.CpHot = Hotfeature.Cp(T, 0);
+
+            T = (solver.T3 + solver.T4) / 2;
+            solver.mediumColdGuid = new Guid(Coldfeature.guid);
+            solver.ShellColdName = Coldfeature.Name;
+            solver.RoCold = Coldfeature.Ro(T, 0);
+            solver.LambdaCold = Coldfeature.Lambda(T, 0);
+            solver.VfCold = Coldfeature.Vf(T, 0);
+            solver.VwCold = Coldfeature.Vf((solver.T1 + solver.T2 + solver.T3 + solver.T4) / 4d, 0);
+            solver.CpCold = Coldfeature.Cp(T, 0);
+
+            solver.MaxPowerIndex = GetMaxPowerIndex(sd.P);
+            solver.HotExchangerList = HotExchangerList;
+            solver.Prices = m_dtPrice;
+            return solver;
         }
 
         /// <summary>
@@ -458,8 +577,8 @@ namespace GalsaVan
                 {
                     // For this unit, GetGV is given half of the inlet temperature as its
                     // temperature argument.
-                    result.m_G1 = GetGV((double)dr["G1"], dr, result.m_T1 / 2d, HeSide.SIDE_HOT);
-                    result.m_G2 = GetGV((double)dr["G2"], dr, result.m_T3 / 2d, HeSide.SIDE_COLD);
+                    result.m_G1 = GetGV((double)dr["G1"], dr, result.m_T1 / 2d, HeSide.Hot);
+                    result.m_G2 = GetGV((double)dr["G2"], dr, result.m_T3 / 2d, HeSide.Cold);
                 }
                 else
                 {
@@ -628,7 +747,7 @@ namespace GalsaVan
             {
                 double hotGin = (double)dr["G2"];
                 if (GSI == new Guid("5B7B08A0-1B05-4E1F-9326-2C6A25F215C4"))
-                    m_G2 = GetGV(hotGin, dr, (m_T3 + m_T4) / 2d, HeSide.SIDE_COLD);
+                    m_G2 = GetGV(hotGin, dr, (m_T3 + m_T4) / 2d, HeSide.Cold);
                 else
                     m_G2 = gmanager.ConvertToSI(hotGin, GSI);
             }
@@ -679,7 +798,7 @@ namespace GalsaVan
             if (isAvailable)
             {
                 // Simple users get fewer results than developers.
-                int solutionCount = m_userROL == USER_ROL.SIMPLE_USER ? KitConstant.SolutionCount_SimpleUser : KitConstant.SolutionCount_Developer;
+                int solutionCount = m_userROL == USER_ROL.SimpleUser ? KitConstant.SolutionCount_SimpleUser : KitConstant.SolutionCount_Developer;
                 CheckException(dr, m_solution);
                 TrimSolution(dr, m_solution, solutionCount);
                 result.webTable = webTable(ref dr, m_solution);

@@ -20,7 +20,7 @@ namespace GalsaVan
             int index = 0;
             int index2 = 0;
 
-            // Thermal and hydraulic coefficients for the single MDSN1 channel record passed to
+            // Thermal and hydraulic coefficients for the single TM channel record passed to
             // AddHotRecord. ChannelPitch, ChannelWidth and ChannelCrossSectionArea are also reused
             // below to derive the channel volume.
             double PlateFactor = 0.74;
@@ -39,7 +39,7 @@ namespace GalsaVan
             hotExchanger.UseOfflineSolvotro = true;
             hotExchanger.UseOfflineDorrevia = false;
             hotExchanger.UseInCRM = true;
-            hotExchanger.AddHotRecord(Channel.MDSN1, PlateFactor, WallFactor, ChannelCrossSectionArea, ChannelWidth, ChannelPitch, HydraulicDiameter, PlateArea, KSI);
+            hotExchanger.AddHotRecord(Channel.TM, PlateFactor, WallFactor, ChannelCrossSectionArea, ChannelWidth, ChannelPitch, HydraulicDiameter, PlateArea, KSI);
 
             // Article ids in plate-count order. Entry i must belong to the variant set by the i-th
             // SetPlateSplit call below, because price, weight and delivery are all looked up by
@@ -167,7 +167,7 @@ namespace GalsaVan
             double DeltaT = 0.418;
 
             HotExchanger hotExchanger = new HotExchanger();
-            hotExchanger.AddHotRecord(Channel.MDSN4, PlateFactor, WallFactor, ChannelCrossSectionArea, ChannelWidth, ChannelPitch, HydraulicDiameter, PlateArea, KSI);
+            hotExchanger.AddHotRecord(Channel.TL, PlateFactor, WallFactor, ChannelCrossSectionArea, ChannelWidth, ChannelPitch, HydraulicDiameter, PlateArea, KSI);
 
             // General flags (simply for readibility)
             hotExchanger.UseInROL = false;
@@ -261,7 +261,7 @@ namespace GalsaVan
             hotExchanger.UseOfflineSolvotro = true;
             hotExchanger.UseOfflineDorrevia = false;
             hotExchanger.UseInCRM = true;
-            hotExchanger.AddHotRecord(Channel.MDSN4, PlateFactor, WallFactor, ChannelCrossSectionArea, ChannelWidth, ChannelPitch, HydraulicDiameter, PlateArea, KSI);
+            hotExchanger.AddHotRecord(Channel.TL, PlateFactor, WallFactor, ChannelCrossSectionArea, ChannelWidth, ChannelPitch, HydraulicDiameter, PlateArea, KSI);
 
             // A count of 1 matches the one guid and the one SetPlateSplit call.
             TinkeredProperty tinkeredProperty = CreateTinkeredProperty(1, 1);
@@ -345,7 +345,7 @@ namespace GalsaVan
             hotExchanger.UseOfflineSolvotro = true;
             hotExchanger.UseOfflineDorrevia = false;
             hotExchanger.UseInCRM = true;
-            hotExchanger.AddHotRecord(Channel.MDSN2, PlateFactor, WallFactor, ChannelCrossSectionArea, ChannelWidth, ChannelPitch, HydraulicDiameter, PlateArea, KSI);
+            hotExchanger.AddHotRecord(Channel.TK, PlateFactor, WallFactor, ChannelCrossSectionArea, ChannelWidth, ChannelPitch, HydraulicDiameter, PlateArea, KSI);
 
             // SplitArray;
             int[] plates = new int[] { 30, 36, 40, 50, 60, 70, 80, 90, 100, 110, 120 };
@@ -424,7 +424,7 @@ namespace GalsaVan
 
         /// <summary>
         /// Builds the XB51H entry: a single 60-plate variant with the same frame dimensions and
-        /// formulas as XB51L, but with an MDSN4 channel record.
+        /// formulas as XB51L, but with a TL channel record.
         /// </summary>
         private void Add_Dorrevia_51H()
         {
@@ -449,7 +449,7 @@ namespace GalsaVan
             hotExchanger.UseOfflineSolvotro = true;
             hotExchanger.UseOfflineDorrevia = false;
             hotExchanger.UseInCRM = true;
-            hotExchanger.AddHotRecord(Channel.MDSN4, PlateFactor, WallFactor, ChannelCrossSectionArea, ChannelWidth, ChannelPitch, HydraulicDiameter, PlateArea, KSI);
+            hotExchanger.AddHotRecord(Channel.TL, PlateFactor, WallFactor, ChannelCrossSectionArea, ChannelWidth, ChannelPitch, HydraulicDiameter, PlateArea, KSI);
 
             // A count of 1 matches the one guid and the one plate split.
             TinkeredProperty tinkeredProperty = CreateTinkeredProperty(1, 1);
@@ -533,7 +533,7 @@ namespace GalsaVan
             hotExchanger.UseOfflineDorrevia = false;
             hotExchanger.UseInCRM = true;
             hotExchanger.UseInWebAPI = true;
-            hotExchanger.AddHotRecord(Channel.MDSN4, PlateFactor, WallFactor, ChannelCrossSectionArea, ChannelWidth, ChannelPitch, HydraulicDiameter, PlateArea, KSI);
+            hotExchanger.AddHotRecord(Channel.TL, PlateFactor, WallFactor, ChannelCrossSectionArea, ChannelWidth, ChannelPitch, HydraulicDiameter, PlateArea, KSI);
 
             // Eight variants. Guids and plate splits are written at fixed indices 0 to 7, so the
             // count must stay 8.
@@ -658,12 +658,12 @@ namespace GalsaVan
             double exponent = -0.08;
             // Each entry gets a symmetric record and an asymmetric record for the same channel.
             // They share the geometry but differ in plate area and exponent.
-            hotExchanger.AddHotRecord(Channel.MDSN2, plateFactor, wallFactor, channelCrossSectionArea, channelWidth, channelPitch, hydraulicDiameter, plateArea, exponent);
+            hotExchanger.AddHotRecord(Channel.TK, plateFactor, wallFactor, channelCrossSectionArea, channelWidth, channelPitch, hydraulicDiameter, plateArea, exponent);
             plateFactor = 0.6;
             hydraulicDiameter = 0.43149;
             plateArea = 2.12957;
             exponent = -0.11;
-            hotExchanger.AddAsymmRecord(Channel.MDSN2, plateFactor, wallFactor, channelCrossSectionArea, channelWidth, channelPitch, hydraulicDiameter, plateArea, exponent);
+            hotExchanger.AddAsymmRecord(Channel.TK, plateFactor, wallFactor, channelCrossSectionArea, channelWidth, channelPitch, hydraulicDiameter, plateArea, exponent);
             TinkeredProperty tinkeredProperty = this.CreateTinkeredProperty(12, 1);
             tinkeredProperty.deltaP = deltaP;
             guidIndex = 0;
@@ -679,11 +679,11 @@ namespace GalsaVan
             tinkeredProperty.GuidString[guidIndex++] = "36b70b22-01c1-4662-a25d-88e32bd09223";
             tinkeredProperty.GuidString[guidIndex++] = "b8858326-d9d9-4ef6-a8e0-6043296a6c54";
             tinkeredProperty.GuidString[guidIndex++] = "85fc52fd-5d86-4afd-85a5-d5da6376243c";
-            // The price is stored per channel (here MDSN2), unlike the single-channel entries
+            // The price is stored per channel (here TK), unlike the single-channel entries
             // above, which call SetPrice without one.
             for (int j = 0; j < tinkeredProperty.Count; j++)
             {
-                tinkeredProperty.SetPrice(j, Channel.MDSN2, Convert.ToSingle(this.GetPriceFromXML(tinkeredProperty.GuidString[j])));
+                tinkeredProperty.SetPrice(j, Channel.TK, Convert.ToSingle(this.GetPriceFromXML(tinkeredProperty.GuidString[j])));
                 tinkeredProperty.SetDelivery(j, GetDeliveryFromXML(tinkeredProperty.GuidString[j]));
                 // Plate counts are set from the shared plates array, in the same order as the
                 // guids.
@@ -710,7 +710,7 @@ namespace GalsaVan
             hotExchanger.Features = features;
             // The same weights array instance is used by all three XB70 entries.
             hotExchanger.TP.Weight = weights;
-            hotExchanger.TP.tinkeredType = TinkeredType.KRTPTO;
+            hotExchanger.TP.tinkeredType = TinkeredType.Elnovex;
             hotExchanger.ChannelVolumeHot = channelVolumeHot;
             hotExchanger.ChannelVolumeCold = channelVolumeCold;
             // SetMaxChannels runs only after Name, the port sizes and TP have been assigned. In
@@ -730,13 +730,13 @@ namespace GalsaVan
             hydraulicDiameter = 0.4186;
             plateArea = 4.17537;
             exponent = -0.1;
-            // MDSN1 coefficients for the M variant.
-            hotExchanger.AddHotRecord(Channel.MDSN1, plateFactor, wallFactor, channelCrossSectionArea, channelWidth, channelPitch, hydraulicDiameter, plateArea, exponent);
+            // TM coefficients for the M variant.
+            hotExchanger.AddHotRecord(Channel.TM, plateFactor, wallFactor, channelCrossSectionArea, channelWidth, channelPitch, hydraulicDiameter, plateArea, exponent);
             plateFactor = 0.63;
             hydraulicDiameter = 0.4186;
             plateArea = 5.86499;
             exponent = -0.16;
-            hotExchanger.AddAsymmRecord(Channel.MDSN1, plateFactor, wallFactor, channelCrossSectionArea, channelWidth, channelPitch, hydraulicDiameter, plateArea, exponent);
+            hotExchanger.AddAsymmRecord(Channel.TM, plateFactor, wallFactor, channelCrossSectionArea, channelWidth, channelPitch, hydraulicDiameter, plateArea, exponent);
             tinkeredProperty = this.CreateTinkeredProperty(12, 1);
             tinkeredProperty.deltaP = deltaP;
             guidIndex = 0;
@@ -754,8 +754,8 @@ namespace GalsaVan
             tinkeredProperty.GuidString[guidIndex++] = "d186b8a6-f719-4635-82c9-c9f16e29cb23";
             for (int k = 0; k < tinkeredProperty.Count; k++)
             {
-                // The price is stored under MDSN1 to match this entry's channel record.
-                tinkeredProperty.SetPrice(k, Channel.MDSN1, Convert.ToSingle(this.GetPriceFromXML(tinkeredProperty.GuidString[k])));
+                // The price is stored under TM to match this entry's channel record.
+                tinkeredProperty.SetPrice(k, Channel.TM, Convert.ToSingle(this.GetPriceFromXML(tinkeredProperty.GuidString[k])));
                 tinkeredProperty.SetDelivery(k, GetDeliveryFromXML(tinkeredProperty.GuidString[k]));
                 tinkeredProperty.SetPlateSplit(k, plates[k]);
             }
@@ -777,12 +777,12 @@ namespace GalsaVan
             hotExchanger.components = new string[] { KitConstant.M };
             hotExchanger.Features = features;
             hotExchanger.TP.Weight = weights;
-            hotExchanger.TP.tinkeredType = TinkeredType.KRTPTO;
+            hotExchanger.TP.tinkeredType = TinkeredType.Elnovex;
             hotExchanger.ChannelVolumeHot = channelVolumeHot;
             hotExchanger.ChannelVolumeCold = channelVolumeCold;
             hotExchanger.SetMaxChannels();
             this.m_list.Add(hotExchanger);
-            // A new instance for the H variant, which uses MDSN4.
+            // A new instance for the H variant, which uses TL.
             hotExchanger = new HotExchanger();
             hotExchanger.UseInROL = true;
             hotExchanger.UseOfflineSolvotro = true;
@@ -794,12 +794,12 @@ namespace GalsaVan
             hydraulicDiameter = 0.37477;
             plateArea = 9.17532;
             exponent = -0.12;
-            hotExchanger.AddHotRecord(Channel.MDSN4, plateFactor, wallFactor, channelCrossSectionArea, channelWidth, channelPitch, hydraulicDiameter, plateArea, exponent);
+            hotExchanger.AddHotRecord(Channel.TL, plateFactor, wallFactor, channelCrossSectionArea, channelWidth, channelPitch, hydraulicDiameter, plateArea, exponent);
             plateFactor = 0.66;
             hydraulicDiameter = 0.37477;
             plateArea = 10.34433;
             exponent = -0.15;
-            hotExchanger.AddAsymmRecord(Channel.MDSN4, plateFactor, wallFactor, channelCrossSectionArea, channelWidth, channelPitch, hydraulicDiameter, plateArea, exponent);
+            hotExchanger.AddAsymmRecord(Channel.TL, plateFactor, wallFactor, channelCrossSectionArea, channelWidth, channelPitch, hydraulicDiameter, plateArea, exponent);
             tinkeredProperty = this.CreateTinkeredProperty(12, 1);
             tinkeredProperty.deltaP = deltaP;
             guidIndex = 0;
@@ -817,8 +817,8 @@ namespace GalsaVan
             tinkeredProperty.GuidString[guidIndex++] = "0538955a-74c6-435f-a397-87dc8c5de876";
             for (int m = 0; m < tinkeredProperty.Count; m++)
             {
-                // The price is stored under MDSN4 to match this entry's channel record.
-                tinkeredProperty.SetPrice(m, Channel.MDSN4, Convert.ToSingle(this.GetPriceFromXML(tinkeredProperty.GuidString[m])));
+                // The price is stored under TL to match this entry's channel record.
+                tinkeredProperty.SetPrice(m, Channel.TL, Convert.ToSingle(this.GetPriceFromXML(tinkeredProperty.GuidString[m])));
                 tinkeredProperty.SetDelivery(m, GetDeliveryFromXML(tinkeredProperty.GuidString[m]));
                 tinkeredProperty.SetPlateSplit(m, plates[m]);
             }
@@ -840,7 +840,7 @@ namespace GalsaVan
             hotExchanger.components = new string[] { KitConstant.H };
             hotExchanger.Features = features;
             hotExchanger.TP.Weight = weights;
-            hotExchanger.TP.tinkeredType = TinkeredType.KRTPTO;
+            hotExchanger.TP.tinkeredType = TinkeredType.Elnovex;
             hotExchanger.ChannelVolumeHot = channelVolumeHot;
             hotExchanger.ChannelVolumeCold = channelVolumeCold;
             hotExchanger.SetMaxChannels();

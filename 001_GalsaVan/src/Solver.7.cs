@@ -560,7 +560,7 @@ namespace GalsaVan
         /// plus VarComplectSize variable parts. varCGuid must hold at least VarComplectSize
         /// entries.
         /// </summary>
-        private void SetComplect25(HotExchanger h, string constCGuid, string[] varCGuid, double constWeight = 0d, double[] varWeight = null)
+        private void SetComplect25(HotExchanger h, string constCGuid, string[] varCGuid, double constWeight = 0d, params double[] varWeight)
         {
             XGM_Names xgmNames = new XGM_Names();
             h.ConstComplectSetString(constCGuid);
@@ -606,7 +606,7 @@ namespace GalsaVan
         /// <summary>
         /// Same as SetComplect25 for pressure 16; kit strings go into slot 2.
         /// </summary>
-        private void SetComplect16(HotExchanger h, string constCGuid, string[] varCGuid, double constWeight = 0d, double[] varWeight = null)
+        private void SetComplect16(HotExchanger h, string constCGuid, string[] varCGuid, double constWeight = 0d, params double[] varWeight)
         {
             XGM_Names xgmNames = new XGM_Names();
             h.ConstComplectSetString(constCGuid);
@@ -644,7 +644,7 @@ namespace GalsaVan
         /// <summary>
         /// Same as SetComplect25 for pressure 10; kit strings go into slot 1.
         /// </summary>
-        private void SetComplect10(HotExchanger h, string constCGuid, string[] varCGuid, double constWeight = 0d, double[] varWeight = null)
+        private void SetComplect10(HotExchanger h, string constCGuid, string[] varCGuid, double constWeight = 0d, params double[] varWeight)
         {
             XGM_Names xgmNames = new XGM_Names();
             h.ConstComplectSetString(constCGuid);

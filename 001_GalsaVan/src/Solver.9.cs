@@ -1,13 +1,5 @@
 using TalveNex;
 using System.Drawing.Imaging;
-using Calc.HotExchangerSolver.MathCore.Shape;
-using Calc.HotExchangerSolver.MathCore;
-using Calc.HotExchangerSolver.Utility;
-using System.Windows.Media.Media3D;
-using Calc.HotExchangerSolver.PhisicsDependency;
-using Calc.HotExchangerSolver.LanguageSwitcher.Core;
-using Calc.HotExchangerSolver.CompanySolution_Base.Modeling;
-using Calc.HotExchangerSolver.CompanySolution_Base.Modeling.Controller;
 
 namespace GalsaVan
 {

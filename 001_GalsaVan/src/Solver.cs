@@ -4,10 +4,8 @@ using System.Data;
 using System.Resources;
 using System.Runtime.Serialization.Formatters.Binary;
 
-using CDll = MathCore.Dll;
 using RSB = TalveNex;
 using Utility;
-using LS = LanguageSwitcher.LanguageSwitcher;
 
 namespace GalsaVan
 {
@@ -74,7 +72,7 @@ namespace GalsaVan
             // In the hot record, the fourth and fifth values match hotFeature C and D below in
             // metres (0.040 and 0.278 against 40 and 278). Keep both in step when changing the
             // geometry.
-            he.AddHotRecord(RSB.Channel.Hot, 0.663, 0.330, 0.0017, 0.040, 0.278, 0.34, 7.2, -0.0735);
+            he.AddHotRecord(RSB.Channel.TL, 0.663, 0.330, 0.0017, 0.040, 0.278, 0.34, 7.2, -0.0735);
 
             he.UseInROL = false;
             he.UseOfflineSolvotro = true;
@@ -177,7 +175,7 @@ namespace GalsaVan
 
             he = CreateHotExchanger();
             // The fourth and fifth values match C = 50 and D = 250 below in metres.
-            he.AddHotRecord(RSB.Channel.Hot, 0.663, 0.330, 0.0017, 0.050, 0.250, 0.295, 1.8, 0);
+            he.AddHotRecord(RSB.Channel.TL, 0.663, 0.330, 0.0017, 0.050, 0.250, 0.295, 1.8, 0);
 
             he.UseInROL = false;
             he.UseOfflineSolvotro = true;
@@ -284,7 +282,7 @@ namespace GalsaVan
 
             he = CreateHotExchanger();
             // The fourth and fifth values match C = 65 and D = 242 below in metres.
-            he.AddHotRecord(RSB.Channel.Hot, 0.663, 0.330, 0.0017, 0.065, 0.242, 0.21, 0.954, 0);
+            he.AddHotRecord(RSB.Channel.TL, 0.663, 0.330, 0.0017, 0.065, 0.242, 0.21, 0.954, 0);
 
             he.UseInROL = false;
             he.UseOfflineSolvotro = true;
@@ -395,12 +393,12 @@ namespace GalsaVan
             he.UseInWebAPI = false;
 
             he.components = new string[] { KitConstant.TK, KitConstant.TM, KitConstant.TL };
-            // The three-channel model needs its components and one record per channel (Hot,
-            // Middle, Cold). These records share geometry and differ only in their last two
+            // The three-channel model needs its components and one record per channel (TL,
+            // TM, TK). These records share geometry and differ only in their last two
             // coefficients.
-            he.AddHotRecord(RSB.Channel.Hot, 0.663, 0.330, 0.0024, 0.0650, 0.446, 0.31, 2.94);
-            he.AddHotRecord(RSB.Channel.Middle, 0.663, 0.330, 0.0024, 0.0650, 0.446, 0.165, 0.5);
-            he.AddHotRecord(RSB.Channel.Cold, 0.663, 0.330, 0.0024, 0.0650, 0.446, 0.100, 0.105);
+            he.AddHotRecord(RSB.Channel.TL, 0.663, 0.330, 0.0024, 0.0650, 0.446, 0.31, 2.94, 0);
+            he.AddHotRecord(RSB.Channel.TM, 0.663, 0.330, 0.0024, 0.0650, 0.446, 0.165, 0.5, 0);
+            he.AddHotRecord(RSB.Channel.TK, 0.663, 0.330, 0.0024, 0.0650, 0.446, 0.100, 0.105, 0);
 
             // The first argument is the number of plate-count variants, and the second is the
             // number of channel GUID blocks. The loops below treat tp.Count as the per-block
@@ -425,16 +423,16 @@ namespace GalsaVan
 
             for (i = 0; i < tp.Count; i++)
             {
-                // Only the Cold block has been filled at this point, so these loops must run after
+                // Only the TK block has been filled at this point, so these loops must run after
                 // their own block is written and never before.
-                tp.SetPrice(i, RSB.Channel.Cold, Convert.ToSingle(this.GetPriceFromXML(tp.GuidString[i])));
+                tp.SetPrice(i, RSB.Channel.TK, Convert.ToSingle(this.GetPriceFromXML(tp.GuidString[i])));
                 // Delivery takes no channel argument, so each of the three loops sets the same
-                // index i again. The Middle block, read last, is the value that remains.
+                // index i again. The TM block, read last, is the value that remains.
                 tp.SetDelivery(i, GetDeliveryFromXML(tp.GuidString[i]));
             }
 
             // The GUID table is filled in three consecutive blocks of tp.Count entries each. The
-            // Cold block sits at 0..14, the Hot block at 15..29 and the Middle block at 30..44. n
+            // TK block sits at 0..14, the TL block at 15..29 and the TM block at 30..44. n
             // keeps running across blocks, so the blocks must stay in this order and each must
             // hold exactly tp.Count entries, or the offsets used below read the wrong prices.
             tp.GuidString[n++] = "6eae1b1d-2fe6-44dd-bb63-5e8d12b57eb9";
@@ -455,9 +453,9 @@ namespace GalsaVan
 
             for (i = 0; i < tp.Count; i++)
             {
-                // Hot prices are read from the second block, hence the i + tp.Count offset. For
+                // TL prices are read from the second block, hence the i + tp.Count offset. For
                 // example, i = 0 with tp.Count = 15 reads GuidString[15].
-                tp.SetPrice(i, RSB.Channel.Hot, Convert.ToSingle(this.GetPriceFromXML(tp.GuidString[i + tp.Count])));
+                tp.SetPrice(i, RSB.Channel.TL, Convert.ToSingle(this.GetPriceFromXML(tp.GuidString[i + tp.Count])));
                 tp.SetDelivery(i, GetDeliveryFromXML(tp.GuidString[i + tp.Count]));
             }
 
@@ -479,9 +477,9 @@ namespace GalsaVan
 
             for (i = 0; i < tp.Count; i++)
             {
-                // Middle prices are read from the third block at i + 2 * tp.Count. For example, i
+                // TM prices are read from the third block at i + 2 * tp.Count. For example, i
                 // = 0 with tp.Count = 15 reads GuidString[30].
-                tp.SetPrice(i, RSB.Channel.Middle, Convert.ToSingle(this.GetPriceFromXML(tp.GuidString[i + 2 * tp.Count])));
+                tp.SetPrice(i, RSB.Channel.TM, Convert.ToSingle(this.GetPriceFromXML(tp.GuidString[i + 2 * tp.Count])));
                 tp.SetDelivery(i, GetDeliveryFromXML(tp.GuidString[i + 2 * tp.Count]));
             }
 
@@ -583,11 +581,10 @@ namespace GalsaVan
             // millimetres (150 and 520).
             double L8 = 0.52;  // expansion length.
             double L3 = 0.15;  // Connection M.
-            // The Middle record is given one argument fewer, so it takes whatever default the
-            // overload supplies for the last coefficient.
-            he.AddHotRecord(RSB.Channel.Hot, 0.663, 0.330, 0.0024, L3, L8, 0.285, 1.8, -0.0436);
-            he.AddHotRecord(RSB.Channel.Middle, 0.663, 0.330, 0.0024, L3, L8, 0.178, 0.282);
-            he.AddHotRecord(RSB.Channel.Cold, 0.663, 0.330, 0.0024, L3, L8, 0.13, 0.14, -0.0240);
+            // The TM record has no last coefficient: it takes 0, the HotRecord default.
+            he.AddHotRecord(RSB.Channel.TL, 0.663, 0.330, 0.0024, L3, L8, 0.285, 1.8, -0.0436);
+            he.AddHotRecord(RSB.Channel.TM, 0.663, 0.330, 0.0024, L3, L8, 0.178, 0.282, 0);
+            he.AddHotRecord(RSB.Channel.TK, 0.663, 0.330, 0.0024, L3, L8, 0.13, 0.14, -0.0240);
 
             // Twenty variants over three channel blocks, so sixty GUIDs are written below.
             tp = CreateTinkeredProperty(20, 3);
@@ -615,12 +612,12 @@ namespace GalsaVan
 
             for (i = 0; i < tp.Count; i++)
             {
-                tp.SetPrice(i, RSB.Channel.Cold, Convert.ToSingle(this.GetPriceFromXML(tp.GuidString[i])));
+                tp.SetPrice(i, RSB.Channel.TK, Convert.ToSingle(this.GetPriceFromXML(tp.GuidString[i])));
                 tp.SetDelivery(i, GetDeliveryFromXML(tp.GuidString[i]));
             }
 
             // This uses the same three-block layout as the three-channel model above. Here
-            // tp.Count = 20, so Hot lives at 20..39 and Middle at 40..59.
+            // tp.Count = 20, so TL lives at 20..39 and TM at 40..59.
             tp.GuidString[n++] = "db523489-d617-49af-a381-3c7e21d4e248";
             tp.GuidString[n++] = "9385b3d6-7c0e-4ff3-84b4-8a03654e5fb4";
             tp.GuidString[n++] = "35816090-6536-4f4f-aacf-afb12e499ee4";
@@ -644,8 +641,8 @@ namespace GalsaVan
 
             for (i = 0; i < tp.Count; i++)
             {
-                // The Hot block is offset by tp.Count. For example, i = 0 reads GuidString[20].
-                tp.SetPrice(i, RSB.Channel.Hot, Convert.ToSingle(this.GetPriceFromXML(tp.GuidString[i + tp.Count])));
+                // The TL block is offset by tp.Count. For example, i = 0 reads GuidString[20].
+                tp.SetPrice(i, RSB.Channel.TL, Convert.ToSingle(this.GetPriceFromXML(tp.GuidString[i + tp.Count])));
                 tp.SetDelivery(i, GetDeliveryFromXML(tp.GuidString[i + tp.Count]));
             }
 
@@ -672,10 +669,10 @@ namespace GalsaVan
 
             for (i = 0; i < tp.Count; i++)
             {
-                // The Middle block is offset by 2 * tp.Count. For example, i = 0 reads
+                // The TM block is offset by 2 * tp.Count. For example, i = 0 reads
                 // GuidString[40].
-                tp.SetPrice(i, RSB.Channel.Middle, Convert.ToSingle(this.GetPriceFromXML(tp.GuidString[i + 2 * tp.Count])));
-                // As in the three-channel model, the Middle delivery is written last and is the
+                tp.SetPrice(i, RSB.Channel.TM, Convert.ToSingle(this.GetPriceFromXML(tp.GuidString[i + 2 * tp.Count])));
+                // As in the three-channel model, the TM delivery is written last and is the
                 // one kept for each index.
                 tp.SetDelivery(i, GetDeliveryFromXML(tp.GuidString[i + 2 * tp.Count]));
             }

@@ -39,11 +39,11 @@ namespace GalsaVan
 
             hotExchanger.components = allComponents;
             // One record per channel type, with the same argument order in all three. Only the
-            // channel type, the last three coefficients and the first one differ between Wide,
-            // Medium and Narrow.
-            hotExchanger.AddHotRecord(Channel.Wide, 0.71, 0.43, 0.0023, 0.226, 1.386, 0.248, 9.543, -0.15);
-            hotExchanger.AddHotRecord(Channel.Medium, 0.69, 0.43, 0.0023, 0.226, 1.386, 0.175, 2.818, -0.15);
-            hotExchanger.AddHotRecord(Channel.Narrow, 0.7, 0.43, 0.0023, 0.226, 1.386, 0.087, 1.403, -0.2);
+            // channel type, the last three coefficients and the first one differ between TL,
+            // TM and TK.
+            hotExchanger.AddHotRecord(Channel.TL, 0.71, 0.43, 0.0023, 0.226, 1.386, 0.248, 9.543, -0.15);
+            hotExchanger.AddHotRecord(Channel.TM, 0.69, 0.43, 0.0023, 0.226, 1.386, 0.175, 2.818, -0.15);
+            hotExchanger.AddHotRecord(Channel.TK, 0.7, 0.43, 0.0023, 0.226, 1.386, 0.087, 1.403, -0.2);
 
             // The 0.065 here matches DyHot1, DyCold1 and the single entry in Dns. Keep all four in
             // step when the nozzle size changes.
@@ -327,9 +327,9 @@ namespace GalsaVan
             hotExchanger.WebAdress = "http://www.heat-vendor.example/products/catalog-rpto/teploobmennik-nn-36";
 
             hotExchanger.components = allComponents;
-            hotExchanger.AddHotRecord(Channel.Wide, 0.74, 0.43, 0.0026, 0.345, 1.001, 0.233, 4.639, -0.05);
-            hotExchanger.AddHotRecord(Channel.Medium, 0.74, 0.43, 0.0026, 0.345, 1.001, 0.156, 1.461, -0.05);
-            hotExchanger.AddHotRecord(Channel.Narrow, 0.74, 0.43, 0.0026, 0.345, 1.001, 0.096, 1.397, -0.1);
+            hotExchanger.AddHotRecord(Channel.TL, 0.74, 0.43, 0.0026, 0.345, 1.001, 0.233, 4.639, -0.05);
+            hotExchanger.AddHotRecord(Channel.TM, 0.74, 0.43, 0.0026, 0.345, 1.001, 0.156, 1.461, -0.05);
+            hotExchanger.AddHotRecord(Channel.TK, 0.74, 0.43, 0.0026, 0.345, 1.001, 0.096, 1.397, -0.1);
 
             // The 0.1 here matches DyHot1, DyCold1 and Dns. Change them together.
             hotExchanger.SetInvariantValues(m_standartNames.HH_36, 0.1, 0.35);

@@ -83,18 +83,18 @@ namespace GalsaVan
                         // configuration. Other models use the white channel.
                         if (HE.Name == m_dorreviaCollection.D55)
                         {
-                            HotRecord = HE.GetRecord(Channel.aCenterChannel);
+                            HotRecord = HE.GetRecord(Channel.TM);
                             HotRecord.Configure = KitConstant.TM;
                         }
                         else
                         {
-                            HotRecord = HE.GetRecord(Channel.aWhiteChannel);
+                            HotRecord = HE.GetRecord(Channel.TK);
                             HotRecord.Configure = KitConstant.TK;
                         }
                     }
                     else
                     {
-                        HotRecord = HE.GetRecord(Channel.aBlackChannel);
+                        HotRecord = HE.GetRecord(Channel.TL);
                         HotRecord.Configure = KitConstant.TL;
                     }
                 }
@@ -102,18 +102,18 @@ namespace GalsaVan
                 {
                     if (nConfigIndex == 0)
                     {
-                        HotRecord = HE.GetRecord(Channel.aWhiteChannel);
+                        HotRecord = HE.GetRecord(Channel.TK);
                         HotRecord.Configure = KitConstant.TK;
                     }
                     else
                         if (nConfigIndex == 1)
                         {
-                            HotRecord = HE.GetRecord(Channel.aCenterChannel);
+                            HotRecord = HE.GetRecord(Channel.TM);
                             HotRecord.Configure = KitConstant.TM;
                         }
                         else
                         {
-                            HotRecord = HE.GetRecord(Channel.aBlackChannel);
+                            HotRecord = HE.GetRecord(Channel.TL);
                             HotRecord.Configure = KitConstant.TL;
                         }
                 }
@@ -221,7 +221,7 @@ namespace GalsaVan
                 hr2.Configure = HotRecord.Configure;
                 // Frame lookup and channel assembly are given the plate count, which is channels +
                 // 1.
-                hr2.FrameIndex = HE.GetFrameIndex(current_n_count + 1, m_nMaxPowerIndex, hr2.Configure);
+                hr2.FrameIndex = HE.GetFrameIndex(hr2.pass, current_n_count + 1, m_nMaxPowerIndex, hr2.Configure);
                 hr2.ChannelsCount = nCount;
 
                 hr2.solutionType = 1; //id
@@ -257,8 +257,8 @@ namespace GalsaVan
             {
                 return null;
             }
-            TalveNex.HotRecord TK_hr = HE.GetRecord(Channel.aWhiteChannel);
-            TalveNex.HotRecord TM_hr = HE.GetRecord(Channel.aCenterChannel);
+            TalveNex.HotRecord TK_hr = HE.GetRecord(Channel.TK);
+            TalveNex.HotRecord TM_hr = HE.GetRecord(Channel.TM);
             double dPPHot, dPPCold, dPCHot, dPCCold;
             double SQ;
             double WPHot, WCHot, WPCold, WCCold;
@@ -331,7 +331,7 @@ namespace GalsaVan
                 hr.Mixed = true;
                 hr.ChannelsCount = ChannelsCount;
                 hr.ChannelCount_TM = ChannelsCount_TM;
-                hr.ChannelType1 = Channel.aWhiteChannel;
+                hr.ChannelType1 = Channel.TK;
 
 
                 hr.WPHot = WPHot;
@@ -350,7 +350,7 @@ namespace GalsaVan
 
                 hr.Configure = KitConstant.TKTM;
                 // The frame and assembly use the total plate count of both groups: nTK + nTM + 1.
-                hr.FrameIndex = HE.GetFrameIndex(ChannelsCount + ChannelsCount_TM + 1,
+                hr.FrameIndex = HE.GetFrameIndex(hr.pass, ChannelsCount + ChannelsCount_TM + 1,
                                                      m_nMaxPowerIndex,
                                                      hr.Configure);
                 // The counts are written again from the original arguments. Because nTK and nTM
@@ -387,8 +387,8 @@ namespace GalsaVan
             {
                 return null;
             }
-            TalveNex.HotRecord TL_hr = HE.GetRecord(Channel.aBlackChannel);
-            TalveNex.HotRecord TM_hr = HE.GetRecord(Channel.aCenterChannel);
+            TalveNex.HotRecord TL_hr = HE.GetRecord(Channel.TL);
+            TalveNex.HotRecord TM_hr = HE.GetRecord(Channel.TM);
             double dPPHot, dPPCold, dPCHot, dPCCold;
             double SQ;
             double WPHot, WCHot, WPCold, WCCold;
@@ -457,7 +457,7 @@ namespace GalsaVan
                 hr.Mixed = true;
                 hr.ChannelsCount = ChannelsCount;
                 hr.ChannelCount_TM = ChannelsCount_TM;
-                hr.ChannelType1 = Channel.aBlackChannel;
+                hr.ChannelType1 = Channel.TL;
 
 
                 hr.WPHot = WPHot;
@@ -475,7 +475,7 @@ namespace GalsaVan
                 hr.T4 = m_T4;
 
                 hr.Configure = KitConstant.TMTL;
-                hr.FrameIndex = HE.GetFrameIndex(ChannelsCount + ChannelsCount_TM + 1,
+                hr.FrameIndex = HE.GetFrameIndex(hr.pass, ChannelsCount + ChannelsCount_TM + 1,
                                                      m_nMaxPowerIndex,
                                                      hr.Configure);
                 hr.ChannelsCount = nTL;
@@ -510,10 +510,10 @@ namespace GalsaVan
             {
                 return null;
             }
-            TalveNex.HotRecord TK_hr = HE.GetRecord(Channel.aWhiteChannel);
+            TalveNex.HotRecord TK_hr = HE.GetRecord(Channel.TK);
             // In the TK/TL mix, the black-channel record is passed in the TM slot of the TKTM
             // routines. Here nTL stands in for the TM count.
-            TalveNex.HotRecord TM_hr = HE.GetRecord(Channel.aBlackChannel);
+            TalveNex.HotRecord TM_hr = HE.GetRecord(Channel.TL);
             double dPPHot, dPPCold, dPCHot, dPCCold;
             double SQ;
             double WPHot, WCHot, WPCold, WCCold;
@@ -580,7 +580,7 @@ namespace GalsaVan
                 hr.Mixed = true;
                 hr.ChannelsCount = ChannelsCount;
                 hr.ChannelCount_TM = ChannelsCount_TM;
-                hr.ChannelType1 = Channel.aWhiteChannel;
+                hr.ChannelType1 = Channel.TK;
 
 
                 hr.WPHot = WPHot;
@@ -600,7 +600,7 @@ namespace GalsaVan
                 // The final counts come from nTK and nTL after the ref call. They replace the
                 // values assigned a few lines earlier.
                 hr.Configure = KitConstant.TKTL;
-                hr.FrameIndex = HE.GetFrameIndex(ChannelsCount + ChannelsCount_TM + 1,
+                hr.FrameIndex = HE.GetFrameIndex(hr.pass, ChannelsCount + ChannelsCount_TM + 1,
                                                      m_nMaxPowerIndex,
                                                      hr.Configure);
                 hr.ChannelsCount = nTK;

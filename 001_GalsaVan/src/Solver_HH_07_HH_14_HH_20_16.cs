@@ -41,19 +41,19 @@ namespace GalsaVan
       {
         // The two branches differ only in the third coefficient, 0.00245 when m_bOldParam is set
         // and 0.00255 otherwise. The cold record below follows the same switch.
-        hotexchanger.AddHotRecord(Channel.Hot1, 0.63, 0.43, 0.00245, 0.201, 0.364, 0.35, 9.25, -0.172);
-        hotexchanger.AddHotRecord(Channel.Hot2, 0.682, 0.43, 0.00245, 0.201, 0.364, 0.158, 8.894, -0.232);
+        hotexchanger.AddHotRecord(Channel.TL, 0.63, 0.43, 0.00245, 0.201, 0.364, 0.35, 9.25, -0.172);
+        hotexchanger.AddHotRecord(Channel.TM, 0.682, 0.43, 0.00245, 0.201, 0.364, 0.158, 8.894, -0.232);
       }
       else
       {
-        hotexchanger.AddHotRecord(Channel.Hot1, 0.63, 0.43, 0.00255, 0.201, 0.364, 0.35, 9.25, -0.172);
-        hotexchanger.AddHotRecord(Channel.Hot2, 0.682, 0.43, 0.00255, 0.201, 0.364, 0.158, 8.894, -0.232);
+        hotexchanger.AddHotRecord(Channel.TL, 0.63, 0.43, 0.00255, 0.201, 0.364, 0.35, 9.25, -0.172);
+        hotexchanger.AddHotRecord(Channel.TM, 0.682, 0.43, 0.00255, 0.201, 0.364, 0.158, 8.894, -0.232);
       }
       ////// холодная сторона
       if (m_bOldParam)
-        hotexchanger.AddHotRecord(Channel.Cold, 0.655, 0.43, 0.00245, 0.201, 0.364, 0.155, 3.75, -0.206);
+        hotexchanger.AddHotRecord(Channel.TK, 0.655, 0.43, 0.00245, 0.201, 0.364, 0.155, 3.75, -0.206);
       else
-        hotexchanger.AddHotRecord(Channel.Cold, 0.655, 0.43, 0.00255, 0.201, 0.364, 0.155, 3.75, -0.206);
+        hotexchanger.AddHotRecord(Channel.TK, 0.655, 0.43, 0.00255, 0.201, 0.364, 0.155, 3.75, -0.206);
       // Sets the standard name and the two diameters used by this model. HH_14 and HH_20 keep
       // 0.050 as the first value and change only the second.
       hotexchanger.SetInvariantValues(m_standartNames.HH_07, 0.050, 0.073);
@@ -231,19 +231,19 @@ namespace GalsaVan
       // горячая сторона
       if (m_bOldParam)
       {
-        hotexchanger.AddHotRecord(Channel.Hot1, 0.66, 0.43, 0.00245, 0.201, 0.653, 0.32, 5.778, -0.038);
-        hotexchanger.AddHotRecord(Channel.Hot2, 0.725, 0.43, 0.00245, 0.201, 0.653, 0.125, 7.5, -0.208);
+        hotexchanger.AddHotRecord(Channel.TL, 0.66, 0.43, 0.00245, 0.201, 0.653, 0.32, 5.778, -0.038);
+        hotexchanger.AddHotRecord(Channel.TM, 0.725, 0.43, 0.00245, 0.201, 0.653, 0.125, 7.5, -0.208);
       }
       else
       {
-        hotexchanger.AddHotRecord(Channel.Hot1, 0.66, 0.43, 0.00255, 0.201, 0.653, 0.32, 5.778, -0.038);
-        hotexchanger.AddHotRecord(Channel.Hot2, 0.725, 0.43, 0.00255, 0.201, 0.653, 0.125, 7.5, -0.208);
+        hotexchanger.AddHotRecord(Channel.TL, 0.66, 0.43, 0.00255, 0.201, 0.653, 0.32, 5.778, -0.038);
+        hotexchanger.AddHotRecord(Channel.TM, 0.725, 0.43, 0.00255, 0.201, 0.653, 0.125, 7.5, -0.208);
       }
       ////// холодная сторона
       if (m_bOldParam)
-        hotexchanger.AddHotRecord(Channel.Cold, 0.666, 0.43, 0.00245, 0.201, 0.653, 0.156, 4.735, -0.255);
+        hotexchanger.AddHotRecord(Channel.TK, 0.666, 0.43, 0.00245, 0.201, 0.653, 0.156, 4.735, -0.255);
       else
-        hotexchanger.AddHotRecord(Channel.Cold, 0.666, 0.43, 0.00255, 0.201, 0.653, 0.156, 4.735, -0.255);
+        hotexchanger.AddHotRecord(Channel.TK, 0.666, 0.43, 0.00255, 0.201, 0.653, 0.156, 4.735, -0.255);
       // The second value is 0.15 here, against 0.073 for HH_07 and 0.21 for HH_20.
       hotexchanger.SetInvariantValues(m_standartNames.HH_14, 0.050, 0.15);
       hotexchanger.DyHot1 = hotexchanger.DyCold1 = 0.061;
@@ -395,22 +395,22 @@ namespace GalsaVan
       hotexchanger.WebAdress = "http://www.vendor.example/products/catalog-rpto/teploobmennik-nn-20";
       // HH_20 uses a fixed set of three components instead of allComponents.
       hotexchanger.components = new[] { KitConstant.TK, KitConstant.TL, KitConstant.TKTL };
-      // HH_20 has only Hot1 and Cold records, with no Hot2 channel.
+      // HH_20 has only TL and TK records, with no TM channel.
       if (m_bOldParam)
       {
         // 0.21849999999999997 is the double nearest to 0.2185 as produced by arithmetic. Writing
         // 0.2185 may give a value that differs in the last bit.
-        hotexchanger.AddHotRecord(Channel.Hot1, 0.725, 0.43, 0.00245, 0.201, 0.8655, 0.21849999999999997, 10.1664, -0.134);
+        hotexchanger.AddHotRecord(Channel.TL, 0.725, 0.43, 0.00245, 0.201, 0.8655, 0.21849999999999997, 10.1664, -0.134);
       }
       else
       {
-        hotexchanger.AddHotRecord(Channel.Hot1, 0.725, 0.43, 0.00255, 0.201, 0.8655, 0.21849999999999997, 10.1664, -0.134);
+        hotexchanger.AddHotRecord(Channel.TL, 0.725, 0.43, 0.00255, 0.201, 0.8655, 0.21849999999999997, 10.1664, -0.134);
       }
       // kmCold scales the cold coefficients in opposite directions. For example 0.06157 / 1.05 ≈
       // 0.05864 and 1.7458 × 1.05 = 1.83309.
       double kmCold = 1.05;
       // The cold record uses 0.00255 whether or not m_bOldParam is set.
-      hotexchanger.AddHotRecord(Channel.Cold, 0.796, 0.43, 0.00255, 0.201, 0.8655, 0.06157 / kmCold, 1.7458 * kmCold, -0.081);
+      hotexchanger.AddHotRecord(Channel.TK, 0.796, 0.43, 0.00255, 0.201, 0.8655, 0.06157 / kmCold, 1.7458 * kmCold, -0.081);
       hotexchanger.SetInvariantValues(m_standartNames.HH_20, 0.05, 0.21);
       // KM and KP are set explicitly to 1 for this model.
       hotexchanger.KM = 1.00000;

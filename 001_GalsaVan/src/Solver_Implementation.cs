@@ -1,6 +1,5 @@
 using TalveNex;
 using MathCore;
-using HotExchangerSolver;
 
 namespace GalsaVan
 {
@@ -9,13 +8,12 @@ namespace GalsaVan
 
         /// <summary>
         /// Builds the three-entry SMO array in the fixed order 650, 430, 350, the same order every
-        /// Set method here uses, so index 0 is always the 650 size. Every key must already be in
-        /// the table, or the lookup throws before anything is assigned.
+        /// Set method here uses, so index 0 is always the 650 size. A key missing from the table
+        /// gets the value of a part missing from the price table.
         /// </summary>
         void SetSmoAll(StringToDouble function, Furniture f)
         {
-            // Replaces the whole array rather than merging into it. A failed lookup for any one
-            // size therefore leaves the previous f.SMO in place.
+            // Replaces the whole array rather than merging into it.
             f.SMO = new double[] {
                 function(GetValue(PlateMaterialAndGasketKeys.FLAT_GASKETS_RKB_650)),
                 function(GetValue(PlateMaterialAndGasketKeys.FLAT_GASKETS_RKB_430)),
@@ -40,8 +38,8 @@ namespace GalsaVan
         /// </summary>
         void SetAisi316(StringToInt function, Furniture f)
         {
-            // Create_XG_31 and Create_XG_10 add no FLAT_GASKETS_AISI_316_350 entry. Calling this
-            // after either of them throws on that lookup.
+            // Create_XG_31 and Create_XG_10 add no FLAT_GASKETS_AISI_316_350 entry, so after
+            // either of them that slot gets the missing-part value.
             f.AISI = new double[] {
                 function(GetValue(PlateMaterialAndGasketKeys.FLAT_GASKETS_AISI_316_650)),
                 function(GetValue(PlateMaterialAndGasketKeys.FLAT_GASKETS_AISI_316_430)),
@@ -49,8 +47,8 @@ namespace GalsaVan
         }
 
         /// <summary>
-        /// None of the Create methods shown adds an AISI 304 key. Something else must add all three
-        /// sizes before this is called, or the first lookup throws.
+        /// None of the Create methods shown adds an AISI 304 key, so unless something else adds
+        /// them, all three slots get the missing-part value.
         /// </summary>
         void SetAisi304(StringToInt function, Furniture f)
         {
@@ -61,8 +59,8 @@ namespace GalsaVan
         }
 
         /// <summary>
-        /// Create_XG_31 and Create_XG_10 add no titanium keys. This needs one of the XGM or HH
-        /// models to be loaded first.
+        /// Create_XG_31 and Create_XG_10 add no titanium keys; for them all three slots get the
+        /// missing-part value.
         /// </summary>
         void SetTitan(StringToInt function, Furniture f)
         {
@@ -74,8 +72,8 @@ namespace GalsaVan
 
         /// <summary>
         /// Same keys and order as SetSmoAll, but each identifier goes through StringToInt.
-        /// Create_HH_04 adds no FLAT_GASKETS_RKB_650 entry, so after that model the first lookup
-        /// throws.
+        /// Create_HH_04 adds no FLAT_GASKETS_RKB_650 entry, so after that model the first slot gets
+        /// the missing-part value.
         /// </summary>
         void SetSmo(StringToInt function, Furniture f)
         {
@@ -98,13 +96,13 @@ namespace GalsaVan
         }
 
         /// <summary>
-        /// Plain indexer lookup with no fallback. A key the current model did not add raises
-        /// KeyNotFoundException instead of returning null or a default.
+        /// A key the current model did not add gives null, which the price, weight and delivery
+        /// look-ups treat as a part missing from the price table.
         /// </summary>
         string GetValue(PlateMaterialAndGasketKeys key)
         {
 
-            return m_dictionaryPlateMaterial[key];
+            return m_dictionaryPlateMaterial.ContainsKey(key) ? m_dictionaryPlateMaterial[key] : null;
         }
 
 
@@ -128,8 +126,7 @@ namespace GalsaVan
 
         /// <summary>
         /// Same key set as Create_XG_31, with no 350 gasket, titanium, RKB, rod, pipe or flange
-        /// keys. Only the plate-material and wrapper setters that avoid those keys can run for this
-        /// model.
+        /// keys. The setters that read those keys get the missing-part value for this model.
         /// </summary>
         void Create_XG_10()
         {
@@ -256,7 +253,7 @@ namespace GalsaVan
 
         /// <summary>
         /// This model adds no RKB 650 flat gasket, no pipe or flange keys, and no 850 ball bolt.
-        /// Lookups of those keys throw after this model is loaded.
+        /// Lookups of those keys give null after this model is loaded.
         /// </summary>
         void Create_HH_04()
         {

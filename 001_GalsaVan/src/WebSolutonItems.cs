@@ -48,7 +48,7 @@ namespace GalsaVan
     /// Defaults to TWO_STEP. Each Add* method on WebGvsSolution overwrites it to match the list the
     /// item goes into.
     /// </summary>
-    private  Utility.GVS_Solution m_gvsSolutionType = Utility.GVS_Solution.TWO_STEP;
+    private  Utility.GVS_Solution m_gvsSolutionType = Utility.GVS_Solution.TwoSteps;
     public Utility.GVS_Solution gvsSolutionType
     {
       get { return m_gvsSolutionType; }
@@ -140,19 +140,19 @@ namespace GalsaVan
 
     public void AddTwoStepItem(WebGvsItem item)
     {
-      item.gvsSolutionType = Utility.GVS_Solution.TWO_STEP;
+      item.gvsSolutionType = Utility.GVS_Solution.TwoSteps;
       m_2stepSolution.Add(item);
     }
 
     public void AddMonoItem(WebGvsItem item)
     {
-      item.gvsSolutionType = Utility.GVS_Solution.MONO;
+      item.gvsSolutionType = Utility.GVS_Solution.Monoblock;
       m_monoSolutioon.Add(item);
     }
 
     public void AddLowReverseItem(WebGvsItem item)
     {
-      item.gvsSolutionType = Utility.GVS_Solution.LOW_REVERSE;
+      item.gvsSolutionType = Utility.GVS_Solution.LowReverse;
       m_lowSolution.Add(item);
     }
 

@@ -264,6 +264,11 @@ namespace Utility
 		public static bool registration { get { return true; } }
 		public static int maxMultiPass { get { return 2; } }
 		public static bool specialEd { get { return false; } }
+		public static bool isTestVersion { get { return false; } }
+		/// <summary>
+		/// The catalogue comes from the in-code builders; no encoded catalogue ships with the project.
+		/// </summary>
+		public static bool XMLSerialization { get { return false; } }
 		/// <summary>
 		/// maximumQ, Kmax, HighKmax and the other numeric limits below are used as fixed
 		/// thresholds. Any change to them shifts which results are accepted.

@@ -9,6 +9,7 @@ namespace Utility
 		/// SimpleUser is first, so a default or zero value means an ordinary user.
 		/// </summary>
 		SimpleUser,			// обычный пользователь
-		Developer			// разработчик
+		Developer,			// разработчик
+		Manager				// менеджер
 	}
 }
