@@ -209,7 +209,8 @@ namespace GalsaVan
 		Standart_Steam_Liquid,
 		Validate_Steam_Liquid,
 		Standart_GVS2,
-		Validate_GVS2
+		Validate_GVS2,
+		Heater
 	}
 
 	/// <summary>

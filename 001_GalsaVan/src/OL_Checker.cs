@@ -2786,8 +2786,8 @@ namespace GalsaVan {
 					return errorList;
 				}
 
-				// The design temperature T must be below T1, and must be filled whenever T1 is.
-				if ((double)drIn["T"] >= T1) {
+				// T1 may not exceed the design temperature T, which must be filled whenever T1 is.
+				if (T1 > (double)drIn["T"]) {
 					ResultChecker resultChecker = new ResultChecker();
 					resultChecker.Code = 62;
 					resultChecker.AddField("TextBox1");
@@ -3810,7 +3810,7 @@ namespace GalsaVan {
 					return errorList;
 				}
 
-				if ((double)drIn["T"] >= T1) {
+				if (T1 > (double)drIn["T"]) {
 					ResultChecker resultChecker = new ResultChecker();
 					resultChecker.Code = 62;
 					resultChecker.AddField("T1");

@@ -430,6 +430,7 @@ namespace GalsaVan
 	        he.KSI = 1.25;
             he.crmName = m_crmNames.Dorrevia_66;
             he.crmPtoType = m_dorreviaCollection.Prefix;
+            he.Dns = new double[] { he.DyHot };
 
             tp.GuidString[j++] = "93b1d5e5-6204-49d3-bce9-97ad457773ea";
             tp.GuidString[j++] = "739bf4fa-6ef9-495f-b8d9-501b9eecfd9b";

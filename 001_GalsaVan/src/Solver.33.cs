@@ -881,6 +881,19 @@ namespace GalsaVan
 		}
 		public void AddDorrevia()
 		{
+			Add_Dorrevia_В3_020();
+			Add_Dorrevia_В3_027();
+			Add_Dorrevia_В3_052();
+			Add_Dorrevia_D55();
+			Add_Dorrevia_B3_095();
+			Add_Dorrevia_XB66();
+			Add_Dorrevia_XB70();
+			Add_Dorrevia_59();
+			Add_Dorrevia_10();
+			Add_Dorrevia_20();
+			Add_Dorrevia_51L();
+			Add_Dorrevia_51H();
+			Add_Dorrevia_40();
 		}
 		/// <summary>
 		/// Keeps only the models whose boolean flag named by hexPropertyName is true, for example

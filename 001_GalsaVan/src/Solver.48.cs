@@ -173,7 +173,7 @@ namespace GalsaVan
             HotExchanger result = null;
             if (he.Count == 1)
             {
-                channel1 = he.GetRecord(Channel.TL);
+                channel1 = he.GetRecord(0);
                 HotRecord record = TinkereSimpleChoose(channel1, dT, ref he);
                 if (record != null)
                 {
@@ -906,7 +906,7 @@ namespace GalsaVan
             plateThicknessIndex = ParseIntParameter(OL.PlateThicknessIndex, "PlateThicknessIndex", "Индекс толщины пластины задан не корректно", ref ErrorDictionary);
             ShellHotIndex = ParseIntParameter(OL.MediumHotIndex, "MediumHotIndex", "Индекс среды по горячей стороне задан не корректно", ref ErrorDictionary);
             ShellColdIndex = ParseIntParameter(OL.MediumColdIndex, "MediumColdIndex", "Индекс среды по холодной стороне задан не корректно", ref ErrorDictionary);
-            if (ShellHotIndex < 0 || ShellHotIndex > m_manager.Count)
+            if (ShellHotIndex < 0 || ShellHotIndex >= m_manager.Count)
             {
                 ErrorDictionary.Add("MediumHotIndex", "Индекс среды по горячей стороне задан не корректно");
             }
@@ -922,7 +922,7 @@ namespace GalsaVan
                         ErrorDictionary.Add("PercentHot", "Процентное содержание по горячей стороне задано не корректно");
                 }
             }
-            if (ShellColdIndex < 0 || ShellColdIndex > m_manager.Count)
+            if (ShellColdIndex < 0 || ShellColdIndex >= m_manager.Count)
             {
                 ErrorDictionary.Add("MediumColdIndex", "Индекс среды по холодной стороне задан не корректно");
                 // After a bad cold-side index the method stops, so the cold percentage is not

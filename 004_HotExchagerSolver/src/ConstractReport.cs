@@ -1,8 +1,6 @@
 using TalveNex;
 using System.Data;
 using Utility;
-using MediumLib;
-using Language;
 using Stimulsoft.Report;
 using System;
 using PhisicsDependency;
@@ -313,9 +311,9 @@ namespace HotExchager_Solver
                 }
                 HotRecord _hot = new HotRecord();
                 System.Data.DataRow _row = m_DataTable.Rows[0];
-                // A DBNull channel type falls back to Channel.LongBent. Every other DBNull numeric
+                // A DBNull channel type falls back to Channel.TL. Every other DBNull numeric
                 // field falls back to 0.
-                _hot.ChannelType = (_row["ChannelType"] != DBNull.Value ? (Channel)(int)_row["ChannelType"] : Channel.LongBent);
+                _hot.ChannelType = (_row["ChannelType"] != DBNull.Value ? (Channel)(int)_row["ChannelType"] : Channel.TL);
                
                 // LMTD is the column behind HotRecord.dT. Keep the two names paired on both the
                 // get and the set side.
@@ -338,8 +336,8 @@ namespace HotExchager_Solver
                 _hot.OutDQ = (_row["outDQ"] != DBNull.Value ? (double)_row["outDQ"] : 0);
                 _hot.Square = (_row["Square"] != DBNull.Value ? (double)_row["Square"] : 0);
                 _hot.Mixed = (_row["Mixed"] != DBNull.Value ? (bool)_row["Mixed"] : false);
-                // ChannelType1 uses the same LongBent fallback as ChannelType.
-                _hot.ChannelType1 = (_row["ChannelType1"] != DBNull.Value ? (Channel)(int)_row["ChannelType1"] : Channel.LongBent);
+                // ChannelType1 uses the same TL fallback as ChannelType.
+                _hot.ChannelType1 = (_row["ChannelType1"] != DBNull.Value ? (Channel)(int)_row["ChannelType1"] : Channel.TL);
                 _hot.ChannelCount_TM = (_row["ChannelCount_TM"] != DBNull.Value ? (int)_row["ChannelCount_TM"] : 0);
                 _hot.WCHot_TM = (_row["WCHot_TM"] != DBNull.Value ? (double)_row["WCHot_TM"] : 0);
                 _hot.WCCold_TM  = (_row["WCCold_TM"] != DBNull.Value ? (double)_row["WCCold_TM"] : 0);

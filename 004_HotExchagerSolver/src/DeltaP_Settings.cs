@@ -1,4 +1,5 @@
 using LanguageSwitcher;
+using Utility;
 
 namespace HotExchager_Solver
 {
@@ -8,7 +9,7 @@ namespace HotExchager_Solver
 		private int m_index2;
 		private int m_index3;
 
-		private LangSwitcher m_languageSwitcher = new LangSwitcher((int)LangSwitcher.FormsNames.RMeasure);
+		private LangSwitcher m_languageSwitcher = new LangSwitcher(2);
 
 		public int Index1
 		{
@@ -36,11 +37,11 @@ namespace HotExchager_Solver
 			double result;
 			if (m_index1 == m_index2 && m_index2 == m_index3)
 			{
-				if (m_index1 == (int)DeltaPMeasures.kPA)
+				if (m_index1 == (int)RMeasure.kPa)
 				{
 					result = dP / 1000.00;
 				}
-				else if (m_index1 == (int)DeltaPMeasures.VodStolb)
+				else if (m_index1 == (int)RMeasure.WaterColumn)
 				{
 					// One metre of water column is taken as 9806.7 Pa, so 98067 / 10.
 					result = dP * 10.00 / 98067.00;
@@ -68,11 +69,11 @@ namespace HotExchager_Solver
 			string result;
 			if (m_index1 == m_index2 && m_index2 == m_index3)
 			{
-				if (m_index1 == (int)DeltaPMeasures.kPA)
+				if (m_index1 == (int)RMeasure.kPa)
 				{
 					result = m_languageSwitcher.Translate("RMeasure", "кПа");
 				}
-				else if (m_index1 == (int)DeltaPMeasures.VodStolb)
+				else if (m_index1 == (int)RMeasure.WaterColumn)
 				{
 					result = m_languageSwitcher.Translate("RMeasure", "м.вод.ст.");
 				}

@@ -4,6 +4,11 @@ using System.Windows.Forms;
 namespace HotExchager_Solver
 {
     /// <summary>
+    /// Kind of an Edge: a straight pipe with a flow arrow, or an exchanger coil.
+    /// </summary>
+    enum line_type { LINE, SPRING }
+
+    /// <summary>
     /// One pipe segment of the schematic: a straight pipe with a flow arrow, or a zigzag exchanger
     /// coil. Side 0 is drawn red, and any other side blue.
     /// </summary>

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using PhisicsDependency;
 using Utility;
 using System.Collections;
-using DigitalChart;
 using TalveNex;
 using HotExchager_Solver;
 
@@ -281,8 +280,8 @@ namespace HotExchager_Solver
                 iter++;
                 HotExchanger hex = solver2.Solution[p2extrm] as HotExchanger;
                 HotExchanger hex1 = solver1.Solution[p1extrm] as HotExchanger;
-                double dummy1 = hex.GetPrice(p2.ChannelType, p2.plates, Utility.KitConstant.DefaultPlane, Utility.KitConstant.DefaultWrapper, solver2.MaxPowerIndex, 0, m_bFlanceInclude, m_flangeHot, m_flangeCold, m_dtPrice, m_EURO, null, null, p2.Configure);
-                double dummy2 = hex.GetPrice(p1.ChannelType, p1.plates, Utility.KitConstant.DefaultPlane, Utility.KitConstant.DefaultWrapper, solver1.MaxPowerIndex, 0, m_bFlanceInclude, m_flangeHot, m_flangeCold, m_dtPrice, m_EURO, null, null, p1.Configure);
+                double dummy1 = hex.GetPrice(p2.ChannelType, p2.plates, Utility.KitConstant.DefaultPlane, Utility.KitConstant.DefaultWrapper, solver2.MaxPowerIndex, 0, m_bFlanceInclude, m_flangeHot, m_flangeCold, m_dtPrice, m_EURO, null, null, p2.Configure, p2.pass);
+                double dummy2 = hex.GetPrice(p1.ChannelType, p1.plates, Utility.KitConstant.DefaultPlane, Utility.KitConstant.DefaultWrapper, solver1.MaxPowerIndex, 0, m_bFlanceInclude, m_flangeHot, m_flangeCold, m_dtPrice, m_EURO, null, null, p1.Configure, p1.pass);
                 if (dummy1 + dummy2 < resultIndex)
                 {
                     resultIndex = dummy1 + dummy2;
@@ -308,7 +307,7 @@ namespace HotExchager_Solver
                 p = t.GetRecord(0);
                 double price = t.GetPrice(p.ChannelType, p.plates, Utility.KitConstant.DefaultPlane,
                     Utility.KitConstant.DefaultWrapper, m_solver.MaxPowerIndex, 0,
-                    m_bFlanceInclude, m_flangeHot, m_flangeCold, m_dtPrice, m_EURO, null, null, p.Configure);
+                    m_bFlanceInclude, m_flangeHot, m_flangeCold, m_dtPrice, m_EURO, null, null, p.Configure, p.pass);
 
                 if (price < minprice)
                     minprice = price;
@@ -1568,7 +1567,7 @@ namespace HotExchager_Solver
             m_solver.Prices = this.m_dtPrice;
             m_solver.EURO = m_EURO;
             MonoblockList ml = new MonoblockList();
-            m_MonoblockList = ml.GetList();
+            m_MonoblockList = new ArrayList(ml.GetList());
             // Needs m_MonoblockList from the line above.
             m_excludeList = GetExcludeList();
 

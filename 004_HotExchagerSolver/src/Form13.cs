@@ -653,7 +653,7 @@ namespace HotExchager_Solver
             foreach (Form form in visibleForms)
             {
                 if (form.Name == "FormOpenCalculates")
-                    form.Refresh();
+                    ((FormOpenCalculates)form).Refresh();
             }
 
             SaveStimulSoftReport = false;

@@ -229,7 +229,7 @@ namespace HotExchager_Solver
                     HotRecord re = exchanger.GetRecord(0);
                     // The price is written back into the record, so the list's price column and
                     // the reports read this same value.
-                    re.Price = exchanger.GetPrice(re.ChannelType, re.plates, material, this.m_wrapperName, this.m_solver.MaxPowerIndex, this.plateThicknessIndex, this.m_bFlanceInclude, this.m_flangeHot, this.m_flangeCold, this.m_dtPrice, EURO, prices, prices, re.Configure);
+                    re.Price = exchanger.GetPrice(re.ChannelType, re.plates, material, this.m_wrapperName, this.m_solver.MaxPowerIndex, this.plateThicknessIndex, this.m_bFlanceInclude, this.m_flangeHot, this.m_flangeCold, this.m_dtPrice, EURO, prices, prices, re.Configure, re.pass);
                     if (re.Price < maxValue)
                     {
                         maxValue = re.Price;
@@ -667,7 +667,7 @@ namespace HotExchager_Solver
 
             report.Weight = exchanger.GetWeight(m_re.x2 ? 2 * np + 1 : np, m_plate_manager.GetName(this.lambdaIndex), this.m_wrapperName, this.m_solver.MaxPowerIndex, m_PTOSpeciality.Index, this.m_bFlanceInclude, this.m_flangeHot, this.m_flangeCold, this.dtPrices);
 
-            report.FrameLength = exchanger.GetL(this.m_solver.MaxPowerIndex, m_re.Configure);
+            report.FrameLength = exchanger.GetL(m_re.pass, this.m_solver.MaxPowerIndex, m_re.plates, m_re.Configure);
             report.MaxPlanes = this.m_solver.GetMaxPlanes(exchanger, np, this.m_solver.MaxPowerIndex, m_re.Configure);
             if (this.m_bAir)
             {
@@ -696,14 +696,14 @@ namespace HotExchager_Solver
             // 3.
             if (m_xgNames.IsIn(exchanger.Name) || m_xbNames.IsIn(exchanger.Name))
             {
-                report.Picture = this.m_phePicture.GetPTORightPicture(exchanger.Name, exchanger.GetL(this.m_solver.MaxPowerIndex, m_re.Configure), 260, 320, 2 + language % 2);
+                report.Picture = this.m_phePicture.GetPTORightPicture(exchanger.Name, exchanger.GetL(m_re.pass, this.m_solver.MaxPowerIndex, m_re.plates, m_re.Configure), 260, 320, 2 + language % 2);
             }
             else
             {
-                report.Picture = this.m_phePicture.GetPTOPicture(exchanger.Name, exchanger.GetL(this.m_solver.MaxPowerIndex, m_re.Configure), 260, 320, language);
+                report.Picture = this.m_phePicture.GetPTOPicture(exchanger.Name, exchanger.GetL(m_re.pass, this.m_solver.MaxPowerIndex, m_re.plates, m_re.Configure), 260, 320, language);
             }
             // The Bitmap constructor throws if the image file at ImagePath cannot be opened.
-            report.PicturePTO = new Bitmap(exchanger.ImagePath);
+            report.PicturePTO = new Bitmap(System.IO.Path.GetFullPath(exchanger.ImagePath));
             // languageSwitcher.GetValue reads the global languageCode rather than an argument. The
             // code is therefore switched to the report language for one lookup and then restored,
             // so the UI keeps its language.
@@ -897,10 +897,10 @@ namespace HotExchager_Solver
         /// The length depends on the pressure index and configuration; width and height are the
         /// catalog A and B.
         /// </summary>
-        private void GetCommonSize(ref HotExchanger he, out int L, out int W, out int H, string configure)
+        private void GetCommonSize(ref HotExchanger he, out int L, out int W, out int H, int pass, int N, string configure)
         {
             HotFeatures features = he.Features;
-            L = he.GetL(this.m_solver.MaxPowerIndex, configure);
+            L = he.GetL(pass, this.m_solver.MaxPowerIndex, N, configure);
             W = features.A;
             H = features.B;
         }
@@ -913,11 +913,11 @@ namespace HotExchager_Solver
         {
             if (this.m_xgNames.IsIn(he.Name) || m_xbNames.IsIn(he.Name))
             {
-                this.pictureBox4.Image = this.m_phePicture.GetPTORightPicture(he.Name, he.GetL(this.m_solver.MaxPowerIndex, he.GetRecord(0).Configure), this.pictureBox4.Width, this.pictureBox4.Height, 2 + SolvotroOfflineForm.m_languageSwitcher.languageCode % 2);
+                this.pictureBox4.Image = this.m_phePicture.GetPTORightPicture(he.Name, he.GetL(he.GetRecord(0).pass, this.m_solver.MaxPowerIndex, he.GetRecord(0).plates, he.GetRecord(0).Configure), this.pictureBox4.Width, this.pictureBox4.Height, 2 + SolvotroOfflineForm.m_languageSwitcher.languageCode % 2);
             }
             else
             {
-                this.pictureBox4.Image = this.m_phePicture.GetPTOPicture(he.Name, he.GetL(this.m_solver.MaxPowerIndex, he.GetRecord(0).Configure), this.pictureBox4.Width, this.pictureBox4.Height);
+                this.pictureBox4.Image = this.m_phePicture.GetPTOPicture(he.Name, he.GetL(he.GetRecord(0).pass, this.m_solver.MaxPowerIndex, he.GetRecord(0).plates, he.GetRecord(0).Configure), this.pictureBox4.Width, this.pictureBox4.Height);
             }
             string message = this.listView1.Items[this.m_curIndex].SubItems[1].Text;
             this.DrawFrame(this.pictureBox4.Image, message);
@@ -946,7 +946,7 @@ namespace HotExchager_Solver
             dr[KitConstant.PassOn] = rex.x2;
             dr["VelocityInChannelHot"] = Math.Round(he.solutionVelInChannelHot, 2);
             dr["VelocityInChannelCold"] = Math.Round(he.solutionVelInChannelCold, 2);
-            dr["DnHot"] = dr["DnCold"] = he.crmDn;
+            dr["DnHot"] = he.crmDnHot; dr["DnCold"] = he.crmDnCold;
             // Flange GUIDs are written only for flanged connections (connection 2) of PTOType 0
             // with flanges included; XB70 names get a connection GUID instead.
             if (this.m_bFlanceInclude && (he.connection == 2) && (he.PTOType == 0))
@@ -1087,7 +1087,7 @@ namespace HotExchager_Solver
             dr["VelocityInPortHot"] = Math.Round(rex.WPHot, 2);
             dr["VelocityInPortCold"] = Math.Round(rex.WPCold, 2);
             int num8, num9, num10;
-            this.GetCommonSize(ref he, out num8, out num9, out num10, rex.Configure);
+            this.GetCommonSize(ref he, out num8, out num9, out num10, rex.pass, rex.plates, rex.Configure);
             dr["ptoLength"] = num8;
             dr["ptoWidth"] = num9;
             dr["ptoHeight"] = num10;
@@ -2389,5 +2389,42 @@ namespace HotExchager_Solver
             this.ResumeLayout(false);
             this.PerformLayout();
         }
+    }
+
+    /// <summary>
+    /// The exchanger chosen in the result list and its set-up (Form9.GetSelectedHe): indexes of
+    /// the media, plate material, configuration, thickness and connections, and the mix percents.
+    /// </summary>
+    internal class SelectedHe
+    {
+        public int ShellHot;
+        public int ShellCold;
+        public int PercentHot;
+        public int PercentCold;
+        public int Speciality;
+        public int SelHe;
+        public int PlateMaterial;
+        public int Configure;
+        public int PlaneCount;
+        public int Percent;
+        public int hardHot;
+        public int softHot;
+        public int hardCold;
+        public int softCold;
+        public int plateThickness;
+        public int curDns;
+        public int ForwardFlow;
+        public double Q;
+        public bool FlanceInclude;
+    }
+
+    /// <summary>
+    /// The units the result list shows: indexes into the G, pressure and Q unit lists.
+    /// </summary>
+    internal class MesearingUnits
+    {
+        public int Gindex;
+        public int Pindex;
+        public int Qindex;
     }
 }

@@ -374,8 +374,15 @@ namespace HotExchager_Solver {
                 try {
                     Process proc = new Process();
                     // Starting a process with a document path opens it in the program associated
-                    // with PDF files.
-                    proc.StartInfo.FileName = this.filesFolderPath + listViewOpen.SelectedItems[0].SubItems[1].Text + Format.PDF;
+                    // with PDF files. GetFullPath gives the opener a path of this system (under
+                    // Mono with MONO_IOMAP the backslashes become '/').
+                    proc.StartInfo.FileName = Path.GetFullPath(this.filesFolderPath + listViewOpen.SelectedItems[0].SubItems[1].Text + Format.PDF);
+                    // Mono does not pass a document to the desktop's opener itself; there xdg-open does.
+                    if (Environment.OSVersion.Platform == PlatformID.Unix) {
+                        proc.StartInfo.Arguments = "\"" + proc.StartInfo.FileName + "\"";
+                        proc.StartInfo.FileName = "xdg-open";
+                        proc.StartInfo.UseShellExecute = false;
+                    }
                     proc.Start();
                 }
                 catch (Exception ex) {
@@ -591,9 +598,11 @@ namespace HotExchager_Solver {
         /// <summary>
         /// Rebuilds the list from the folder but keeps the user's filters, because the date bounds
         /// from SetGeneralTable are discarded. It reads both combos' selections, so it must run
-        /// only after Load has set them.
+        /// only after Load has set them. It hides Control.Refresh rather than overriding it, since
+        /// Mono's WinForms calls Refresh itself (e.g. when a message box disables the form), which
+        /// would reload the list and lose the selection the buttons act on.
         /// </summary>
-        public override void Refresh() {
+        public new void Refresh() {
             this.listViewOpen.Items.Clear();
             this.filterTable.GeneralTable.Clear();
             if (!Directory.Exists(filesFolderPath)) {

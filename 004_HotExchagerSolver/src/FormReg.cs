@@ -97,8 +97,8 @@ namespace HotExchager_Solver
 
             if (!m_getOnlyUserInfo)
             { 
-                Text = LocalizationResources.Registration.FormText.Registration;
-                labelInfo.Text += "\n" + LocalizationResources.Registration.FormText.FillingNecessity;
+                Text = m_languageSwitcher.Translate("reg", "Регистрация");
+                labelInfo.Text += "\n" + m_languageSwitcher.Translate("reg", "Для регистрации программы необходимо заполнить данную форму. После заполнения необходимых полей нажмите кнопку \"Регистрация\".");
             }
             else
             {
@@ -159,7 +159,7 @@ namespace HotExchager_Solver
             firstNameFieldTextBox.ReadOnly = true;
             firstNameFieldTextBox.TabStop = false;
             firstNameFieldTextBox.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-            firstNameFieldTextBox.Text = LocalizationResources.Registration.FormText.FieldFirstName;
+            firstNameFieldTextBox.Text = m_languageSwitcher.Translate("reg", "Имя*");
 
             firstNameTextBox.Location = new Point(widthStartTextBox, heightStartTextBox);
             firstNameTextBox.Size = new Size(widthField, heigthField);
@@ -175,7 +175,7 @@ namespace HotExchager_Solver
             lastNameFieldTextBox.ReadOnly = true;
             lastNameFieldTextBox.TabStop = false;
             lastNameFieldTextBox.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-            lastNameFieldTextBox.Text = LocalizationResources.Registration.FormText.FieldLastName;
+            lastNameFieldTextBox.Text = m_languageSwitcher.Translate("reg", "Фамилия*");
 
             lastNameTextBox.Location = new Point(widthStartTextBox, heightStartTextBox + countFields * step);
             lastNameTextBox.Size = new Size(widthField, heigthField);
@@ -213,7 +213,7 @@ namespace HotExchager_Solver
             companyNameFieldTextBox.ReadOnly = true;
             companyNameFieldTextBox.TabStop = false;
             companyNameFieldTextBox.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-            companyNameFieldTextBox.Text = LocalizationResources.Registration.FormText.FieldCompany;
+            companyNameFieldTextBox.Text = m_languageSwitcher.Translate("reg", "Организация*");
 
             companyNameTextBox.Location = new Point(widthStartTextBox, heightStartTextBox + countFields * step);
             companyNameTextBox.Size = new Size(widthField, heigthField);
@@ -229,7 +229,7 @@ namespace HotExchager_Solver
             countryNameFieldTextBox.ReadOnly = true;
             countryNameFieldTextBox.TabStop = false;
             countryNameFieldTextBox.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-            countryNameFieldTextBox.Text = LocalizationResources.Registration.FormText.FieldCountry;
+            countryNameFieldTextBox.Text = m_languageSwitcher.Translate("reg", "Страна*");
 
             countryNameComboBox.Location = new Point(widthStartTextBox, heightStartTextBox + countFields * step);
             countryNameComboBox.Size = new Size(widthField - 120, heigthField);
@@ -256,7 +256,7 @@ namespace HotExchager_Solver
             rfSubjectFieldTextBox.ReadOnly = true;
             rfSubjectFieldTextBox.TabStop = false;
             rfSubjectFieldTextBox.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-            rfSubjectFieldTextBox.Text = LocalizationResources.Registration.FormText.FieldRussiaSubject;
+            rfSubjectFieldTextBox.Text = m_languageSwitcher.Translate("reg", "Субъект РФ*");
 
             rfSubjectComboBox.Location = new Point(widthStartTextBox, heightStartTextBox + countFields * step);
             rfSubjectComboBox.Size = new Size(widthField, heigthField);
@@ -275,7 +275,7 @@ namespace HotExchager_Solver
             addressFieldTextBox.ReadOnly = true;
             addressFieldTextBox.TabStop = false;
             addressFieldTextBox.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-            addressFieldTextBox.Text = LocalizationResources.Registration.FormText.FieldAddress;
+            addressFieldTextBox.Text = m_languageSwitcher.Translate("reg", "Адрес*");
 
             addressTextBox.Location = new Point(widthStartTextBox, heightStartTextBox + countFields * step);
             addressTextBox.Size = new Size(widthField, heigthField);
@@ -307,7 +307,7 @@ namespace HotExchager_Solver
             phoneFieldTextBox.ReadOnly = true;
             phoneFieldTextBox.TabStop = false;
             phoneFieldTextBox.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-            phoneFieldTextBox.Text = LocalizationResources.Registration.FormText.FieldPhone;
+            phoneFieldTextBox.Text = m_languageSwitcher.Translate("reg", "Телефон");
 
             phoneTextBox.Location = new Point(widthStartTextBox, heightStartTextBox + countFields * step);
             phoneTextBox.Size = new Size(widthField, heigthField);
@@ -320,7 +320,7 @@ namespace HotExchager_Solver
 
             countFields++;
             labelNecessaryField.Location = new Point(widthStartField, heightStartField + countFields * step + 5);
-            labelNecessaryField.Text = LocalizationResources.Registration.FormText.AsteriskNotice;
+            labelNecessaryField.Text = m_languageSwitcher.Translate("reg", "Звездочкой отмечены поля, обязательные для заполнения");
             labelNecessaryField.AutoSize = true;
             Controls.Add(labelNecessaryField);
 
@@ -328,11 +328,11 @@ namespace HotExchager_Solver
             regButton.Location = new Point(320, 370);
             if (!m_getOnlyUserInfo)
             {
-                regButton.Text = LocalizationResources.Registration.FormText.Registration;
+                regButton.Text = m_languageSwitcher.Translate("reg", "Регистрация");
             }
             else
             {
-                regButton.Text = LocalizationResources.Registration.FormText.Done;
+                regButton.Text = m_languageSwitcher.Translate("reg", "Готово");
             }
             regButton.Size = new Size(100, 24);
             regButton.Click += new EventHandler(regButton_Click);
@@ -340,7 +340,7 @@ namespace HotExchager_Solver
 
             countFields++;
             cancelButton.Location = new Point(15, 370);
-            cancelButton.Text = LocalizationResources.Registration.FormText.Back;
+            cancelButton.Text = m_languageSwitcher.Translate("reg", "Назад");
             cancelButton.Size = new Size(100, 24);
             cancelButton.Click += new EventHandler(cancelButtonReg_Click);
             Controls.Add(cancelButton);
@@ -380,10 +380,10 @@ namespace HotExchager_Solver
         /// </summary>
         private void FillCountryComboBox()
         {            
-            countryNameComboBox.Items.Add(LocalizationResources.Registration.GeographicData.RussianFederation);
-            countryNameComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Belarus);
-            countryNameComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Kazakhstan);
-            countryNameComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Other);
+            countryNameComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Российская Федерация"));
+            countryNameComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Белоруссия"));
+            countryNameComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Казахстан"));
+            countryNameComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Другая"));
 
         }
 
@@ -392,89 +392,89 @@ namespace HotExchager_Solver
         /// </summary>
         private void FillRFSubjectComboBox()
         {
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.NotSelected);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Adyghe);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.AltaiRepublic);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Bashkortostan);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Buryatia);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Dagestan);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Ingushetia);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.KabardinoBalkar);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Kalmykia);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.KarachayCherkess);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Karelia);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Komi);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Crimea);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.MariEl);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Mordovia);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.SahaYakutia);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.NorthOssetiaAlania);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Tatarstan);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Tyva);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Udmurt);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Khakassia);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Chechen);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Chuvash);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.AltaiKrai);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Zabaykalsky);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Kamchatka);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Krasnodar);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Krasnoyarsk);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Perm);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Primorsky);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Stavropol);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Khabarovsk);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Amur);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Arkhangelsk);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Astrakhan);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Belgorod);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Bryansk);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Vladimir);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Volgograd);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Vologda);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Voronezh);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Ivanovo);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Irkutsk);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Kaliningrad);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Kaluga);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Kemerovo);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Kirov);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Kostroma);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Kurgan);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Kursk);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Leningrad);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Lipetsk);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Magadan);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Moscow);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Murmansk);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.NizhnyNovgorod);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Novgorod);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Novosibirsk);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Omsk);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Orenburg);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Oryol);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Penza);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Pskov);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Rostov);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Ryazan);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Samara);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Saratov);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Sakhalin);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Sverdlovsk);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Smolensk);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Tambov);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Tver);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Tomsk);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Tula);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Tyumen);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Ulyanovsk);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Chelyabinsk);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.Yaroslavl);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.JewishAO);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.NenetsAO);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.KhantyMansiAO);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.ChukotkaAO);
-            rfSubjectComboBox.Items.Add(LocalizationResources.Registration.GeographicData.YamaloNenetsAO);
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "(Не выбрано)"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Республика Адыгея"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Республика Алтай"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Республика Башкортостан"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Республика Бурятия"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Республика Дагестан"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Республика Ингушетия"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Кабардино-Балкарская Республика"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Республика Калмыкия"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Карачаево-Черкесская Республика"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Республика Карелия"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Республика Коми"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Республика Крым"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Республика Марий Эл"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Республика Мордовия"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Республика Саха (Якутия)"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Республика Северная Осетия-Алания"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Республика Татарстан"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Республика Тыва"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Удмуртская Республика"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Республика Хакасия"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Чеченская Республика"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Чувашская Республика"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Алтайский край"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Забайкальский край"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Камчатский край"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Краснодарский край"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Красноярский край"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Пермский край"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Приморский край"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Ставропольский край"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Хабаровский край"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Амурская область"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Архангельская область"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Астраханская область"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Белгородская область"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Брянская область"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Владимирская область"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Волгоградская область"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Вологодская область"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Воронежская область"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Ивановская область"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Иркутская область"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Калининградская область"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Калужская область"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Кемеровская область"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Кировская область"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Костромская область"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Курганская область"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Курская область"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Ленинградская область"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Липецкая область"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Магаданская область"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Московская область"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Мурманская область"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Нижегородская область"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Новгородская область"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Новосибирская область"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Омская область"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Оренбургская область"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Орловская область"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Пензенская область"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Псковская область"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Ростовская область"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Рязанская область"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Самарская область"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Саратовская область"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Сахалинская область"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Свердловская область"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Смоленская область"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Тамбовская область"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Тверская область"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Томская область"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Тульская область"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Тюменская область"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Ульяновская область"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Челябинская область"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Ярославская область"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Еврейская автономная область"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Ненецкий автономный округ"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Ханты-Мансийский автономный округ — Югра"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Чукотский автономный округ"));
+            rfSubjectComboBox.Items.Add(m_languageSwitcher.Translate("geo", "Ямало-Ненецкий автономный округ"));
         }
 
         private void FormInterview()
@@ -494,8 +494,8 @@ namespace HotExchager_Solver
             labelInfo.Size = new Size(350, 80); 
             labelInfo.BackColor = Color.White;
             labelInfo.Font = new Font("Microsoft Sans Serif", 9);
-            labelInfo.Text += "\n" + LocalizationResources.Registration.FormText.Greeting +
-                "\n" + LocalizationResources.Registration.FormText.RegistrationNecessity; 
+            labelInfo.Text += "\n" + m_languageSwitcher.Translate("reg", "Здравствуйте! Вас приветствует расчетная программа компании ") +
+                "\n" + m_languageSwitcher.Translate("reg", "Для дальнейшего использования программы необходимо пройти регистрацию."); 
             
             linkLabelTip = new LinkLabel();
             linkLabelTip.SuspendLayout();
@@ -512,10 +512,10 @@ namespace HotExchager_Solver
             radioButtonHaveKey.Location = new Point(leftCX, leftCY);
             radioButtonHaveKey.AutoSize = true;
             radioButtonHaveKey.Font = new Font("Microsoft Sans Serif", 9, FontStyle.Bold);
-            radioButtonHaveKey.Text = LocalizationResources.Registration.FormText.KeyObtained;
+            radioButtonHaveKey.Text = m_languageSwitcher.Translate("reg", "Ключ получен ранее");
             labelHaveKey.Location = new Point(leftLX, leftLY);
             labelHaveKey.AutoSize = true;
-            labelHaveKey.Text += LocalizationResources.Registration.FormText.ActivationChoice;
+            labelHaveKey.Text += m_languageSwitcher.Translate("reg", "Для активации программы необходимо нажать кнопку \"Далее\" и ввести ключ в регистрационное поле.");
             labelHaveKey.MaximumSize = new Size(300, 50);
 
             radioButtonNoKeyButReg = new RadioButton();
@@ -524,9 +524,9 @@ namespace HotExchager_Solver
             radioButtonNoKeyButReg.AutoSize = true;
             radioButtonNoKeyButReg.Checked = true;
             radioButtonNoKeyButReg.Font = new Font("Microsoft Sans Serif", 9, FontStyle.Bold);
-            radioButtonNoKeyButReg.Text = LocalizationResources.Registration.FormText.Registration;
+            radioButtonNoKeyButReg.Text = m_languageSwitcher.Translate("reg", "Регистрация");
             labelNoKeyButReg.Location = new Point(leftLX, leftLY + delta);
-            labelNoKeyButReg.Text = LocalizationResources.Registration.FormText.RegistrationDescription;
+            labelNoKeyButReg.Text = m_languageSwitcher.Translate("reg", "Регистрация позволяет использовать расчетную программу без ограничений. Для получения ключа необходимо нажать кнопку \"Далее\" и заполнить регистрационную форму.");
             labelNoKeyButReg.AutoSize = true;
             labelNoKeyButReg.MaximumSize = new Size(300, 50);
 
@@ -535,20 +535,20 @@ namespace HotExchager_Solver
             radioButtonNoKeyNoReg.Location = new Point(leftCX, leftCY + 2 * delta + 10);
             radioButtonNoKeyNoReg.AutoSize = true;
             radioButtonNoKeyNoReg.Font = new Font("Microsoft Sans Serif", 9, FontStyle.Bold);
-            radioButtonNoKeyNoReg.Text = LocalizationResources.Registration.FormText.RegisterLater;  
+            radioButtonNoKeyNoReg.Text = m_languageSwitcher.Translate("reg", "Зарегистрироваться позже");  
             labelNoKeyNoReg.Location = new Point(leftLX, leftLY + 2 * delta + 10);
-            labelNoKeyNoReg.Text = LocalizationResources.Registration.FormText.LimitedFeatures; 
+            labelNoKeyNoReg.Text = m_languageSwitcher.Translate("reg", "Расчетная программа работает с органиченными возможностями. Для использования программы без ограничений необходимо зарегистрироваться."); 
             labelNoKeyNoReg.AutoSize = true;
             labelNoKeyNoReg.MaximumSize = new Size(300, 50);
             
             nextButton = new Button();
             nextButton.Location = new Point(340, 370);
-            nextButton.Text = LocalizationResources.Registration.FormText.Next;
+            nextButton.Text = m_languageSwitcher.Translate("reg", "Далее");
             nextButton.Click += new EventHandler(nextButton_Click);
 
             cancelButton = new Button();
             cancelButton.Location = new Point(255, 370);
-            cancelButton.Text = LocalizationResources.Registration.FormText.Cancel;
+            cancelButton.Text = m_languageSwitcher.Translate("reg", "Отмена");
             cancelButton.Click += new EventHandler(cancelButton_Click);
 
             Controls.Add(radioButtonHaveKey);
@@ -567,24 +567,24 @@ namespace HotExchager_Solver
         private void FormEnterKey()
         {
             FormProperties();
-            Text = LocalizationResources.Registration.FormText.Registration;
+            Text = m_languageSwitcher.Translate("reg", "Регистрация");
 
             labelInfo = new Label();
             labelInfo.Location = new Point(100, 0);
             labelInfo.Size = new Size(350, 80);
             labelInfo.BackColor = Color.White;
             labelInfo.Font = new Font("Microsoft Sans Serif", 9);
-            labelInfo.Text += "\n\n" + LocalizationResources.Registration.FormText.Activation; 
+            labelInfo.Text += "\n\n" + m_languageSwitcher.Translate("reg", "Активация расчетной программы "); 
             Controls.Add(labelInfo);
 
             nextButton = new Button();
             nextButton.Location = new Point(340, 370);
-            nextButton.Text = LocalizationResources.Registration.FormText.Next;
+            nextButton.Text = m_languageSwitcher.Translate("reg", "Далее");
             nextButton.Click += new EventHandler(regKeyButton_Click);
 
             cancelButton = new Button();
             cancelButton.Location = new Point(255, 370);
-            cancelButton.Text = LocalizationResources.Registration.FormText.Back;
+            cancelButton.Text = m_languageSwitcher.Translate("reg", "Назад");
             cancelButton.Click += new EventHandler(cancelButtonFormEnterKey_Click);
 
             Controls.Add(nextButton);
@@ -595,7 +595,7 @@ namespace HotExchager_Solver
             labelInfoOther.MaximumSize = new Size(360, 50);
             labelInfoOther.AutoSize = true;
             labelInfoOther.Font = new Font("Microsoft Sans Serif", 9);
-            labelInfoOther.Text = LocalizationResources.Registration.FormText.ActivationInstruction;
+            labelInfoOther.Text = m_languageSwitcher.Translate("reg", "Чтобы активировать программу введите регистрационный ключ в поле ниже. Для продолжения активации нажмите кнопку \"Далее\"");
             Controls.Add(labelInfoOther);
 
             textBoxKey = new TextBox();
@@ -677,13 +677,13 @@ namespace HotExchager_Solver
             }
             catch
             {
-                textBoxKey.Text = LocalizationResources.Registration.FormText.WrongKey;
+                textBoxKey.Text = m_languageSwitcher.Translate("reg", "Введенный ключ неверен");
                 return;
             }
             int.TryParse(HeatExchangerVersion.Version.Replace(".", ""), out version);
             if (resWithoutInd == resInput && ind <= version)
             {
-                MessageBox.Show(LocalizationResources.Registration.FormText.Success);
+                MessageBox.Show(m_languageSwitcher.Translate("reg", "Регистрация прошла успешно."));
                 m_userKey = textBoxKey.Text;
                 m_autorized = true;
                 m_completed = true;
@@ -691,7 +691,7 @@ namespace HotExchager_Solver
             }
             else
             {
-                textBoxKey.Text = LocalizationResources.Registration.FormText.WrongKey;
+                textBoxKey.Text = m_languageSwitcher.Translate("reg", "Введенный ключ неверен");
                 return;
             }
         }
@@ -705,7 +705,7 @@ namespace HotExchager_Solver
         {
             if (!System.Net.NetworkInformation.NetworkInterface.GetIsNetworkAvailable())
             {
-                MessageBox.Show(LocalizationResources.Registration.FormText.MissingConnection);
+                MessageBox.Show(m_languageSwitcher.Translate("reg", "Отсутствует интернет соединение."));
                 m_autorized = false;
                 m_completed = false;
                 return;
@@ -713,14 +713,14 @@ namespace HotExchager_Solver
 
             int errors = (((m_languageSwitcher.isRussian) && (KitConstant.LanguageId == "ru")) ? 
                 nameCheck(patronymicTextBox, patronymicErrorProvider, @"Отчество введено некорректно") : 0) +
-                nameCheck(firstNameTextBox, firstNameErrorProvider, LocalizationResources.Registration.Errors.IncorrectFirstName) +
-                nameCheck(lastNameTextBox, lastNameErrorProvider, LocalizationResources.Registration.Errors.IncorrectLastName);
+                nameCheck(firstNameTextBox, firstNameErrorProvider, m_languageSwitcher.Translate("reg", "Имя введено некорректно")) +
+                nameCheck(lastNameTextBox, lastNameErrorProvider, m_languageSwitcher.Translate("reg", "Фамилия введена некорректно"));
 
-            int errors1 = otherCountryNameCheck(otherCountryTextBox, otherCountryErrorProvider, LocalizationResources.Registration.Errors.IncorrectCountry)
+            int errors1 = otherCountryNameCheck(otherCountryTextBox, otherCountryErrorProvider, m_languageSwitcher.Translate("reg", "Название страны введено некорректно"))
                                 + rfSubjectCheck();
 
-            int errors2 = companyInfoCheck(companyNameTextBox, companyNameErrorProvider, LocalizationResources.Registration.Errors.SizeOfCompany, LocalizationResources.Registration.Errors.SemicolonCompany);
-            errors2 += companyInfoCheck(addressTextBox, addressErrorProvider, LocalizationResources.Registration.Errors.SizeOfAddress, LocalizationResources.Registration.Errors.SemicolonAddress);
+            int errors2 = companyInfoCheck(companyNameTextBox, companyNameErrorProvider, m_languageSwitcher.Translate("reg", "Название организации слишком короткое или слишком длинное"), m_languageSwitcher.Translate("reg", "В названии организации не должен присутствовать знак ';'"));
+            errors2 += companyInfoCheck(addressTextBox, addressErrorProvider, m_languageSwitcher.Translate("reg", "Адрес слишком короткий или слишком длинный"), m_languageSwitcher.Translate("reg", "Адрес не должен содержать знак ';'"));
 
             int errors3 = emailCheck() + phoneCheck();
 
@@ -754,7 +754,7 @@ namespace HotExchager_Solver
                 string result = CreateRequestToService(HeatExchangerVersion.Version, hardDriveSerial, key1, key2, webservicekey);
                 if (result == webservicekey)
                 {
-                    MessageBox.Show(LocalizationResources.Registration.FormText.Success);
+                    MessageBox.Show(m_languageSwitcher.Translate("reg", "Регистрация прошла успешно."));
 	                m_userKey = webservicekey;
                     m_autorized = true;
                     m_completed = true;
@@ -762,7 +762,7 @@ namespace HotExchager_Solver
                 }
 	            else if (result != Check.OnlyUserInfoFlag)
 	            {
-		            MessageBox.Show(LocalizationResources.Registration.FormText.Error);
+		            MessageBox.Show(m_languageSwitcher.Translate("reg", "Ошибка регистрации."));
 	            }
 	            else
 	            {
@@ -775,7 +775,7 @@ namespace HotExchager_Solver
                 {
                     sw.Write(m_regInfo);
                 }
-                MessageBox.Show(LocalizationResources.Registration.FormText.Success);
+                MessageBox.Show(m_languageSwitcher.Translate("reg", "Регистрация прошла успешно."));
                 m_userKey = webservicekey;
                 m_autorized = true;
  	            m_completed = true;
@@ -812,7 +812,7 @@ namespace HotExchager_Solver
 
         private void linkLabelTip_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            MessageBox.Show(LocalizationResources.Registration.FormText.RegistrationDecline, LocalizationResources.Registration.FormText.Registration);
+            MessageBox.Show(m_languageSwitcher.Translate("reg", "При отклонении регистрации Вы не сможете сохранять и печатать отчеты, сделанные в расчетной программе."), m_languageSwitcher.Translate("reg", "Регистрация"));
         }
 
         /// <summary>
@@ -962,27 +962,27 @@ namespace HotExchager_Solver
             int index = emailTextBox.Text.IndexOf('@');
             if (index == -1)
             {
-                return textBoxErrorShow(emailTextBox, emailErrorProvider, LocalizationResources.Registration.Errors.AtSignEmail);
+                return textBoxErrorShow(emailTextBox, emailErrorProvider, m_languageSwitcher.Translate("reg", "В адресе электронной почты должен быть символ '@'"));
             }
 
             if (index >= 0)
             {
                 if (index == 0)
                 {
-                    return textBoxErrorShow(emailTextBox, emailErrorProvider, LocalizationResources.Registration.Errors.AtSignEmailStart);
+                    return textBoxErrorShow(emailTextBox, emailErrorProvider, m_languageSwitcher.Translate("reg", "Email не должен начинаться с символа '@'"));
                 }
                 if (index == emailTextBox.Text.Length - 1)
                 {
-                    return textBoxErrorShow(emailTextBox, emailErrorProvider, LocalizationResources.Registration.Errors.AtSignEmailEnd);
+                    return textBoxErrorShow(emailTextBox, emailErrorProvider, m_languageSwitcher.Translate("reg", "Email не должен оканчиваться символом '@'"));
                 }
             }
             if (emailTextBox.Text.IndexOf(' ') > -1)
             {
-                return textBoxErrorShow(emailTextBox, emailErrorProvider, LocalizationResources.Registration.Errors.SpaceEmail);
+                return textBoxErrorShow(emailTextBox, emailErrorProvider, m_languageSwitcher.Translate("reg", "Email не должен содержать пробелов"));
             }
             if (emailTextBox.Text.IndexOf(';') > -1)
             {
-                return textBoxErrorShow(emailTextBox, emailErrorProvider, LocalizationResources.Registration.Errors.SemicolonEmail);
+                return textBoxErrorShow(emailTextBox, emailErrorProvider, m_languageSwitcher.Translate("reg", "Email не должен содержать знак ';'"));
             }
             return 0;
         }
@@ -1003,7 +1003,7 @@ namespace HotExchager_Solver
 
             if ((phoneTextBox.Text.Length < humanPhoneMinLen) || (phoneTextBox.Text.Length > humanPhProxOptMaxLen))
             {
-                return textBoxErrorShow(phoneTextBox, phoneErrorProvider, LocalizationResources.Registration.Errors.SizeOfPhone);
+                return textBoxErrorShow(phoneTextBox, phoneErrorProvider, m_languageSwitcher.Translate("reg", "Номер телефона слишком короткий или слишком длинный"));
             }
             else
             {
@@ -1021,7 +1021,7 @@ namespace HotExchager_Solver
                     }
                     if (b == 0)
                     {
-                        return textBoxErrorShow(phoneTextBox, phoneErrorProvider, LocalizationResources.Registration.Errors.IncorrectPhone);
+                        return textBoxErrorShow(phoneTextBox, phoneErrorProvider, m_languageSwitcher.Translate("reg", "Номер телефона введен некорректно"));
                     }
                 }
             }
@@ -1038,7 +1038,7 @@ namespace HotExchager_Solver
             {
                 if (rfSubjectComboBox.SelectedIndex == 0)
                 {
-                    comboBoxErrorShow(rfSubjectComboBox, rfSubjectErrorProvider, LocalizationResources.Registration.Errors.NotSelectedRFSubject);
+                    comboBoxErrorShow(rfSubjectComboBox, rfSubjectErrorProvider, m_languageSwitcher.Translate("reg", "Не выбран субъект РФ"));
                     return 1;
                 }
             }
@@ -1129,15 +1129,17 @@ namespace HotExchager_Solver
         private string CreateRequestToService(string programVersion, string hardDriveSerialNumber, string rndVersionKey, string rndDriveKey, string resultKey)
         {
             string mailTopic = m_languageSwitcher.Translate("reg", "Регистрация расчетной программы " + m_languageSwitcher.CompanyNameRu);
-            string mailBody = LocalizationResources.Registration.FormText.Dear + " " + this.firstNameTextBox.Text + " " + this.lastNameTextBox.Text + "," + Environment.NewLine;
-            mailBody += LocalizationResources.Registration.FormText.Thanks + " " + m_languageSwitcher.CompanyNameRu + "." + Environment.NewLine;
-            mailBody += LocalizationResources.Registration.FormText.MailPersonalKey + " " + resultKey + Environment.NewLine;
+            string mailBody = m_languageSwitcher.Translate("reg", "Уважаемый (-ая) ") + " " + this.firstNameTextBox.Text + " " + this.lastNameTextBox.Text + "," + Environment.NewLine;
+            mailBody += m_languageSwitcher.Translate("reg", "благодарим Вас за регистрацию расчетной программы " + m_languageSwitcher.CompanyNameRu + ".") + Environment.NewLine;
+            mailBody += m_languageSwitcher.Translate("reg", "Ваш персональный ключ: ") + " " + resultKey + Environment.NewLine;
             mailBody += Environment.NewLine;
-            mailBody += LocalizationResources.Registration.FormText.RegistrationData + Environment.NewLine;  
+            mailBody += m_languageSwitcher.Translate("reg", "Ваши регистрационные данные") + Environment.NewLine;  
             string userInfo = ConcatenateUserInfo(programVersion);
             mailBody += userInfo;
             m_userInfo = userInfo;
             m_userInfo = CaesarCryptor.EncodeUserInfo(m_userInfo);
+            // The registration folder may not exist yet (as in FormSendCalculates).
+            Directory.CreateDirectory(m_languageSwitcher.GetRegFolder());
             using (StreamWriter sw = new StreamWriter(m_languageSwitcher.GetUserInfoPath()))
             {
                 sw.Write(m_userInfo);
@@ -1168,15 +1170,15 @@ namespace HotExchager_Solver
         {
             string userInfo = "";
 
-            userInfo += LocalizationResources.Registration.FormText.MailFirstName + " " + firstNameTextBox.Text + Environment.NewLine;
-            userInfo += LocalizationResources.Registration.FormText.MailLastName + " " + lastNameTextBox.Text + Environment.NewLine;
+            userInfo += m_languageSwitcher.Translate("reg", "Имя: ") + " " + firstNameTextBox.Text + Environment.NewLine;
+            userInfo += m_languageSwitcher.Translate("reg", "Фамилия: ") + " " + lastNameTextBox.Text + Environment.NewLine;
             if (patronymicTextBox.Text != "")
                 userInfo += @"Отчество: " + patronymicTextBox.Text + Environment.NewLine;
 
-            userInfo += LocalizationResources.Registration.FormText.MailCompany +" " +  companyNameTextBox.Text + Environment.NewLine;
+            userInfo += m_languageSwitcher.Translate("reg", "Название организации: ") +" " +  companyNameTextBox.Text + Environment.NewLine;
             if (countryNameComboBox.SelectedIndex != 3)
             {
-                userInfo += LocalizationResources.Registration.FormText.MailAddress + " " + countryNameComboBox.SelectedItem.ToString();
+                userInfo += m_languageSwitcher.Translate("reg", "Адрес: ") + " " + countryNameComboBox.SelectedItem.ToString();
                 if (countryNameComboBox.SelectedIndex == 0)
                 {
                     userInfo += @", " + rfSubjectComboBox.SelectedItem.ToString();
@@ -1184,7 +1186,7 @@ namespace HotExchager_Solver
             }
             else
             {
-                userInfo += LocalizationResources.Registration.FormText.MailAddress + " " + otherCountryTextBox.Text;
+                userInfo += m_languageSwitcher.Translate("reg", "Адрес: ") + " " + otherCountryTextBox.Text;
             }
             if (addressTextBox.Text != "")
             {
@@ -1193,10 +1195,10 @@ namespace HotExchager_Solver
             userInfo += @"Email: " + emailTextBox.Text + Environment.NewLine;
             if (phoneTextBox.Text != "")
             {
-                userInfo += LocalizationResources.Registration.FormText.MailPhone + phoneTextBox.Text + Environment.NewLine;
+                userInfo += m_languageSwitcher.Translate("reg", "Телефон: ") + phoneTextBox.Text + Environment.NewLine;
             }
 
-            userInfo += LocalizationResources.Registration.FormText.MailProgramVersion + ver + Environment.NewLine;
+            userInfo += m_languageSwitcher.Translate("reg", "Версия программы: ") + ver + Environment.NewLine;
             return userInfo;
         }
 
@@ -1207,12 +1209,19 @@ namespace HotExchager_Solver
         public static string HDSerialNumber()
         {
 
-            ManagementObjectSearcher objMOS = new ManagementObjectSearcher("SELECT * FROM Win32_PhysicalMedia");
-
-            foreach (ManagementObject objMO in objMOS.Get())
+            // Without WMI (Mono throws here) there is no serial: callers fall back to CaesarCryptor.GeneralKey.
+            try
             {
-                if (objMO["SerialNumber"] != null)
-                    return objMO["SerialNumber"].ToString().Trim(' ');
+                ManagementObjectSearcher objMOS = new ManagementObjectSearcher("SELECT * FROM Win32_PhysicalMedia");
+
+                foreach (ManagementObject objMO in objMOS.Get())
+                {
+                    if (objMO["SerialNumber"] != null)
+                        return objMO["SerialNumber"].ToString().Trim(' ');
+                }
+            }
+            catch (Exception)
+            {
             }
 
             return null;

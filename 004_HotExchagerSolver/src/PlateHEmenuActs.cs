@@ -6,8 +6,6 @@ using System.Data;
 using PhisicsDependency;
 using TalveNex;
 using Utility;
-using MediumWinControl;
-using QPanel;
 using LanguageSwitcher;
 using Cryptor;
 
@@ -546,7 +544,7 @@ namespace HotExchager_Solver
         {
             IDependency Dep = null;
 
-            if (Medium.Aprox == Aproximation.Polynomial)
+            if (Medium.Aprox == Aproximation.PolynomialCoeff)
             {
                 Dep = new PolynomialDependency();
                 int m = Medium.X.Length;
@@ -559,18 +557,18 @@ namespace HotExchager_Solver
                 (Dep as PolynomialDependency).SetCoeff(c);
 
             }
-            else if (Medium.Aprox == Aproximation.Lagrange)
+            else if (Medium.Aprox == Aproximation.PolynomialPoint)
             {
                 Dep = new PhisicsDependency.Lagrang(Medium.X, Medium.Y);
             }
-            else if (Medium.Aprox == Aproximation.Linear)
+            else if (Medium.Aprox == Aproximation.LinearTrend)
             {
                 Dep = new PolynomialDependency();
                 double[] c = MathCore.AproximationEx.LinearTrend(Medium.X, Medium.Y);
 
                 (Dep as PolynomialDependency).SetCoeff(c);
             }
-            else if (Medium.Aprox == Aproximation.ExpHyperbolic)
+            else if (Medium.Aprox == Aproximation.HyperbolicTrend)
             {
                 Dep = new ExpHyperbolic();
                 double coeffAExp;
@@ -584,7 +582,7 @@ namespace HotExchager_Solver
                 (Dep as ExpHyperbolic).B = coeffBExp;
                 (Dep as ExpHyperbolic).C = coeffCExp;
             }
-            else if (Medium.Aprox == Aproximation.Linear_by_Points)
+            else if (Medium.Aprox == Aproximation.Lines)
             {
                 Dep = new Lines(Medium.X, Medium.Y);
             }

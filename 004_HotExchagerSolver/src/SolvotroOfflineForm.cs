@@ -336,7 +336,7 @@ namespace HotExchager_Solver
                     // file next to the executable.
                     if (m_bCRM)
                     {
-                        m_solver.ReadFromDataBase(m_dtPrice, enTakePhe.MidasFinal);
+                        m_solver.ReadFromDataBase(m_dtPrice, enTakePhe.UseInCRM);
                         return;
                     }
                     
@@ -345,9 +345,9 @@ namespace HotExchager_Solver
                     // External builds read the main list only; other builds read the list that
                     // includes the extra entries.
                     if (KitConstant.external)
-                        m_solver.ReadFromEncodeFile(filename, enTakePhe.MainList);
+                        m_solver.ReadFromEncodeFile(filename, enTakePhe.UseOfflineSolvotro);
                     else
-                        m_solver.ReadFromEncodeFile(filename, enTakePhe.MainListWithSecret);
+                        m_solver.ReadFromEncodeFile(filename, enTakePhe.UseOfflineInternal);
                 }  
                 else
                 {
@@ -530,11 +530,10 @@ namespace HotExchager_Solver
             if (re2 != null)
             {
                 
-                int plateCountMain = he.Features;
                 // Type 0 takes its total from the selector; other types take the split for the
                 // chosen solution.
                 int total_plate = he.PTOType == 0 ? ptoSelecter.plates : he.TP.GetPlateSplit(he.TP.SolutionIndex);
-                Le = he.GetL(m_solver.MaxPowerIndex, total_plate, re2.Configure);
+                Le = he.GetL(ptoSelecter.pass, m_solver.MaxPowerIndex, total_plate, re2.Configure);
 
                 
             }
@@ -583,7 +582,7 @@ namespace HotExchager_Solver
 
 
 
-            dr["DnHot"] = dr["DnCold"] = he.crmDn;
+            dr["DnHot"] = he.crmDnHot; dr["DnCold"] = he.crmDnCold;
 
             // Flange parts are written only when flanges are included, the connection type is 2
             // and the type is 0. Otherwise only the series matched by m_xb70Caption gets a

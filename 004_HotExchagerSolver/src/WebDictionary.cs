@@ -555,7 +555,7 @@ namespace HotExchager_Solver
 
             // Each branch adds only its own assortments and lists. Inside one document, each list
             // keeps the same id scheme as in the full dictionary.
-            if(enCalculationType == CalculationType.FluidFluid)
+            if(enCalculationType == CalculationType.Standart_Liquid_Liquid)
             {
                 AddAssortments(typeNode, attr, root, doc, new QMeasureManager());
                 AddAssortments(typeNode, attr, root, doc, new GMeasureManager(1));
@@ -617,7 +617,7 @@ namespace HotExchager_Solver
                     ++i;
                 }
             }
-            else if(enCalculationType == CalculationType.FluidFluidMono)
+            else if(enCalculationType == CalculationType.Validate_Liquid_Liquid)
             {
                 // The mono calculation types use PtoTypeVal, where ids are plain list indexes,
                 // instead of the offset PtoType list.
@@ -670,7 +670,7 @@ namespace HotExchager_Solver
                     typeNode.AppendChild(CreateItem(doc, i.ToString(), he.displayName));
                 }
             }
-            else if (enCalculationType == CalculationType.TransformerFluid)
+            else if (enCalculationType == CalculationType.Validate_Liquid_Liquid_plus)
             {
                 AddAssortments(typeNode, attr, root, doc, new QMeasureManager());
                 AddAssortments(typeNode, attr, root, doc, new FlangeAssortment());
@@ -719,7 +719,7 @@ namespace HotExchager_Solver
                     typeNode.AppendChild(CreateItem(doc, i.ToString(), he.displayName));
                 }
             }
-            else if (enCalculationType == CalculationType.FluidAir)
+            else if (enCalculationType == CalculationType.Standart_Steam_Liquid)
             {
                 AddAssortments(typeNode, attr, root, doc, new QMeasureManager());
                 AddAssortments(typeNode, attr, root, doc, new GMeasureManager(1));
@@ -799,7 +799,7 @@ namespace HotExchager_Solver
             {
                 //do nothing. Это заглушка для совместимости
             }
-            else if(enCalculationType == CalculationType.Hole2Step)
+            else if(enCalculationType == CalculationType.Standart_GVS2)
             {
                 AddAssortments(typeNode, attr, root, doc, new QMeasureManager());
                 AddAssortments(typeNode, attr, root, doc, new GMeasureManager(1));
@@ -854,7 +854,7 @@ namespace HotExchager_Solver
                     ++i;
                 }
             }
-            else if (enCalculationType == CalculationType.Hole2StepMono)
+            else if (enCalculationType == CalculationType.Validate_GVS2)
             {
                 AddAssortments(typeNode, attr, root, doc, new GMeasureManager(1));
                 AddAssortments(typeNode, attr, root, doc, new FlangeAssortment());

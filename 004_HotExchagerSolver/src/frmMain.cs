@@ -2,13 +2,8 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Xml.Serialization;
-using MediemWinControl;
 using LanguageSwitcher;
 using System.Data;
-using UcOnesptToManyDns;
-using Solvotro_CardMediem;
-using Solvotro_CardGeometry;
-using Solvotro_HotExchager_Library;
 using System.Security.Cryptography;
 
 namespace HotExchager_Solver

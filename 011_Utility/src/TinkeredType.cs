@@ -24,5 +24,11 @@ namespace Utility
         /// </summary>
         [XmlEnum("NotTinkered")]
         NotTinkered,
+
+        /// <summary>
+        /// ВДРУ (Form9 writes its names with "№" in place of "-").
+        /// </summary>
+        [XmlEnum("ВДРУ")]
+        ВДРУ,
     }
 }
