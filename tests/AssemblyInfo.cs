@@ -1,2 +1,2 @@
-// The form tests share Application.OpenForms and close message boxes by timer: run them one at a time.
+// The tests share Application.OpenForms, the environment and the current folder (TestSupport.cs): run them one at a time.
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]

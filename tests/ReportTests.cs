@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
@@ -6,74 +5,18 @@ using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
-using LanguageSwitcher;
 using Xunit;
 
 namespace HotExchager_Solver.Tests
 {
-    [CollectionDefinition("ReportTests", DisableParallelization = true)]
-    public class ReportTestsCollection { }
-
     /// <summary>
     /// Saved reports: Form13 saves into the reports folder, FormOpenCalculates lists, filters and
     /// deletes them, FormSendCalculates sends one. The program keeps its files under ApplicationData,
-    /// which Mono takes from XDG_CONFIG_HOME, so each test points that at a temporary folder; message
-    /// boxes are answered by a timer. Run with MONO_IOMAP=all like the program. The folders are set
-    /// for the whole process, so these tests run alone.
+    /// which lies in the test's temporary folder. Run with MONO_IOMAP=all like the program.
     /// </summary>
-    [Collection("ReportTests")]
-    public class ReportTests : IDisposable
+    public class ReportTests : TestBase
     {
-        private readonly string appData = Path.Combine(Path.GetTempPath(), "reports-" + Guid.NewGuid().ToString("N"));
-        private readonly string oldConfigHome = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
-        private readonly string oldDirectory = Environment.CurrentDirectory;
-        private readonly LangSwitcher ls = new LangSwitcher(0);
-
-        public ReportTests()
-        {
-            Directory.CreateDirectory(appData);
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", appData);
-        }
-
-        public void Dispose()
-        {
-            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
-                if (form is Form13 || form is FormOpenCalculates || form is FormSendCalculates)
-                    form.Dispose();
-            Environment.CurrentDirectory = oldDirectory;
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", oldConfigHome);
-            Directory.Delete(appData, true);
-        }
-
-        private string ReportsFolder { get { return Path.Combine(appData, "SolvotroReports"); } }
-
-        /// <summary>Answers every message box with the given button and keeps the captions.</summary>
-        private sealed class MessageBoxes : IDisposable
-        {
-            public readonly List<string> Captions = new List<string>();
-            private readonly Timer timer = new Timer { Interval = 50 };
-
-            public MessageBoxes(DialogResult answer)
-            {
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
-                        if (form.GetType().Name == "MessageBoxForm" && form.Visible)
-                        {
-                            Captions.Add(form.Text);
-                            form.DialogResult = answer;
-                        }
-                };
-                timer.Start();
-            }
-
-            public void Dispose() { timer.Dispose(); }
-        }
-
-        private static T Find<T>(Control form, string name) where T : Control
-        {
-            return (T)form.Controls.Find(name, true)[0];
-        }
+        private string ReportsFolder { get { return Path.Combine(Home, "SolvotroReports"); } }
 
         /// <summary>Form13 as the result windows open it: the report to save set before it loads.</summary>
         private Form13 ShowForm13(string property, MyReport report, string name)
@@ -83,18 +26,14 @@ namespace HotExchager_Solver.Tests
             if (report is ConstractReport)
                 form.GetType().GetProperty("PrintReport", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, report);
             form.Show();
-            Find<TextBox>(form, "textBoxCompany").Text = "Teploset";
-            Find<TextBox>(form, "textBoxObject").Text = "Kotelnaya 1";
-            Find<TextBox>(form, "textBoxNameCalculate").Text = name;
-            Find<TextBox>(form, "textBoxAutor").Text = "Ivanov";
+            Fill(form, "textBoxCompany", "Teploset", "textBoxObject", "Kotelnaya 1", "textBoxNameCalculate", name, "textBoxAutor", "Ivanov");
             return form;
         }
 
         private void Save(string property, MyReport report, string name)
         {
             Form13 form = ShowForm13(property, report, name);
-            using (new MessageBoxes(DialogResult.OK))
-                Find<Button>(form, "buttonSave").PerformClick();
+            Click(form, "buttonSave");
             form.Close();
         }
 
@@ -116,20 +55,9 @@ namespace HotExchager_Solver.Tests
             Save("TwoReport", report, name);
         }
 
-        /// <summary>FormOpenCalculates reads prices.dat from the current folder, Huffman coded as the program ships it.</summary>
-        private FormOpenCalculates ShowOpenForm()
+        /// <summary>FormOpenCalculates reads prices.dat from the current folder.</summary>
+        private static FormOpenCalculates ShowOpenForm()
         {
-            DataTable prices = new DataTable("Prices");
-            prices.Columns.Add("Name", typeof(string));
-            prices.Columns.Add("Price", typeof(double));
-            prices.Rows.Add("HH 04", 100.0);
-            MemoryStream xml = new MemoryStream();
-            prices.WriteXml(xml, XmlWriteMode.WriteSchema);
-            byte[] data = xml.ToArray(), coded;
-            new HaffmanDotNet.CThreadHaffman().Encode(ref data, out coded);
-            File.WriteAllBytes(Path.Combine(appData, "prices.dat"), coded);
-            Environment.CurrentDirectory = appData;
-
             FormOpenCalculates form = new FormOpenCalculates();
             form.Show();
             return form;
@@ -170,11 +98,8 @@ namespace HotExchager_Solver.Tests
         public void SavingWithoutANameShowsTheMessageAndWritesNothing()
         {
             Form13 form = ShowForm13("SaveReport", new ConstractReport(), "");
-            using (MessageBoxes boxes = new MessageBoxes(DialogResult.OK))
-            {
-                Find<Button>(form, "buttonSave").PerformClick();
-                Assert.Equal(new[] { ls.Translate("err", "Ошибка ввода данных") }, boxes.Captions);
-            }
+            Click(form, "buttonSave");
+            Assert.StartsWith(ls.Translate("err", "Ошибка ввода данных") + ": ", Assert.Single(Boxes));
             Assert.Equal(ls.Translate("err", "Название отчета задано некорректно"),
                          typeof(Form13).GetProperty("Error", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form));
             Assert.False(Directory.Exists(ReportsFolder) && Directory.GetFiles(ReportsFolder).Length > 0);
@@ -186,8 +111,7 @@ namespace HotExchager_Solver.Tests
             SaveDesignReport("Udalit");
             FormOpenCalculates open = ShowOpenForm();
             Find<ListView>(open, "listViewOpen").Items[0].Selected = true;
-            using (new MessageBoxes(DialogResult.OK))
-                Find<Button>(open, "buttonDelete").PerformClick();
+            Click(open, "buttonDelete");
 
             Assert.Empty(Names(open));
             Assert.Empty(Directory.GetFiles(ReportsFolder));
@@ -196,35 +120,23 @@ namespace HotExchager_Solver.Tests
         [Fact]
         public void SendAsksForTheUserOnceAndStoresTheMessage()
         {
-            string outbox = Path.Combine(appData, "outbox");
-            Environment.SetEnvironmentVariable(WebRegSvc.RegistrationService.OutboxVariable, outbox);
-            try
-            {
-                FormSendCalculates send = new FormSendCalculates("Teplovoy punkt", "Тип расчета: Стандартный расчет");
-                send.Show();
-                Find<TextBox>(send, "textBoxFullName").Text = "Ivanov Ivan";
-                Find<TextBox>(send, "textBoxEmail").Text = "ivanov@example.org";
-                using (new MessageBoxes(DialogResult.OK))
-                    Find<Button>(send, "buttonSend").PerformClick();
+            FormSendCalculates send = new FormSendCalculates("Teplovoy punkt", "Тип расчета: Стандартный расчет");
+            send.Show();
+            Fill(send, "textBoxFullName", "Ivanov Ivan", "textBoxEmail", "ivanov@example.org");
+            Click(send, "buttonSend");
+            string outbox = WebRegSvc.RegistrationService.OutboxFolder;
+            string message = File.ReadAllText(Directory.GetFiles(outbox).Single());
+            Assert.Contains("ivanov@example.org", message);
+            Assert.Contains("Тип расчета: Стандартный расчет", message);
 
-                string message = File.ReadAllText(Directory.GetFiles(outbox).Single());
-                Assert.Contains("ivanov@example.org", message);
-                Assert.Contains("Тип расчета: Стандартный расчет", message);
-
-                // The second send takes the stored user and shows no entry fields.
-                FormSendCalculates again = new FormSendCalculates("GVS shkola", "second");
-                again.Show();
-                Assert.Empty(again.Controls.Find("textBoxEmail", true));
-                using (new MessageBoxes(DialogResult.OK))
-                    Find<Button>(again, "buttonSend").PerformClick();
-                string second = Directory.GetFiles(outbox).Select(f => File.ReadAllText(f)).Single(m => m.Contains("second"));
-                Assert.Contains("Ivanov Ivan", second);
-                Assert.Contains("ivanov@example.org", second);
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable(WebRegSvc.RegistrationService.OutboxVariable, null);
-            }
+            // The second send takes the stored user and shows no entry fields.
+            FormSendCalculates again = new FormSendCalculates("GVS shkola", "second");
+            again.Show();
+            Assert.Empty(again.Controls.Find("textBoxEmail", true));
+            Click(again, "buttonSend");
+            string second = Directory.GetFiles(outbox).Select(f => File.ReadAllText(f)).Single(m => m.Contains("second"));
+            Assert.Contains("Ivanov Ivan", second);
+            Assert.Contains("ivanov@example.org", second);
         }
     }
 }

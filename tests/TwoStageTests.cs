@@ -1,12 +1,5 @@
-using System;
-using System.Collections.Generic;
-using System.Data;
-using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
-using LanguageSwitcher;
-using PhisicsDependency;
 using Xunit;
 
 namespace HotExchager_Solver.Tests
@@ -16,98 +9,32 @@ namespace HotExchager_Solver.Tests
     /// are shown as the main window shows Form11 (manager, prices, Show); message boxes are
     /// answered by a timer. Run under a display (xvfb-run) like the program.
     /// </summary>
-    public class TwoStageTests : IDisposable
+    public class TwoStageTests : TestBase
     {
-        private readonly LangSwitcher ls = new LangSwitcher(0);
-
-        public void Dispose()
-        {
-            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
-                if (form is Form11 || form is frmGVS)
-                    form.Dispose();
-        }
-
-        /// <summary>Answers every message box with OK and keeps caption and text.</summary>
-        private sealed class MessageBoxes : IDisposable
-        {
-            public readonly List<string> Texts = new List<string>();
-            private readonly Timer timer = new Timer { Interval = 50 };
-
-            public MessageBoxes()
-            {
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
-                        if (form.GetType().Name == "MessageBoxForm" && form.Visible)
-                        {
-                            FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-                            Texts.Add(form.Text + ": " + (text != null ? text.GetValue(form) : ""));
-                            form.DialogResult = DialogResult.OK;
-                        }
-                };
-                timer.Start();
-            }
-
-            public void Dispose() { timer.Dispose(); }
-        }
-
-        private static T Find<T>(Control form, string name) where T : Control
-        {
-            return (T)form.Controls.Find(name, true)[0];
-        }
-
-        /// <summary>The price table the program ships, read as FormOpenCalculates reads it.</summary>
-        private static DataTable Prices()
-        {
-            byte[] data = File.ReadAllBytes(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "prices.dat")), plain;
-            new HaffmanDotNet.CThreadHaffman().Decode(ref data, out plain);
-            DataTable prices = new DataTable();
-            prices.ReadXml(new MemoryStream(plain));
-            return prices;
-        }
-
         /// <summary>
         /// Form11 with a heat-point duty it accepts: network water 70 °C, 10 t/h; tap water 5 → 60 °C,
         /// 5 t/h; no second network stream.
         /// </summary>
-        private Form11 ShowForm11()
+        private static Form11 ShowForm11(params object[] schemes)
         {
-            Form11 form = new Form11();
-            PhisicFeatureManager manager = new PhisicFeatureManager();
-            form.SetManager(ref manager);
-            form.dtPrices = Prices();
-            form.Show();
-            Find<TextBox>(form, "txtT1").Text = "70";
-            Find<TextBox>(form, "txtG").Text = "10";
-            Find<TextBox>(form, "txtGco").Text = "0";
-            Find<TextBox>(form, "txtB1").Text = "5";
-            Find<TextBox>(form, "txtT3").Text = "60";
-            Find<TextBox>(form, "txtGgvs").Text = "5";
-            Find<CheckBox>(form, "checkAllowChange").Checked = false;
+            Form11 form = Open<Form11>();
+            Fill(form, "txtT1", 70, "txtG", 10, "txtGco", 0, "txtB1", 5, "txtT3", 60, "txtGgvs", 5, "checkAllowChange", false);
+            Fill(form, schemes);
             Find<QPanel.QPanelControl>(form, "m_ctrlQPanel").VariantIndex = 2;
             return form;
         }
 
-        private static double Number(Control form, string name)
+        private static frmGVS Search(Form11 form)
         {
-            return double.Parse(Find<TextBox>(form, name).Text);
+            Click(form, "button2");
+            return Application.OpenForms.OfType<frmGVS>().Single();
         }
 
         [Fact]
         public void EachSchemeShowsTheExchangersOfItsStages()
         {
-            Form11 form = ShowForm11();
-            Find<CheckBox>(form, "checkBox1").Checked = true;
-            Find<CheckBox>(form, "checkBox2").Checked = true;
-            Find<CheckBox>(form, "checkBox3").Checked = true;
-            Assert.True(Find<Button>(form, "button2").Enabled);
-            using (MessageBoxes boxes = new MessageBoxes())
-            {
-                Find<Button>(form, "button2").PerformClick();
-                Assert.Empty(boxes.Texts);
-            }
-
-            frmGVS gvs = Application.OpenForms.OfType<frmGVS>().Single();
+            frmGVS gvs = Search(ShowForm11("checkBox1", true, "checkBox2", true, "checkBox3", true));
+            Assert.Empty(Boxes);
             foreach (string list in new[] { "listTwoSteps0", "listTwoSteps1", "listMonoblock0", "listMonoblock1", "listLowReverse0" })
             {
                 ListView lv = Find<ListView>(gvs, list);
@@ -141,11 +68,8 @@ namespace HotExchager_Solver.Tests
             Assert.True(Number(form, "txtB11") > b11);
             Assert.True(Number(form, "txtT11") > t11);
 
-            Find<CheckBox>(form, "checkBox1").Checked = true;
-            Find<CheckBox>(form, "checkBox2").Checked = false;
-            Find<CheckBox>(form, "checkBox3").Checked = false;
-            Find<Button>(form, "button2").PerformClick();
-            frmGVS gvs = Application.OpenForms.OfType<frmGVS>().Single();
+            Fill(form, "checkBox1", true, "checkBox2", false, "checkBox3", false);
+            frmGVS gvs = Search(form);
             Assert.Equal(75, gvs.DQ1);
             Assert.Equal(25, gvs.DQ2);
 
@@ -158,12 +82,9 @@ namespace HotExchager_Solver.Tests
         [Fact]
         public void PrintAndExportStayClosedWhileUnregistered()
         {
-            Form11 form = ShowForm11();
+            Form11 form = ShowForm11("checkBox1", true, "checkBox3", true);
             form.Autorized = false;
-            Find<CheckBox>(form, "checkBox1").Checked = true;
-            Find<CheckBox>(form, "checkBox3").Checked = true;
-            Find<Button>(form, "button2").PerformClick();
-            frmGVS gvs = Application.OpenForms.OfType<frmGVS>().Single();
+            frmGVS gvs = Search(form);
             Assert.False(Find<Button>(gvs, "button1").Enabled);
             Assert.False(Find<Button>(gvs, "button6").Enabled);
         }
@@ -171,26 +92,14 @@ namespace HotExchager_Solver.Tests
         [Fact]
         public void AnInputOutsideTheLimitsGivesItsMessageInsteadOfAResult()
         {
-            Form11 form = ShowForm11();
-            Find<CheckBox>(form, "checkBox1").Checked = true;
-            Find<TextBox>(form, "textBoxP").Text = "30";
-            using (MessageBoxes boxes = new MessageBoxes())
-            {
-                Find<Button>(form, "button2").PerformClick();
-                Assert.Equal(1, boxes.Texts.Count);
-                Assert.StartsWith(ls.Translate("err", "Ошибка ввода данных"), boxes.Texts[0]);
-                Assert.Contains(ls.Translate("err", "Расчетное давление должно находиться в пределах от 1 до 25 атм."), boxes.Texts[0]);
-            }
-            Assert.Empty(Application.OpenForms.OfType<frmGVS>());
-
-            Find<TextBox>(form, "textBoxP").Text = "16";
-            Find<TextBox>(form, "txtT1").Text = "210";
-            using (MessageBoxes boxes = new MessageBoxes())
-            {
-                Find<Button>(form, "button2").PerformClick();
-                Assert.Equal(1, boxes.Texts.Count);
-                Assert.Contains(ls.Translate("err", "Температура входа по горячей стороне превосходит 200"), boxes.Texts[0]);
-            }
+            Form11 form = ShowForm11("checkBox1", true, "textBoxP", 30);
+            Click(form, "button2");
+            Fill(form, "textBoxP", 16, "txtT1", 210);
+            Click(form, "button2");
+            Assert.Equal(2, Boxes.Count);
+            Assert.StartsWith(ls.Translate("err", "Ошибка ввода данных"), Boxes[0]);
+            Assert.Contains(ls.Translate("err", "Расчетное давление должно находиться в пределах от 1 до 25 атм."), Boxes[0]);
+            Assert.Contains(ls.Translate("err", "Температура входа по горячей стороне превосходит 200"), Boxes[1]);
             Assert.Empty(Application.OpenForms.OfType<frmGVS>());
         }
     }

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;
-using System.IO;
 using System.Linq;
 using System.Xml;
 using GalsaVan;
@@ -17,7 +16,7 @@ namespace HotExchager_Solver.Tests
     /// The calls that the solver offers to a web or CRM host (no form calls them): each test builds
     /// the input row or parameters the way such a host would and reads what the call computed.
     /// </summary>
-    public class WebCallTests
+    public class WebCallTests : TestBase
     {
         private static readonly Guid kWt = new Guid("04399cad-00fb-4ce2-8de2-31bb946792dc");
         private static readonly Guid kgPerS = new Guid("23DCA111-A4C6-4df2-9D39-5D2C59721F38");
@@ -33,16 +32,6 @@ namespace HotExchager_Solver.Tests
             solver.Prices = Prices();
             solver.AddWebList();
             return solver;
-        }
-
-        /// <summary>The price table the program ships (Huffman-coded XML), which a host hands to Prices.</summary>
-        private static DataTable Prices()
-        {
-            byte[] data = File.ReadAllBytes(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "prices.dat")), plain;
-            new HaffmanDotNet.CThreadHaffman().Decode(ref data, out plain);
-            DataTable prices = new DataTable();
-            prices.ReadXml(new MemoryStream(plain));
-            return prices;
         }
 
         /// <summary>One input row with the given columns; every other column the calls read is empty.</summary>
@@ -143,22 +132,18 @@ namespace HotExchager_Solver.Tests
         }
 
         [Fact]
-        public void CheckForRefusesAHotSideThatWarmsUp()
+        public void ChecksRefuseAWarmingHotSideWrongPlatesAndTemperatureOrPressureAboveTheDesign()
         {
-            ArrayList errors = OL_Checker.CheckFor(LiquidRow("T1", 40.0, "T2", 70.0));
-            Assert.NotEmpty(errors);
-            Assert.Contains("больше", Errors(errors));
-        }
-
-        [Fact]
-        public void ChecksOfAGivenExchangerRefuseWrongPlatesAndTemperatures()
-        {
+            Assert.Contains("больше", Errors(OL_Checker.CheckFor(LiquidRow("T1", 40.0, "T2", 70.0))));
             ArrayList errors = OL_Checker.CheckFor2(LiquidRow("ptoIndex", 0, "PlatesNum", 500, "geometry", 0, "ProcVisible", false), USER_ROL.Developer, "");
             Assert.Equal(98, Assert.IsType<ResultChecker>(Assert.Single(errors)).Code);
             Assert.Contains(" до ", ((ResultChecker)errors[0]).DetailedError);
             // T1 above the design temperature T (150)
             errors = OL_Checker.CheckFor6(LiquidRow("ptoIndex", 0, "PlatesNum", 21, "geometry", 0, "ProcVisible", false, "T1", 160.0), "");
             Assert.Equal(62, Assert.IsType<ResultChecker>(Assert.Single(errors)).Code);
+            ResultChecker error = Assert.IsType<ResultChecker>(Assert.Single(OL_Checker.CheckFor5(HotWaterRow("P", 25.0))));
+            Assert.Equal(72, error.Code);
+            Assert.Contains("16", error.DetailedError);
         }
 
         [Fact]
@@ -238,20 +223,15 @@ namespace HotExchager_Solver.Tests
         }
 
         [Fact]
-        public void WebGvsPairsTwoStages()
+        public void WebGvsPairsTwoStagesAndFindsMonoblocksAndLowReturnWithCirculation()
         {
             WebGvsSolution gvs = WebSolver().WebGVS(HotWaterRow("_2pto", true, "2stepList1", 1, "2stepList2", 1));
-            Assert.NotEmpty(gvs.twoStepSolution);
             WebGvsItem item = (WebGvsItem)gvs.twoStepSolution[0];
             Assert.True(item.price > 0);
-            Assert.Equal(1, item.tables1.webTable.Rows.Count);
-            Assert.Equal(1, item.tables2.webTable.Rows.Count);
-        }
+            Assert.Single(item.tables1.webTable.Rows.Cast<DataRow>());
+            Assert.Single(item.tables2.webTable.Rows.Cast<DataRow>());
 
-        [Fact]
-        public void WebGvsFindsMonoblocksAndLowReturnWithCirculation()
-        {
-            WebGvsSolution gvs = WebSolver().WebGVS(HotWaterRow("mono", true, "monoList", 0, "calcPTOWithLowReturn", true, "lowList", 1,
+            gvs = WebSolver().WebGVS(HotWaterRow("mono", true, "monoList", 0, "calcPTOWithLowReturn", true, "lowList", 1,
                 "QDevideManual", false, "allowChange", true, "cyclePersent", 10.0, "T9", 45.0));
             Assert.NotEmpty(gvs.monoSolution);
             Assert.NotEmpty(gvs.lowReverseSolution);
@@ -279,15 +259,6 @@ namespace HotExchager_Solver.Tests
             DataRow mono = HotWaterRow("G11", 2.0, "G1", 3.0, "mono", true, "ptoIndex1_mono", 0, "ptoIndex2_mono", 0, "PlatesNum1_mono", 21,
                 "PlatesNum2_mono", 21, "ProcVisible1", false, "ProcVisible2", false, "geometry1_mono", 0, "geometry2_mono", 0);
             Assert.NotEmpty(WebSolver().WebGVS_Validate(mono).monoSolution);
-        }
-
-        [Fact]
-        public void CheckFor5RefusesAPressureOutOfRange()
-        {
-            ArrayList errors = OL_Checker.CheckFor5(HotWaterRow("P", 25.0));
-            ResultChecker error = Assert.IsType<ResultChecker>(Assert.Single(errors));
-            Assert.Equal(72, error.Code);
-            Assert.Contains("16", error.DetailedError);
         }
 
         [Fact]

@@ -67,15 +67,6 @@ namespace HotExchager_Solver
             ptoSelecter2.curDns = report.CurDnsStep2;
         }
 
-        private T Put<T>(T c, string name, int x, int y, int w) where T : Control
-        {
-            c.Name = name;
-            c.Location = new Point(x, y);
-            c.Width = w;
-            Controls.Add(c);
-            return c;
-        }
-
         private void InitializeComponent()
         {
             this.SuspendLayout();
@@ -162,14 +153,6 @@ namespace HotExchager_Solver
             }
         }
 
-        private bool ParsePositive(TextBox box, string error, out double value)
-        {
-            if (double.TryParse(box.Text, out value) && value > 0.0)
-                return true;
-            MessageBox.Show(m_languageSwitcher.Translate("err", error), m_languageSwitcher.Translate("err", "Ошибка ввода данных"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
-            return false;
-        }
-
         /// <summary>
         /// Input checks with the messages LangSwitcher keeps for this check, modelled on
         /// Form11.button2_Click_2; then ProcessGVS for the two chosen exchangers.
@@ -178,26 +161,10 @@ namespace HotExchager_Solver
         {
             string caption = m_languageSwitcher.Translate("err", "Ошибка ввода данных");
             double T1, G1, Gco, Tco, B1, Ggvs, Gc, Tc = 0.0, X1, X2;
-            foreach (PTO_Selecter.WinPTOselecter sel in new PTO_Selecter.WinPTOselecter[] { ptoSelecter2, ptoSelecter1 })
-            {
-                if (!sel.Valid())
-                {
-                    MessageBox.Show(sel.GetLastError(), caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                    return;
-                }
-            }
-            if (!ParsePositive(txtT1, "Температура T1 задана некорректно", out T1)) return;
-            if (T1 > 200.0)
-            {
-                MessageBox.Show(m_languageSwitcher.Translate("err", "Температура входа по горячей стороне превосходит 200"), caption);
-                return;
-            }
+            if (!CheckSelecter(ptoSelecter2) || !CheckSelecter(ptoSelecter1)) return;
+            if (!ParsePositive(txtT1, "Температура T1 задана некорректно", out T1) || !CheckInletT1(T1)) return;
             if (!ParsePositive(txtG1, "Расход G1 задан некорректно.", out G1)) return;
-            if (!double.TryParse(txtGco.Text, out Gco))
-            {
-                MessageBox.Show(m_languageSwitcher.Translate("err", "Расход Gco задан некорректно."), caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                return;
-            }
+            if (!ParseValue(txtGco, "Расход Gco задан некорректно.", out Gco)) return;
             if (!ParsePositive(txtTco, "Температура Tco задана некорректно.", out Tco)) return;
             if (!ParsePositive(txtB1, "Температура B1 задана некорректно.", out B1)) return;
             if (T1 <= B1)
@@ -211,11 +178,7 @@ namespace HotExchager_Solver
                 MessageBox.Show(m_languageSwitcher.Translate("err", "Расход ") + Controls["label46"].Text + m_languageSwitcher.Translate("err", " задан не корректно"), caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
             }
-            if (Gc > 0.0 && !double.TryParse(txtTc.Text, out Tc))
-            {
-                MessageBox.Show(m_languageSwitcher.Translate("err", "Температура циркуляционной воды задана не корректно"), caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                return;
-            }
+            if (Gc > 0.0 && !ParseValue(txtTc, "Температура циркуляционной воды задана не корректно", out Tc)) return;
             if (!(double.TryParse(txtX2.Text, out X2) && X2 >= KitConstant.MinDQ))
             {
                 MessageBox.Show(m_languageSwitcher.Translate("err", "Запас 2-ой ступени задан некорректно."), caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);

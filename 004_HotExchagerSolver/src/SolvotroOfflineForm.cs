@@ -196,6 +196,60 @@ namespace HotExchager_Solver
 
         }
 
+        // Controls and input checks of the check forms (Form10, Form16, Form5, Form17).
+        protected T Put<T>(T c, string name, int x, int y, int w) where T : Control
+        {
+            c.Name = name;
+            c.Location = new Point(x, y);
+            c.Width = w;
+            Controls.Add(c);
+            return c;
+        }
+
+        /// <summary>
+        /// Shows a wrong input as Form11 does: the message of the "err" section under the caption
+        /// "Ошибка ввода данных". Gives false, so that a check can end with it.
+        /// </summary>
+        protected bool InputError(string error)
+        {
+            MessageBox.Show(m_languageSwitcher.Translate("err", error), m_languageSwitcher.Translate("err", "Ошибка ввода данных"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            return false;
+        }
+
+        protected bool ParseValue(TextBox box, string error, out double value)
+        {
+            return double.TryParse(box.Text, out value) || InputError(error);
+        }
+
+        protected bool ParsePositive(TextBox box, string error, out double value)
+        {
+            return double.TryParse(box.Text, out value) && value > 0.0 || InputError(error);
+        }
+
+        /// <summary>
+        /// The checks take no hot inlet above 200 degrees (Form11 refuses it with this message).
+        /// </summary>
+        protected bool CheckInletT1(double T1)
+        {
+            if (T1 > 200.0)
+            {
+                MessageBox.Show(m_languageSwitcher.Translate("err", "Температура входа по горячей стороне превосходит 200"), m_languageSwitcher.Translate("err", "Ошибка ввода данных"));
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// A selecter whose exchanger is not fully chosen shows its own error.
+        /// </summary>
+        protected bool CheckSelecter(PTO_Selecter.WinPTOselecter sel)
+        {
+            if (sel.Valid())
+                return true;
+            MessageBox.Show(sel.GetLastError(), m_languageSwitcher.Translate("err", "Ошибка ввода данных"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            return false;
+        }
+
         public void SetFlangeType(Assortment hotFlange, Assortment coldFlange)
         {
             m_flangeHot = hotFlange;

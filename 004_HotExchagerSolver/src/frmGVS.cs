@@ -601,7 +601,7 @@ namespace HotExchager_Solver
                 report.Picture = m_phePicture.GetPTORightPicture(he.Name, L, 260, 320, 2 + language % 2);
             else
                 report.Picture = m_phePicture.GetPTOPicture(he.Name, L, 260, 320, language);
-            report.PicturePTO = new Bitmap(he.ImagePath);
+            report.PicturePTO = new Bitmap(System.IO.Path.GetFullPath(he.ImagePath));
             if (he.Comment != string.Empty)
             {
                 int tlc = m_languageSwitcher.languageCode;
