@@ -129,7 +129,7 @@ namespace HotExchager_Solver {
         /// prices.dat is resolved against the current working directory, not the start-up folder
         /// used for hotexchangers.dat. A missing file throws out of the constructor.
         /// </summary>
-        private void setPricetable(System.Data.DataTable table) {
+        internal static void setPricetable(System.Data.DataTable table) {
             using (FileStream fs = new FileStream(Environment.CurrentDirectory + @"\prices.dat", FileMode.Open, FileAccess.Read)) {
                 fs.Position = 0;
                 byte[] data = new byte[fs.Length];
@@ -291,7 +291,7 @@ namespace HotExchager_Solver {
             this.nameOfColumn = new TypeCalculation();
             this.m_manager = new PhisicsDependency.PhisicFeatureManager();
             this.prices = new System.Data.DataTable();
-            this.setPricetable(this.prices);
+            setPricetable(this.prices);
         }
         
         private void buttonExport_Click(object sender, System.EventArgs e) {

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Drawing;
-using System.IO;
 using System.Windows.Forms;
 
 using PhisicsDependency;
@@ -28,29 +27,13 @@ namespace HotExchager_Solver
             try
             {
                 DataTable prices = new DataTable();
-                SetPriceTable(prices);
+                FormOpenCalculates.setPricetable(prices);
                 m_dtPrice = prices;
             }
             catch (Exception)
             {
                 MessageBox.Show(m_languageSwitcher.GetValue("frmMain_error_load_price"), m_languageSwitcher.fullCompanyName,
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
-        }
-
-        /// <summary>
-        /// Reads prices.dat from the current directory as FormOpenCalculates does: Huffman-coded
-        /// XML of the price table.
-        /// </summary>
-        private static void SetPriceTable(DataTable table)
-        {
-            byte[] data = File.ReadAllBytes(Environment.CurrentDirectory + @"\prices.dat");
-            byte[] readData;
-            HaffmanDotNet.CThreadHaffman decoder = new HaffmanDotNet.CThreadHaffman();
-            decoder.Decode(ref data, out readData);
-            using (Stream ms = new MemoryStream(readData))
-            {
-                table.ReadXml(ms);
             }
         }
 
