@@ -3,7 +3,6 @@
 // arrays). Its output decodes back with Decode; it does not read files written by the original.
 // Layout: original length (int32), symbol count (int32), (symbol byte, frequency int32) pairs,
 // then the code bits, most significant bit first.
-using System;
 using System.Collections.Generic;
 using System.IO;
 

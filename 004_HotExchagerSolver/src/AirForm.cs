@@ -172,7 +172,7 @@ namespace HotExchager_Solver
                 lastError = m_languageSwitcher.Translate("err", "Сухость входного пара задана не корректно");
                 return false;
             }
-            if (m_Xin <= 0.0 || m_Xin > 1.0)
+            if (m_Xin < 0.0 || m_Xin > 1.0)
             {
                 lastError = m_languageSwitcher.Translate("err", "Нужно обеспечить значение сухости входного пара в диапазоне от 0 до 1 включительно");
                 return false;
@@ -182,7 +182,7 @@ namespace HotExchager_Solver
                 lastError = m_languageSwitcher.Translate("err", "Сухость выходного пара задана не корректно");
                 return false;
             }
-            if (m_Xout < 0.0 || m_Xout >= 1.0 || m_Xin <= m_Xout)
+            if (m_Xout < 0.0 || m_Xin <= m_Xout)
             {
                 lastError = m_languageSwitcher.Translate("message", "Сухость пара задана не корректно");
                 return false;

@@ -1,9 +1,7 @@
 using System;
-using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 
-using PhisicsDependency;
 using TalveNex;
 using Utility;
 
@@ -76,7 +74,6 @@ namespace HotExchager_Solver
         /// </summary>
         protected override void button2_Click(object sender, EventArgs e)
         {
-            string caption = m_languageSwitcher.Translate("err", "Ошибка ввода данных");
             double G1, G2, T1, T3, DQ;
             if (!CheckSelecter(ptoSelecter)) return;
             if (!ParsePositive(txtG1, "Массовый расход по горячей стороне задан не корректно", out G1)) return;
@@ -85,7 +82,7 @@ namespace HotExchager_Solver
             if (!ParseValue(txtT3, "Температура входа по холодной стороне задана не корректно", out T3)) return;
             if (T1 <= T3)
             {
-                MessageBox.Show(m_languageSwitcher.Translate("err", "Входные температуры заданы не корректно"), caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                InputError("Входные температуры заданы не корректно");
                 return;
             }
             if (!ReadDQ("Запас поверхности задан не корректно", out DQ) || !CheckPercents()) return;
@@ -366,7 +363,7 @@ namespace HotExchager_Solver
                 return false;
             m_re = null;
             btnSave.Enabled = false;
-            MessageBox.Show(m_languageSwitcher.Translate("err", "Невозможно произвести поверочный расчет с этими данными"), m_languageSwitcher.Translate("err", "Ошибка ввода данных"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            InputError("Невозможно произвести поверочный расчет с этими данными");
             return true;
         }
 

@@ -1,11 +1,9 @@
 using System;
-using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 
 using PhisicsDependency;
 using TalveNex;
-using Utility;
 
 namespace HotExchager_Solver
 {

@@ -1,9 +1,7 @@
 using System;
-using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 
-using PhisicsDependency;
 using TalveNex;
 using Utility;
 
@@ -159,7 +157,6 @@ namespace HotExchager_Solver
         /// </summary>
         private void button1_Click(object sender, EventArgs e)
         {
-            string caption = m_languageSwitcher.Translate("err", "Ошибка ввода данных");
             double T1, G1, Gco, Tco, B1, Ggvs, Gc, Tc = 0.0, X1, X2;
             if (!CheckSelecter(ptoSelecter2) || !CheckSelecter(ptoSelecter1)) return;
             if (!ParsePositive(txtT1, "Температура T1 задана некорректно", out T1) || !CheckInletT1(T1)) return;
@@ -169,24 +166,24 @@ namespace HotExchager_Solver
             if (!ParsePositive(txtB1, "Температура B1 задана некорректно.", out B1)) return;
             if (T1 <= B1)
             {
-                MessageBox.Show(m_languageSwitcher.Translate("err", "Т1 должна быть больше чем B1."), caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                InputError("Т1 должна быть больше чем B1.");
                 return;
             }
             if (!ParsePositive(txtGgvs, "Расход Ggvs задан некорректно.", out Ggvs)) return;
             if (!double.TryParse(txtGc.Text, out Gc))
             {
-                MessageBox.Show(m_languageSwitcher.Translate("err", "Расход ") + Controls["label46"].Text + m_languageSwitcher.Translate("err", " задан не корректно"), caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(m_languageSwitcher.Translate("err", "Расход ") + Controls["label46"].Text + m_languageSwitcher.Translate("err", " задан не корректно"), m_languageSwitcher.Translate("err", "Ошибка ввода данных"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
             }
             if (Gc > 0.0 && !ParseValue(txtTc, "Температура циркуляционной воды задана не корректно", out Tc)) return;
             if (!(double.TryParse(txtX2.Text, out X2) && X2 >= KitConstant.MinDQ))
             {
-                MessageBox.Show(m_languageSwitcher.Translate("err", "Запас 2-ой ступени задан некорректно."), caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                InputError("Запас 2-ой ступени задан некорректно.");
                 return;
             }
             if (!(double.TryParse(txtX1.Text, out X1) && X1 >= KitConstant.MinDQ))
             {
-                MessageBox.Show(m_languageSwitcher.Translate("err", "Запас 1-ой ступени задан некорректно."), caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                InputError("Запас 1-ой ступени задан некорректно.");
                 return;
             }
 
@@ -218,7 +215,7 @@ namespace HotExchager_Solver
                 m_params = null;
                 btnCRM.Enabled = false;
                 txtDetails.Text = "";
-                MessageBox.Show(m_languageSwitcher.Translate("err", "Невозможно произвести поверочный расчет с этими данными"), caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                InputError("Невозможно произвести поверочный расчет с этими данными");
                 return;
             }
             m_params = p;

@@ -1,5 +1,4 @@
 using System;
-using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -98,7 +97,6 @@ namespace HotExchager_Solver
         /// </summary>
         protected override void button2_Click(object sender, EventArgs e)
         {
-            string caption = m_languageSwitcher.Translate("err", "Ошибка ввода данных");
             double G1, G2, T1, T3, P, Xin = 1.0, DQ;
             if (!CheckSelecter(ptoSelecter)) return;
             if (!ParsePositive(txtG1, "Расход по горячему контуру задан не корректно", out G1)) return;
@@ -113,7 +111,7 @@ namespace HotExchager_Solver
                 txtT1.Text = GetDoubleFormat(T1, 2);
                 if (!(double.TryParse(txtXin.Text, out Xin) && Xin >= 0.0 && Xin <= 1.0))
                 {
-                    MessageBox.Show(m_languageSwitcher.Translate("err", "Нужно обеспечить значение сухости входного пара в диапазоне от 0 до 1 включительно"), caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    InputError("Нужно обеспечить значение сухости входного пара в диапазоне от 0 до 1 включительно");
                     return;
                 }
             }
@@ -122,7 +120,7 @@ namespace HotExchager_Solver
                 if (!ParseValue(txtT1, "Температура воды на входе по горячему контуру задана не корректно", out T1)) return;
                 if (T1 < Ts)
                 {
-                    MessageBox.Show(m_languageSwitcher.Translate("err", "При данном давлении пара, температура конденсации выше температуры входа"), caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    InputError("При данном давлении пара, температура конденсации выше температуры входа");
                     return;
                 }
             }
@@ -130,7 +128,7 @@ namespace HotExchager_Solver
             if (!ParseValue(txtT3, "Температура воды на входе по холодному контуру задана не корректно", out T3)) return;
             if (T1 <= T3)
             {
-                MessageBox.Show(m_languageSwitcher.Translate("err", "Температура воды на входе по горячему контуру должна быть больше, чем по холодному"), caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                InputError("Температура воды на входе по горячему контуру должна быть больше, чем по холодному");
                 return;
             }
             if (!ReadDQ("Запас задан не корректно", out DQ) || !CheckPercents()) return;

@@ -635,7 +635,7 @@ namespace HotExchager_Solver
         {
             HotRecord rex = he.GetRecord(0);
             dr[KitConstant.PassOn] = rex.x2;
-            dr["DnHot"] = dr["DnCold"] = he.crmDnHot;
+            dr["DnHot"] = he.crmDnHot; dr["DnCold"] = he.crmDnCold;
             dr["R1"] = rex.dPHot * 10.0 / 98067.0;
             dr["R2"] = rex.dPCold * 10.0 / 98067.0;
             dr["R1S"] = solver.DeltaPHot / 1000.0;
