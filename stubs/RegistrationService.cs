@@ -14,7 +14,7 @@ namespace HotExchager_Solver.WebRegSvc
 {
     public class RegistrationService
     {
-        public const string OutboxVariable = "HOTEXCHANGER_OUTBOX";
+        private const string OutboxVariable = "HOTEXCHANGER_OUTBOX";
 
         public bool UseDefaultCredentials { get; set; }
 
@@ -31,7 +31,7 @@ namespace HotExchager_Solver.WebRegSvc
             File.WriteAllText(Path.Combine(folder, name), body, Encoding.UTF8);
         }
 
-        public static string OutboxFolder
+        private static string OutboxFolder
         {
             get
             {

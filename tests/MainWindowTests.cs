@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Net.NetworkInformation;
 using System.Windows.Forms;
 using LanguageSwitcher;
 using Xunit;
@@ -50,23 +51,68 @@ namespace HotExchager_Solver.Tests
             Assert.False(reg.m_autorized || reg.m_completed);
         }
 
-        /// <summary>
-        /// Registration through the maker's server is refused with its message: the stand-in
-        /// server never registers (and without a network the form refuses before asking it).
-        /// </summary>
-        [Fact]
-        public void RegistrationThroughTheServerIsRefused()
+        /// <summary>Asks the maker's server for a registration: the stand-in server refuses it.</summary>
+        private static void RegisterThroughTheServer(FormReg reg)
         {
-            LangSwitcher reg3 = new LangSwitcher(3);
-            FormReg reg = new FormReg();
-            reg.Show();
             Fill(reg, "radioButtonNoKeyButReg", true);
             Click(reg, "nextButton");
             Fill(reg, "firstNameTextBox", "Иван", "lastNameTextBox", "Петров", "companyNameTextBox", "Тестовая организация",
                 "countryNameComboBox", 1, "addressTextBox", "г. Город, ул. Примерная, 1", "emailTextBox", "user@example.org");
             Click(reg, "regButton");
+        }
+
+        /// <summary>
+        /// Registration through the maker's server is refused with its message (without a
+        /// network the form refuses before asking the server).
+        /// </summary>
+        [Fact]
+        public void RegistrationThroughTheServerIsRefused()
+        {
+            FormReg reg = new FormReg();
+            reg.Show();
+            RegisterThroughTheServer(reg);
             Assert.False(reg.m_autorized);
-            Assert.Contains(Assert.Single(Boxes), new[] { ": " + reg3.GetValue("reg_Ошибка регистрации."), ": " + reg3.GetValue("reg_Отсутствует интернет соединение.") });
+            string message = NetworkInterface.GetIsNetworkAvailable() ? "reg_Ошибка регистрации." : "reg_Отсутствует интернет соединение.";
+            Assert.Equal(": " + new LangSwitcher(3).GetValue(message), Assert.Single(Boxes));
+        }
+
+        /// <summary>
+        /// After the registration that the main window shows first was refused, the jobs opened
+        /// from it still search, but print and export stay closed.
+        /// </summary>
+        [Fact]
+        public void RefusedRegistrationKeepsPrintAndExportClosed()
+        {
+            Timer refuse = new Timer { Interval = 100 };
+            refuse.Tick += (s, e) =>
+            {
+                FormReg reg = Application.OpenForms.OfType<FormReg>().FirstOrDefault(f => f.Visible);
+                if (reg == null)
+                    return;
+                refuse.Stop();
+                RegisterThroughTheServer(reg);
+                reg.Close();
+            };
+            refuse.Start();
+            frmMain main = new frmMain();
+            main.Show();
+            Assert.False(main.Autorized);
+            Assert.Single(Boxes);       // the refusal
+            Boxes.Clear();
+
+            Form1 design = OpenFromMain<Form1>(main, "button1");
+            Fill(design, "txtQ", "500", "comboQ", 0, "txtT1", "90", "txtT2", "70", "txtT3", "10", "txtT4", "60", "txtDPHot", "50", "txtDPCold", "50", "comboDP", 0);
+            Click(design, "btnSearch");
+            Assert.True(Boxes.Count == 0, string.Join("; ", Boxes));
+            Form9 result = Application.OpenForms.OfType<Form9>().Single();
+            Assert.NotEmpty(result.Controls.OfType<ListView>().First().Items);
+            Assert.False(result.Controls["button4"].Enabled);
+
+            Form17 check = OpenFromMain<Form17>(main, "button3");
+            Fill(check, "txtT1", 70, "txtG1", 8, "txtGco", 0, "txtTco", 41, "txtB1", 5, "txtGgvs", 4, "txtX1", 0, "txtX2", 0);
+            Click(check, "button1");
+            Assert.Contains("Q1 = ", check.Controls["txtDetails"].Text);
+            Assert.False(check.Controls["btnCRM"].Enabled);
         }
     }
 }

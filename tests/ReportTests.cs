@@ -124,7 +124,7 @@ namespace HotExchager_Solver.Tests
             send.Show();
             Fill(send, "textBoxFullName", "Ivanov Ivan", "textBoxEmail", "ivanov@example.org");
             Click(send, "buttonSend");
-            string outbox = WebRegSvc.RegistrationService.OutboxFolder;
+            string outbox = Path.Combine(Home, "SolvotroOutbox");     // the stand-in's default folder in ApplicationData
             string message = File.ReadAllText(Directory.GetFiles(outbox).Single());
             Assert.Contains("ivanov@example.org", message);
             Assert.Contains("Тип расчета: Стандартный расчет", message);

@@ -24,7 +24,7 @@ namespace HotExchager_Solver.Tests
         private static readonly string Bin = Path.GetDirectoryName(typeof(TestBase).Assembly.Location);
         protected readonly string Home = Path.Combine(Path.GetTempPath(), "hes-test-" + Guid.NewGuid().ToString("N"));
         protected readonly List<string> Boxes = new List<string>();
-        private const string Outbox = WebRegSvc.RegistrationService.OutboxVariable;
+        private const string Outbox = "HOTEXCHANGER_OUTBOX";
         private readonly string oldConfig = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME"), oldOutbox = Environment.GetEnvironmentVariable(Outbox), oldDirectory = Environment.CurrentDirectory;
         private readonly Timer closer = new Timer { Interval = 50 };
 

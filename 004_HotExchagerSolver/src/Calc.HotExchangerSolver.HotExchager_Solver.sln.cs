@@ -15,11 +15,6 @@ internal class myCostComparer : AbstractMyComparer, IComparer<HotExchanger>
         HotRecord r2 = h2.GetRecord(0);
 
         // Cost is converted to double so numeric order is used.
-        double f1 = Convert.ToDouble(r1.cost);
-        double f2 = Convert.ToDouble(r2.cost);
-        if (!m_bForward)
-            return f2.CompareTo(f1);
-        else
-            return f1.CompareTo(f2);
+        return CompareDouble(Convert.ToDouble(r1.cost), Convert.ToDouble(r2.cost));
     }
 }

@@ -20,6 +20,14 @@ internal abstract class AbstractMyComparer
         return hotExchanger.GetRecord(0);
     }
 
+    /// <summary>
+    /// Numeric order of two values, reversed when the comparer does not run forward.
+    /// </summary>
+    protected int CompareDouble(double d1, double d2)
+    {
+        return m_bForward ? d1.CompareTo(d2) : d2.CompareTo(d1);
+    }
+
 }
 
 /// <summary>
