@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -88,6 +89,46 @@ namespace HotExchager_Solver.Tests
             Fill(form, "txtXin", 1.5);
             Click(form, "button2");
             Assert.Single(Boxes);
+        }
+
+        /// <summary>Ethylene glycol (index 1) of 20 % and 50 % on the cold side; a saved check reopens with both percentages and its result.</summary>
+        [Fact]
+        public void ChecksFollowTheGlycolPercentageAndReopenWithIt()
+        {
+            Form10 form = Open<Form10>();
+            foreach (CheckForm check in new CheckForm[] { form, Open<Form5>() })
+            {
+                MediumControl.MediumControl cold = Find<MediumControl.MediumControl>(check, "mediumCold");
+                cold.Index = 1;
+                cold.TextBoxPercent.Text = "20";
+                string q = Calculate(check, "button2", "txtQ");
+                cold.TextBoxPercent.Text = "50";
+                Assert.NotEqual(q, Calculate(check, "button2", "txtQ"));
+            }
+            MediumControl.MediumControl hot = Find<MediumControl.MediumControl>(form, "mediumHot");
+            hot.Index = 1;
+            hot.TextBoxPercent.Text = "40";
+            string q40 = Calculate(form, "button2", "txtQ");
+            Form10 again = Reopen<Form10>(form, (f, r) => f.LoadReport((CheckForReport)r));
+            Assert.Equal(new[] { "40", "50" }, new[] { "mediumHot", "mediumCold" }.Select(n => Find<MediumControl.MediumControl>(again, n).TextBoxPercent.Text));
+            Assert.Equal(q40, Calculate(again, "button2", "txtQ"));
+        }
+
+        /// <summary>Form5 calculates its example; at inlet dryness 0.9 the area stays the exchanger's; too much steam gets the solver's reason.</summary>
+        [Fact]
+        public void CondensationCheckCalculatesItsExampleKeepsTheAreaBelowDrynessOneAndGivesTheSolversReason()
+        {
+            Form5 form = Open<Form5>();
+            string area = Calculate(form, "button2", "txtSquare");
+            Fill(form, "checkBox1", true, "txtXin", 0.9);
+            foreach (double g1 in new[] { 0.3, 0.4 })     // condensed in full with subcooling, and in part
+            {
+                Fill(form, "txtG1", g1);
+                Assert.Equal(area, Calculate(form, "button2", "txtSquare"));
+            }
+            Fill(form, "checkBox1", false, "txtG1", 5);
+            Click(form, "button2");
+            Assert.Equal(new[] { ls.Translate("err", "Ошибка ввода данных") + ": " + ls.Translate("KitConstant", "Слишком большой расход пара") }, Boxes);
         }
 
         [Fact]

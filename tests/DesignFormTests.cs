@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using TalveNex;
@@ -67,6 +68,33 @@ namespace HotExchager_Solver.Tests
         {
             Click(Design<AirForm>("txtT1", "150", "txtT2", "100", "txtPs", "20", "txtP", "16"), "btnSearch");
             Assert.Equal(new[] { ls.Translate("err", "Ошибка ввода данных") + ": " + ls.Translate("message", "Давление пара на входе превышает расчетное") }, Boxes);
+        }
+
+        /// <summary>The pixels of the hot line (red) that the screen shows in a form's chart.</summary>
+        static int RedOnScreen(Form form)
+        {
+            for (int i = 0; i < 10; i++)
+                Application.DoEvents();
+            Control chart = Find<Control>(form, "airChart");
+            Rectangle r = chart.RectangleToScreen(chart.ClientRectangle);
+            using (Bitmap screen = new Bitmap(r.Width, r.Height))
+            {
+                using (Graphics g = Graphics.FromImage(screen))
+                    g.CopyFromScreen(r.Location, Point.Empty, r.Size);
+                return Enumerable.Range(0, r.Width * r.Height).Count(i => screen.GetPixel(i % r.Width, i / r.Width).ToArgb() == Color.Red.ToArgb());
+            }
+        }
+
+        [Fact]
+        public void CondensationChartsShowTheTemperaturesWhenOpenedAndAfterEachChange()
+        {
+            AirForm air = Design<AirForm>("txtT1", "150", "txtT2", "80", "txtPs", "3");
+            int red = RedOnScreen(air);
+            Assert.True(red > 0);
+            Fill(air, "txtT2", "40");
+            Assert.NotEqual(red, RedOnScreen(air));
+            Form5 form = Open<Form5>();
+            Assert.True(RedOnScreen(form) > 0);
         }
 
         /// <summary>A saved design or condensation report opens into its form with units and limits.</summary>

@@ -346,6 +346,7 @@ namespace GalsaVan
 
 				HotRecord hr2 = new HotRecord()
 				{
+					Square = Square,
 					ChannelType = hr.ChannelType,
 					Log = log
 				};
@@ -577,6 +578,7 @@ namespace GalsaVan
 
 						HotRecord hr2 = new HotRecord()
 						{
+							Square = Square,
 							ChannelType = hr.ChannelType,
 							Log = log
 						};
@@ -648,6 +650,7 @@ namespace GalsaVan
 
 					HotRecord hr2 = new HotRecord()
 					{
+						Square = Square,
 						ChannelType = hr.ChannelType,
 						Log = log
 					};

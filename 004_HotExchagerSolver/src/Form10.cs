@@ -98,6 +98,8 @@ namespace HotExchager_Solver
             m_solver.ShellHotName = mediumHot.medium.Name;
             Int32.TryParse(mediumHot.TextBoxPercent.Text, out proc);
             m_solver.ShellHotProc = proc;
+            if (mediumHot.medium.Mixed)
+                mediumHot.medium.ProcHot = proc;
             m_solver.ForwardFlow = comboFlow.SelectedIndex == 1;
 
             m_re = m_solver.BaseValidateProcess(ptoSelecter.plates - 1, ptoSelecter.proc, ptoSelecter.geometry,
@@ -296,6 +298,12 @@ namespace HotExchager_Solver
             }
             mediumCold.SetPhManager(m_manager);
             Controls.Add(mediumCold);
+            if (m_report != null)
+            {
+                if (mediumHot != null)
+                    mediumHot.TextBoxPercent.Text = m_report.MediemHotProc.ToString();
+                mediumCold.TextBoxPercent.Text = m_report.MediemColdProc.ToString();
+            }
             comboG.Items.AddRange(m_gMeasureMan.items);
             comboQ.Items.AddRange(m_qMeasureMan.items);
             combodP.Items.AddRange(m_rMeasureMan.items);
@@ -345,6 +353,8 @@ namespace HotExchager_Solver
             m_solver.ShellColdName = mediumCold.medium.Name;
             Int32.TryParse(mediumCold.TextBoxPercent.Text, out proc);
             m_solver.ShellColdProc = proc;
+            if (mediumCold.medium.Mixed)
+                mediumCold.medium.ProcCold = proc;
             m_solver.MaxPowerIndex = ptoSelecter.maxPower;
             lambdaIndex = comboPlate.SelectedIndex;
             m_solver.LambdaP = m_plate_manager.GetLambdaP(lambdaIndex);
@@ -355,15 +365,17 @@ namespace HotExchager_Solver
         }
 
         /// <summary>
-        /// A check that gave no record closes save and says so.
+        /// A check that gave no record closes save and says so, in the solver's words where its
+        /// record gives them.
         /// </summary>
         protected bool CheckFailed(bool failed)
         {
             if (!failed)
                 return false;
+            string reason = m_re != null ? m_re.Log : null;
             m_re = null;
             btnSave.Enabled = false;
-            InputError("Невозможно произвести поверочный расчет с этими данными");
+            InputError(String.IsNullOrEmpty(reason) ? "Невозможно произвести поверочный расчет с этими данными" : reason);
             return true;
         }
 

@@ -138,8 +138,8 @@ namespace ObdeRix
         private void pictureBox1_SizeChanged(object sender, EventArgs e)
         {
             // A new bitmap is made for each size, and the chart gets the new area before it
-            // redraws.
-            m_bitmap = new Bitmap(pictureBox1.Width, pictureBox1.Height, PixelFormat.Format24bppRgb);
+            // redraws. Mono shows a 32-bit picture; a 24-bit one stays blank on the screen.
+            m_bitmap = new Bitmap(pictureBox1.Width, pictureBox1.Height, PixelFormat.Format32bppArgb);
             m_chart.SetArea(pictureBox1.Width, pictureBox1.Height);
             DrawChart();
         }
