@@ -1,5 +1,7 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
+using PhisicsDependency;
 using Xunit;
 
 namespace HotExchager_Solver.Tests
@@ -53,6 +55,21 @@ namespace HotExchager_Solver.Tests
             Assert.Contains("200", Assert.Single(Boxes));
             Assert.Equal("", hot.Controls["txtQ"].Text);
             Assert.False(hot.Controls["btnSave"].Enabled);
+        }
+
+        /// <summary>Air on the hot side shows the gas pressure row; the denser air at 6 bar loses less pressure.</summary>
+        [Fact]
+        public void PerformanceCheckOfAirTakesTheGasPressure()
+        {
+            Form10 form = Open<Form10>();
+            PhisicFeatureManager manager = (PhisicFeatureManager)Field(form, "m_manager");
+            Assert.False(form.Controls["txtGasP"].Visible);
+            ((MediumControl.MediumControl)form.Controls["mediumHot"]).Index = Enumerable.Range(0, manager.Count).First(i => manager[i] is PhisicGasFeature);
+            Assert.True(form.Controls["txtGasP"].Visible);
+            Fill(form, "txtG1", 0.3, "txtG2", 1, "txtGasP", 2);
+            double at2 = double.Parse(Calculate(form, "button2", "txtdPHot").Split('/')[0]);
+            Fill(form, "txtGasP", 6);
+            Assert.InRange(double.Parse(Calculate(form, "button2", "txtdPHot").Split('/')[0]), 1.0, at2 / 2);
         }
 
         [Fact]

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
+using PhisicsDependency;
 using TalveNex;
 using Xunit;
 
@@ -36,16 +37,50 @@ namespace HotExchager_Solver.Tests
         [Fact]
         public void DesignCalculationOfWaterAgainstWaterListsExchangers()
         {
+            Solver_Base solver = Search(Design<Form1>("txtT1", "90", "txtT2", "70"));
             // Single-record brazed models with a TK record among them.
-            Assert.Contains(Search(Design<Form1>("txtT1", "90", "txtT2", "70")).Solution.Cast<HotExchanger>(),
-                h => h.PTOType == 1 && h.Count == 1 && h.GetRecord(0).ChannelType == Channel.TK);
+            Assert.Contains(solver.Solution.Cast<HotExchanger>(), h => h.PTOType == 1 && h.Count == 1 && h.GetRecord(0).ChannelType == Channel.TK);
+            // Both flows from the heat balance, kg/s.
+            Assert.Equal(new[] { 5.96, 2.39 }, new[] { Math.Round(solver.G1, 2), Math.Round(solver.G2, 2) });
         }
 
         [Fact]
         public void CondensationOfSaturatedSteamAgainstWaterListsExchangers()
         {
-            // 2 ata, saturation at about 120 °C
-            Search(Design<AirForm>("txtPs", "2", "checkIn", true, "checkOut", true));
+            // 2 ata, saturation at about 120 °C; the steam flow is Q / r, r = 2202 kJ/kg.
+            Assert.Equal(0.227, Search(Design<AirForm>("txtPs", "2", "checkIn", true, "checkOut", true)).G1, 3);
+        }
+
+        /// <summary>
+        /// «ТБ» fills the empty boxes from the heat balance the search uses; in the automatic mode
+        /// they follow a changed inlet temperature.
+        /// </summary>
+        [Fact]
+        public void HeatBalanceButtonFillsTheMissingDutyValues()
+        {
+            Form1 form = Design<Form1>("txtT1", "90", "txtG1", "5.96", "txtG2", "2.39", "txtT4", "", "comboG", 0);
+            Click(form, "btnRestore");
+            Assert.Equal(new[] { "70.01", "60.07" }, new[] { "txtT2", "txtT4" }.Select(n => form.Controls[n].Text));
+            Fill(form, "checkBox1", true, "txtT1", "95");
+            Assert.Equal("75.03", form.Controls["txtT2"].Text);
+        }
+
+        /// <summary>Air shows the gas pressure row; its pressure is the one the air's properties are taken at.</summary>
+        [Fact]
+        public void GasPressureReachesTheAirOfTheDesignCalculation()
+        {
+            Form1 form = Design<Form1>("txtQ", "20", "txtT1", "90", "txtT2", "40", "txtT4", "30");
+            PhisicFeatureManager manager = (PhisicFeatureManager)Field(form, "m_manager");
+            Assert.False(form.Controls["txtGasP"].Visible);
+            ((MediumControl.MediumControl)form.Controls["mediumHot"]).Index = Enumerable.Range(0, manager.Count).First(i => manager[i] is PhisicGasFeature);
+            Assert.True(form.Controls["txtGasP"].Visible);
+            Fill(form, "txtGasP", 1);
+            Solver_Base at1 = Search(form);
+            Fill(form, "txtGasP", 5);
+            Solver_Base at5 = Search(form);
+            // Below its first table (2 bar) air keeps that table's values.
+            Assert.Equal(new[] { 2.02, 5.06 }, new[] { Math.Round(at1.RoHot, 2), Math.Round(at5.RoHot, 2) });
+            Assert.NotEqual(at1.Solution.Cast<HotExchanger>().Select(h => h.Name), at5.Solution.Cast<HotExchanger>().Select(h => h.Name));
         }
 
         [Theory]

@@ -76,6 +76,20 @@ namespace HotExchager_Solver.Tests
             Assert.NotEmpty(solver.Solution);
         }
 
+        /// <summary>Air shows its pressure; the properties follow the pressure typed.</summary>
+        [Fact]
+        public void AirPropertiesFollowThePressureTyped()
+        {
+            Form3 form = Open<Form3>();
+            ListBox fluids = Find<ListBox>(form, "listBox1");
+            fluids.SelectedIndex = Enumerable.Range(0, fluids.Items.Count).First(i => fluids.Items[i] is PhisicGasFeature);
+            Assert.Equal("2", Find<TextBox>(form, "textBoxPressure").Text);
+            ListViewItem at0 = Find<ListView>(form, "listView1").Items[0];   // -10 °C
+            Assert.Equal("2.6", at0.SubItems[1].Text);
+            Fill(form, "textBoxPressure", 4);
+            Assert.Equal("5.21", Find<ListView>(form, "listView1").Items[0].SubItems[1].Text);
+        }
+
         [Fact]
         public void RenamedFluidReplacesItsFile()
         {

@@ -18,8 +18,8 @@ namespace HotExchager_Solver
         /// The steam is the first (and only) combined medium of the manager.
         /// </summary>
         private const int c_steamIndex = 0;
-        private MediumControl.MediumControl mediumCold;
-        private TextBox txtHotMedium, txtPs, txtXin, txtXout;
+        private Label labelSteam;
+        private TextBox txtPs, txtXin, txtXout;
         private ComboBox comboSP;
         private CheckBox checkIn, checkOut;
         private ObdeRix.AirChart airChart;
@@ -33,13 +33,16 @@ namespace HotExchager_Solver
         {
             this.Name = "AirForm";
             m_bAir = true;
-            Caption(this, "textBox8", 8, 60, 250); Caption(this, "label2", 265, 56, 100); Caption(this, "label3", 380, 56, 100);
-            txtHotMedium = Caption(this, "txtHotMedium", 265, 73, 100);
-            Caption(this, "textBox16", 8, 250, 250); txtPs = Input(this, "txtPs", 265, 250); comboSP = Combo(this, "comboSP", 370, 250, 100);
-            Caption(this, "label5", 590, 162, 100); txtXin = Input(this, "txtXin", 695, 162);
-            Caption(this, "label6", 590, 188, 100); txtXout = Input(this, "txtXout", 695, 188);
-            checkIn = Check(this, "checkIn", 590, 224, 210);
-            checkOut = Check(this, "checkOut", 590, 248, 210);
+            labelSteam = Put(new Label(), "labelSteam", 265, 76, 100);
+            Put(new Label(), "textBox16", 8, 253, 250);
+            txtPs = Put(new TextBox(), "txtPs", 265, 250, 100);
+            comboSP = Put(new ComboBox(), "comboSP", 370, 250, 100);
+            Put(new Label(), "label5", 590, 165, 100);
+            txtXin = Put(new TextBox(), "txtXin", 695, 162, 100);
+            Put(new Label(), "label6", 590, 191, 100);
+            txtXout = Put(new TextBox(), "txtXout", 695, 188, 100);
+            checkIn = Put(new CheckBox(), "checkIn", 590, 224, 210);
+            checkOut = Put(new CheckBox(), "checkOut", 590, 248, 210);
             airChart = new ObdeRix.AirChart();
             airChart.Name = "airChart";
             airChart.Location = new Point(590, 276);
@@ -47,7 +50,7 @@ namespace HotExchager_Solver
             airChart.SetLS(m_languageSwitcher);
             this.Controls.Add(airChart);
             InitializeComponent("textBox17");
-            this.ClientSize = new Size(810, 640);
+            this.ClientSize = new Size(810, 664);
             comboSP.Items.AddRange(m_spMeasureMan.items);
             comboSP.SelectedIndex = 0;
             // Saturated steam that condenses completely.
@@ -79,7 +82,7 @@ namespace HotExchager_Solver
 
         protected override void OnLoad(EventArgs e)
         {
-            txtHotMedium.Text = m_manager.GetCombineName(c_steamIndex);
+            labelSteam.Text = m_manager.GetCombineName(c_steamIndex);
             mediumCold = Medium(this, "mediumCold", 380, 76, m_report != null ? m_report.MediemColdIndex : 0);
             if (m_report != null)
                 mediumCold.TextBoxPercent.Text = m_report.MediemColdProc.ToString();
@@ -112,16 +115,22 @@ namespace HotExchager_Solver
             if (m_bBlockEvent)
                 return;
             double val;
-            if (double.TryParse(txtT1.Text, out val)) airChart.T1 = (float)val;
-            if (double.TryParse(txtT2.Text, out val)) airChart.T2 = (float)val;
-            if (double.TryParse(txtT3.Text, out val)) airChart.T3 = (float)val;
-            if (double.TryParse(txtT4.Text, out val)) airChart.T4 = (float)val;
+            if (double.TryParse(txtT1.Text, out val))
+                airChart.T1 = (float)val;
+            if (double.TryParse(txtT2.Text, out val))
+                airChart.T2 = (float)val;
+            if (double.TryParse(txtT3.Text, out val))
+                airChart.T3 = (float)val;
+            if (double.TryParse(txtT4.Text, out val))
+                airChart.T4 = (float)val;
             if (m_manager != null && double.TryParse(txtPs.Text, out val) && val > 0.0)
             {
                 airChart.HotAir = (float)m_manager.GetCombineFeature(c_steamIndex).AirTs(m_spMeasureMan.ConvertToSI(val, comboSP.SelectedIndex) / 98067.0);
                 m_bBlockEvent = true;
-                if (checkIn.Checked) txtT1.Text = Math.Round(airChart.T1, 1).ToString();
-                if (checkOut.Checked) txtT2.Text = Math.Round(airChart.T2, 1).ToString();
+                if (checkIn.Checked)
+                    txtT1.Text = Math.Round(airChart.T1, 1).ToString();
+                if (checkOut.Checked)
+                    txtT2.Text = Math.Round(airChart.T2, 1).ToString();
                 m_bBlockEvent = false;
             }
             airChart.DrawChart();
@@ -135,10 +144,14 @@ namespace HotExchager_Solver
         {
             m_bBlockEvent = true;
             string text = Math.Round(val, 1).ToString();
-            if (Index == 1) txtT1.Text = text;
-            else if (Index == 2) txtT2.Text = text;
-            else if (Index == 3) txtT3.Text = text;
-            else if (Index == 4) txtT4.Text = text;
+            if (Index == 1)
+                txtT1.Text = text;
+            else if (Index == 2)
+                txtT2.Text = text;
+            else if (Index == 3)
+                txtT3.Text = text;
+            else if (Index == 4)
+                txtT4.Text = text;
             else if (Index == 5)
             {
                 double ps = m_manager.GetCombineFeature(c_steamIndex).AirPs(val) * 98067.0;
@@ -194,11 +207,14 @@ namespace HotExchager_Solver
             }
             PrimaryFeature cold = m_manager[mediumCold.Index];
             int proc;
-            if (cold.Mixed && int.TryParse(mediumCold.TextBoxPercent.Text, out proc)) cold.ProcCold = proc;
+            if (cold.Mixed && int.TryParse(mediumCold.TextBoxPercent.Text, out proc))
+                cold.ProcCold = proc;
             CombineFeature steam = m_manager.GetCombineFeature(c_steamIndex);
             m_Ts = steam.AirTs(m_Ps / 98067.0);
-            if (checkIn.Checked) m_T1 = m_Ts;
-            if (checkOut.Checked) m_T2 = m_Ts;
+            if (checkIn.Checked)
+                m_T1 = m_Ts;
+            if (checkOut.Checked)
+                m_T2 = m_Ts;
             if (double.IsNaN(m_T1) || double.IsNaN(m_T2))
             {
                 lastError = m_languageSwitcher.Translate("message", "Данных по горячему контуру недостаточно");

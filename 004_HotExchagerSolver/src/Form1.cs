@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using PhisicsDependency;
@@ -14,19 +15,17 @@ namespace HotExchager_Solver
     /// </summary>
     public class Form1 : DesignForm
     {
-        private MediumControl.MediumControl mediumHot;
-        private MediumControl.MediumControl mediumCold;
         private ComboBox comboFlow;
         private CheckBox checkBox3;
 
         public Form1()
         {
             this.Name = "Form1";
-            Caption(this, "textBox8", 8, 60, 250); Caption(this, "label2", 265, 56, 100); Caption(this, "label3", 380, 56, 100);
-            Caption(this, "textBox17", 8, 250, 250); comboFlow = Combo(this, "comboFlow", 265, 250, 205);
+            Put(new Label(), "textBox17", 8, 253, 250);
+            comboFlow = Put(new ComboBox(), "comboFlow", 265, 250, 205);
             comboFlow.Items.AddRange(m_languageSwitcher.GetCollection("flow_direction"));
             comboFlow.SelectedIndex = 0;
-            checkBox3 = Check(this, "checkBox3", 8, 514, 400);
+            checkBox3 = Put(new CheckBox(), "checkBox3", 8, 514, 400);
             InitializeComponent("textBox16");
         }
 
@@ -72,8 +71,10 @@ namespace HotExchager_Solver
             PrimaryFeature hot = m_manager[mediumHot.Index];
             PrimaryFeature cold = m_manager[mediumCold.Index];
             int proc;
-            if (hot.Mixed && int.TryParse(mediumHot.TextBoxPercent.Text, out proc)) hot.ProcHot = proc;
-            if (cold.Mixed && int.TryParse(mediumCold.TextBoxPercent.Text, out proc)) cold.ProcCold = proc;
+            if (hot.Mixed && int.TryParse(mediumHot.TextBoxPercent.Text, out proc))
+                hot.ProcHot = proc;
+            if (cold.Mixed && int.TryParse(mediumCold.TextBoxPercent.Text, out proc))
+                cold.ProcCold = proc;
             // Q = Cp·G·(T1 − T2) = Cp·G·(T4 − T3); Q comes from the input or from a side given
             // in full.
             if (double.IsNaN(m_Q))
@@ -146,10 +147,19 @@ namespace HotExchager_Solver
     /// </summary>
     public abstract class DesignForm : SolvotroOfflineForm
     {
-        protected TextBox txtQ, txtG1, txtG2, txtT1, txtT2, txtT3, txtT4, txtDPHot, txtDPCold, txtP, txtDQ;
+        // AirForm has no hot fluid picker: its hot side is steam.
+        protected MediumControl.MediumControl mediumHot, mediumCold;
+        protected TextBox txtQ, txtG1, txtG2, txtT1, txtT2, txtT3, txtT4, txtDPHot, txtDPCold, txtP, txtDQ, txtGasP;
         protected ComboBox comboQ, comboG, comboDP, comboMaxT, comboWrapper, comboPlate, comboThickness, comboZ, comboSearch, comboFlange;
-        protected CheckBox chbOnePheManyDy, checkBox2;
-        protected Button btnSearch;
+        protected CheckBox chbOnePheManyDy, checkBox1, checkBox2;
+        protected Button btnSearch, btnRestore;
+        private Label pressureLabelTextBox, pressureUnitLabelTextBox;
+        /// <summary>
+        /// The boxes of the duty that the heat balance filled, which the automatic mode fills
+        /// again; m_bRestoring is set while they are written.
+        /// </summary>
+        private List<TextBox> m_restored = new List<TextBox>();
+        private bool m_bRestoring;
         protected bool m_TechPolitic;
         protected bool m_bAir;
         protected int m_WrapperIndex = 0;
@@ -168,28 +178,64 @@ namespace HotExchager_Solver
         /// </summary>
         protected void InitializeComponent(string plateCaption)
         {
-            this.ClientSize = new Size(590, 640);
+            this.ClientSize = new Size(590, 664);
             this.FormBorderStyle = FormBorderStyle.FixedSingle;
             this.MaximizeBox = false;
-            Caption(this, "label1", 8, 4, 560).Font = new Font(this.Font, FontStyle.Bold);
-            Caption(this, "textBox2", 8, 30, 250); txtQ = Input(this, "txtQ", 265, 30); comboQ = Combo(this, "comboQ", 475, 30, 100);
-            Caption(this, "textBox3", 8, 136, 250); txtG1 = Input(this, "txtG1", 265, 136); txtG2 = Input(this, "txtG2", 370, 136); comboG = Combo(this, "comboG", 475, 136, 100);
-            Caption(this, "textBox6", 8, 162, 250); txtT1 = Input(this, "txtT1", 265, 162); txtT3 = Input(this, "txtT3", 370, 162);
-            Caption(this, "textBox11", 8, 188, 250); txtT2 = Input(this, "txtT2", 265, 188); txtT4 = Input(this, "txtT4", 370, 188);
-            Caption(this, "textBox12", 8, 214, 250); txtDPHot = Input(this, "txtDPHot", 265, 214); txtDPCold = Input(this, "txtDPCold", 370, 214); comboDP = Combo(this, "comboDP", 475, 214, 100);
-            Caption(this, "textBox1", 8, 276, 250); comboMaxT = Combo(this, "comboMaxT", 265, 276, 100);
-            Caption(this, "textBox10", 8, 302, 250); txtP = Input(this, "txtP", 265, 302); Caption(this, "textBox13", 370, 302, 60);
-            Caption(this, "textBox14", 8, 328, 250); comboWrapper = Combo(this, "comboWrapper", 265, 328, 205);
-            Caption(this, plateCaption, 8, 354, 250); comboPlate = Combo(this, "comboPlate", 265, 354, 205);
-            Caption(this, "textBox18", 8, 380, 250); comboThickness = Combo(this, "comboThickness", 265, 380, 100); Caption(this, "textBox19", 370, 380, 60);
-            comboZ = Combo(this, "comboZ", 8, 406, 250); txtDQ = Input(this, "txtDQ", 265, 406);
-            Caption(this, "textBox9", 8, 432, 250); comboSearch = Combo(this, "comboSearch", 265, 432, 205);
-            Caption(this, "textBox21", 8, 458, 250); comboFlange = Combo(this, "comboFlange", 265, 458, 205);
-            chbOnePheManyDy = Check(this, "chbOnePheManyDy", 8, 490, 400);
-            checkBox2 = Check(this, "checkBox2", 8, 538, 400);
+            Put(new Label(), "label1", 8, 7, 560).Font = new Font(this.Font, FontStyle.Bold);
+            Put(new Label(), "textBox2", 8, 33, 250);
+            txtQ = Put(new TextBox(), "txtQ", 265, 30, 100);
+            btnRestore = Put(new Button(), "btnRestore", 370, 29, 100);
+            comboQ = Put(new ComboBox(), "comboQ", 475, 30, 100);
+            Put(new Label(), "textBox8", 8, 63, 250);
+            Put(new Label(), "label2", 265, 59, 100);
+            Put(new Label(), "label3", 380, 59, 100);
+            // The gas pressure row: the box and its unit go under the picker of the gas (FollowGas).
+            pressureLabelTextBox = Put(new Label(), "pressureLabelTextBox", 8, 109, 250);
+            txtGasP = Put(new TextBox(), "txtGasP", 0, 106, 50);
+            pressureUnitLabelTextBox = Put(new Label(), "pressureUnitLabelTextBox", 0, 109, 40);
+            Put(new Label(), "textBox3", 8, 139, 250);
+            txtG1 = Put(new TextBox(), "txtG1", 265, 136, 100);
+            txtG2 = Put(new TextBox(), "txtG2", 370, 136, 100);
+            comboG = Put(new ComboBox(), "comboG", 475, 136, 100);
+            Put(new Label(), "textBox6", 8, 165, 250);
+            txtT1 = Put(new TextBox(), "txtT1", 265, 162, 100);
+            txtT3 = Put(new TextBox(), "txtT3", 370, 162, 100);
+            Put(new Label(), "textBox11", 8, 191, 250);
+            txtT2 = Put(new TextBox(), "txtT2", 265, 188, 100);
+            txtT4 = Put(new TextBox(), "txtT4", 370, 188, 100);
+            Put(new Label(), "textBox12", 8, 217, 250);
+            txtDPHot = Put(new TextBox(), "txtDPHot", 265, 214, 100);
+            txtDPCold = Put(new TextBox(), "txtDPCold", 370, 214, 100);
+            comboDP = Put(new ComboBox(), "comboDP", 475, 214, 100);
+            Put(new Label(), "textBox1", 8, 279, 250);
+            comboMaxT = Put(new ComboBox(), "comboMaxT", 265, 276, 100);
+            Put(new Label(), "textBox10", 8, 305, 250);
+            txtP = Put(new TextBox(), "txtP", 265, 302, 100);
+            Put(new Label(), "textBox13", 370, 305, 60);
+            Put(new Label(), "textBox14", 8, 331, 250);
+            comboWrapper = Put(new ComboBox(), "comboWrapper", 265, 328, 205);
+            Put(new Label(), plateCaption, 8, 357, 250);
+            comboPlate = Put(new ComboBox(), "comboPlate", 265, 354, 205);
+            Put(new Label(), "textBox18", 8, 383, 250);
+            comboThickness = Put(new ComboBox(), "comboThickness", 265, 380, 100);
+            Put(new Label(), "textBox19", 370, 383, 60);
+            comboZ = Put(new ComboBox(), "comboZ", 8, 406, 250);
+            txtDQ = Put(new TextBox(), "txtDQ", 265, 406, 100);
+            Put(new Label(), "textBox9", 8, 435, 250);
+            comboSearch = Put(new ComboBox(), "comboSearch", 265, 432, 205);
+            Put(new Label(), "textBox21", 8, 461, 250);
+            comboFlange = Put(new ComboBox(), "comboFlange", 265, 458, 205);
+            chbOnePheManyDy = Put(new CheckBox(), "chbOnePheManyDy", 8, 490, 400);
+            checkBox2 = Put(new CheckBox(), "checkBox2", 8, 538, 400);
+            checkBox1 = Put(new CheckBox(), "checkBox1", 8, 562, 400);
+            foreach (Control c in Controls)
+            {
+                if (c is ComboBox)
+                    ((ComboBox)c).DropDownStyle = ComboBoxStyle.DropDownList;
+            }
             btnSearch = new Button();
             btnSearch.Name = "btnSearch";
-            btnSearch.Location = new Point(8, 574);
+            btnSearch.Location = new Point(8, 598);
             btnSearch.Size = new Size(567, 30);
             btnSearch.Click += new EventHandler(btnSearch_Click);
             this.Controls.Add(btnSearch);
@@ -197,7 +243,8 @@ namespace HotExchager_Solver
             comboQ.Items.AddRange(m_qMeasureMan.items);
             comboG.Items.AddRange(m_gMeasureMan.items);
             comboDP.Items.AddRange(m_rMeasureMan.items);
-            foreach (int t in m_MaxT) comboMaxT.Items.Add(t);
+            foreach (int t in m_MaxT)
+                comboMaxT.Items.Add(t);
             comboPlate.Items.AddRange(m_plate_manager.items);
             comboZ.Items.Add(m_languageSwitcher.Translate(this.Name, "Запас поверхности на загрязнение"));
             comboZ.Items.Add(m_languageSwitcher.Translate(this.Name, "Фактор загрязнения"));
@@ -205,6 +252,9 @@ namespace HotExchager_Solver
             comboFlange.Items.AddRange(new FlangeAssortment().items);
             comboMaxT.SelectedIndexChanged += new EventHandler(comboMaxT_SelectedIndexChanged);
             txtP.TextChanged += new EventHandler(txtP_TextChanged);
+            btnRestore.Click += new EventHandler(btnRestore_Click);
+            foreach (TextBox box in Duty)
+                box.TextChanged += new EventHandler(Duty_TextChanged);
             // Defaults of Form11: 16 atm with MaxPowerIndex 1 and a 7 % surface margin.
             comboQ.SelectedIndex = 3;
             comboG.SelectedIndex = comboDP.SelectedIndex = 1;
@@ -216,46 +266,6 @@ namespace HotExchager_Solver
         }
 
         #region Элементы управления
-        protected static TextBox Caption(Control parent, string name, int x, int y, int width)
-        {
-            TextBox t = new TextBox();
-            t.Name = name;
-            t.ReadOnly = true;
-            t.TabStop = false;
-            t.BorderStyle = BorderStyle.None;
-            t.Location = new Point(x, y + 3);
-            t.Size = new Size(width, 20);
-            parent.Controls.Add(t);
-            return t;
-        }
-        protected static TextBox Input(Control parent, string name, int x, int y)
-        {
-            TextBox t = new TextBox();
-            t.Name = name;
-            t.Location = new Point(x, y);
-            t.Size = new Size(100, 20);
-            parent.Controls.Add(t);
-            return t;
-        }
-        protected static ComboBox Combo(Control parent, string name, int x, int y, int width)
-        {
-            ComboBox c = new ComboBox();
-            c.Name = name;
-            c.DropDownStyle = ComboBoxStyle.DropDownList;
-            c.Location = new Point(x, y);
-            c.Size = new Size(width, 21);
-            parent.Controls.Add(c);
-            return c;
-        }
-        protected static CheckBox Check(Control parent, string name, int x, int y, int width)
-        {
-            CheckBox c = new CheckBox();
-            c.Name = name;
-            c.Location = new Point(x, y);
-            c.Size = new Size(width, 20);
-            parent.Controls.Add(c);
-            return c;
-        }
         protected MediumControl.MediumControl Medium(Control parent, string name, int x, int y, int index)
         {
             MediumControl.MediumControl m = new MediumControl.MediumControl();
@@ -299,15 +309,31 @@ namespace HotExchager_Solver
         protected abstract Solver_Base Calculate();
 
         /// <summary>
+        /// The boxes of the duty: the load, the flows and the temperatures.
+        /// </summary>
+        private TextBox[] Duty
+        {
+            get { return new TextBox[] { txtQ, txtG1, txtG2, txtT1, txtT2, txtT3, txtT4 }; }
+        }
+
+        /// <summary>
+        /// TryToParse, with the form's message for wrong inputs.
+        /// </summary>
+        private bool ParseInputs()
+        {
+            if (TryToParse())
+                return true;
+            MessageBox.Show(lastError, m_languageSwitcher.Translate("err", "Ошибка ввода данных"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            return false;
+        }
+
+        /// <summary>
         /// Wrong inputs and an empty selection give the form's message instead of a result.
         /// </summary>
         private void btnSearch_Click(object sender, EventArgs e)
         {
-            if (!TryToParse())
-            {
-                MessageBox.Show(lastError, m_languageSwitcher.Translate("err", "Ошибка ввода данных"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            if (!ParseInputs())
                 return;
-            }
             Solver_Base solver = Calculate();
             if (solver.Solution.Count > 0)
                 ShowSolution(solver);
@@ -315,10 +341,59 @@ namespace HotExchager_Solver
                 MessageBox.Show(m_languageSwitcher.Translate("message", "Решений не найдено"));
         }
 
+        /// <summary>
+        /// «ТБ»: the values of the duty that the search finds from the heat balance (TryToParse)
+        /// are written into their empty boxes, in the units of the combos.
+        /// </summary>
+        private void btnRestore_Click(object sender, EventArgs e)
+        {
+            if (ParseInputs())
+                Restore();
+        }
+
+        private void Restore()
+        {
+            double[] values = { m_qMeasureMan.ConvertFromSiTo(m_Q, m_qMeasureMan.GetAssortment(comboQ.SelectedIndex).guid),
+                m_gMeasureMan.ConvertFromSiTo(m_G1, m_gMeasureMan.GetAssortment(comboG.SelectedIndex).guid),
+                m_gMeasureMan.ConvertFromSiTo(m_G2, m_gMeasureMan.GetAssortment(comboG.SelectedIndex).guid), m_T1, m_T2, m_T3, m_T4 };
+            TextBox[] duty = Duty;
+            m_bRestoring = true;
+            for (int i = 0; i < duty.Length; i++)
+            {
+                if (duty[i].Text.Trim() == String.Empty)
+                {
+                    duty[i].Text = GetDoubleFormat(values[i], 2);
+                    m_restored.Add(duty[i]);
+                }
+            }
+            m_bRestoring = false;
+        }
+
+        /// <summary>
+        /// A value typed into a box of the duty is the user's; in the automatic mode the boxes the
+        /// heat balance filled are then filled again, as «ТБ» does, without a message.
+        /// </summary>
+        private void Duty_TextChanged(object sender, EventArgs e)
+        {
+            if (m_bRestoring)
+                return;
+            m_restored.Remove((TextBox)sender);
+            if (!checkBox1.Checked)
+                return;
+            m_bRestoring = true;
+            foreach (TextBox box in m_restored)
+                box.Text = String.Empty;
+            m_restored.Clear();
+            if (TryToParse())
+                Restore();
+            m_bRestoring = false;
+        }
+
         protected override void OnLoad(EventArgs e)
         {
             StartLanguageCommon();
             this.Text = m_languageSwitcher.GetValue(this.Name + "_caption");
+            FollowGas(pressureLabelTextBox, txtGasP, pressureUnitLabelTextBox, mediumHot, mediumCold);
             if (m_report != null)
             {
                 // Empty parts are dropped, as in Form11.
@@ -373,8 +448,8 @@ namespace HotExchager_Solver
         /// <summary>
         /// Reads the boxes both forms have into SI units. Flows, temperatures and Q may be empty;
         /// pressure drops, design pressure and surface margin are checked as Form11 does, and a
-        /// fouling factor must not be negative. The first failure leaves its message in
-        /// lastError.
+        /// fouling factor must not be negative; a gas on a side takes the pressure of txtGasP. The
+        /// first failure leaves its message in lastError.
         /// </summary>
         protected bool ReadCommon()
         {
@@ -404,6 +479,8 @@ namespace HotExchager_Solver
                 lastError = m_languageSwitcher.Translate("err", "Расчетное давление задано не корректно");
             else if (m_P < 1.0 || m_P > 25.0)
                 lastError = m_languageSwitcher.Translate("err", "Расчетное давление должно находиться в пределах от 1 до 25 атм.");
+            else if (!SetGasPressure(txtGasP, mediumHot, mediumCold))
+                lastError = m_languageSwitcher.Translate("err", "Давление газа задано не корректно");
             else
             {
                 m_Q = m_qMeasureMan.ConvertToSI(m_Q, comboQ.SelectedIndex);
@@ -447,7 +524,10 @@ namespace HotExchager_Solver
                 double dT = m_Q / (f.Cp(known, shell) * G);
                 for (int i = 0; i < 5; i++)
                     dT = m_Q / (f.Cp(known + (bHigh ? dT : -dT) / 2.0, shell) * G);
-                if (bHigh) high = low + dT; else low = high - dT;
+                if (bHigh)
+                    high = low + dT;
+                else
+                    low = high - dT;
             }
             else if (Math.Abs(f.Cp((high + low) / 2.0, shell) * G * (high - low) - m_Q) * 100.0 / m_Q >= 1.0)
             {

@@ -85,7 +85,7 @@ namespace HotExchager_Solver
                 InputError("Входные температуры заданы не корректно");
                 return;
             }
-            if (!ReadDQ("Запас поверхности задан не корректно", out DQ) || !CheckPercents()) return;
+            if (!ReadDQ("Запас поверхности задан не корректно", out DQ) || !CheckPercents() || !CheckGasPressure()) return;
 
             HotExchanger he = SetupSolver();
             int proc;
@@ -153,7 +153,8 @@ namespace HotExchager_Solver
         protected PTO_Selecter.WinPTOselecter ptoSelecter;
         // Form5 has no hot fluid picker: its hot side is steam.
         protected MediumControl.MediumControl mediumHot, mediumCold;
-        protected TextBox txtG1, txtG2, txtT1, txtT3, txtDQ, txtQ, txtK, txtTHot, txtTCold, txtdPHot, txtdPCold, txtWHot, txtWCold, txtSquare, txtWeight;
+        protected TextBox txtG1, txtG2, txtT1, txtT3, txtDQ, txtQ, txtK, txtTHot, txtTCold, txtdPHot, txtdPCold, txtWHot, txtWCold, txtSquare, txtWeight, txtGasP;
+        private Label pressureLabelTextBox, pressureUnitLabelTextBox;
         protected ComboBox comboG, comboQ, comboK, combodP, comboPlate, comboWrapper;
         protected Button button2, btnSave, button1;
         protected LinkLabel catalogRedirectLinkLabel;
@@ -183,7 +184,8 @@ namespace HotExchager_Solver
         }
 
         /// <summary>
-        /// The window, the selecter and the captions of the two sides; the cold fluid picker joins
+        /// The window, the selecter, the captions of the two sides and the gas pressure row, whose
+        /// box and unit go under the picker of the gas (FollowGas); the cold fluid picker joins
         /// the form on Load.
         /// </summary>
         protected void BeginLayout(string name, int height)
@@ -199,6 +201,9 @@ namespace HotExchager_Solver
             Put(new Label(), "label17", 140, 52, 150);
             Put(new Label(), "label16", 300, 52, 150);
             mediumCold = new MediumControl.MediumControl() { Name = "mediumCold", Location = new Point(300, 68), Width = 150 };
+            pressureLabelTextBox = Put(new Label(), "pressureLabelTextBox", 8, 101, 130);
+            txtGasP = Put(new TextBox(), "txtGasP", 0, 98, 50);
+            pressureUnitLabelTextBox = Put(new Label(), "pressureUnitLabelTextBox", 0, 101, 40);
         }
 
         /// <summary>
@@ -282,6 +287,7 @@ namespace HotExchager_Solver
             catalogRedirectLinkLabel.LinkClicked += (s, e) => RedirectToPhe((HotExchanger)m_solver.HotExchangerList[ptoSelecter.ptoIndex]);
             comboK.SelectedIndexChanged += (s, e) => ShowResult();
             combodP.SelectedIndexChanged += (s, e) => ShowResult();
+            FollowGas(pressureLabelTextBox, txtGasP, pressureUnitLabelTextBox, mediumHot, mediumCold);
         }
 
         protected override void OnLoad(EventArgs e)
@@ -328,6 +334,14 @@ namespace HotExchager_Solver
         protected bool CheckPercents()
         {
             return (mediumHot == null || mediumHot.CheckMediumProc()) && mediumCold.CheckMediumProc() || InputError("Процентное содержание задано не корректно");
+        }
+
+        /// <summary>
+        /// A gas on a side takes the pressure of the gas pressure row.
+        /// </summary>
+        protected bool CheckGasPressure()
+        {
+            return SetGasPressure(txtGasP, mediumHot, mediumCold) || InputError("Давление газа задано не корректно");
         }
 
         /// <summary>

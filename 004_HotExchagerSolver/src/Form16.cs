@@ -108,7 +108,7 @@ namespace HotExchager_Solver
                 MessageBox.Show(m_languageSwitcher.Translate("message", "Температурный режим задан не корректно"), m_languageSwitcher.Translate("err", "Ошибка ввода данных"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
             }
-            if (!CheckPercents()) return;
+            if (!CheckPercents() || !CheckGasPressure()) return;
 
             HotExchanger he = SetupSolver();
             int proc;

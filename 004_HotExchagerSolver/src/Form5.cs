@@ -131,7 +131,7 @@ namespace HotExchager_Solver
                 InputError("Температура воды на входе по горячему контуру должна быть больше, чем по холодному");
                 return;
             }
-            if (!ReadDQ("Запас задан не корректно", out DQ) || !CheckPercents()) return;
+            if (!ReadDQ("Запас задан не корректно", out DQ) || !CheckPercents() || !CheckGasPressure()) return;
 
             HotExchanger he = SetupSolver();
             m_solver.G1 = m_gMeasureMan.ConvertToSI(G1, comboG.SelectedIndex);

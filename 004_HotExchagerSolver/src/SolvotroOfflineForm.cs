@@ -196,7 +196,8 @@ namespace HotExchager_Solver
 
         }
 
-        // Controls and input checks of the check forms (Form10, Form16, Form5, Form17).
+        // Controls and input checks of the check forms (Form10, Form16, Form5, Form17) and the
+        // design forms (Form1, AirForm).
         protected T Put<T>(T c, string name, int x, int y, int w) where T : Control
         {
             c.Name = name;
@@ -204,6 +205,54 @@ namespace HotExchager_Solver
             c.Width = w;
             Controls.Add(c);
             return c;
+        }
+
+        /// <summary>
+        /// The row of the gas pressure at the inlet (caption, box in bar, unit) follows the fluid
+        /// pickers: it is shown while one of them holds a gas, with the box under that picker
+        /// where a mixture has its percentage, starting at the gas's pressure.
+        /// </summary>
+        protected static void FollowGas(Label caption, TextBox box, Label unit, params MediumControl.MediumControl[] pickers)
+        {
+            MediumControl.MediumControl.ChangeMediumIndex show = delegate
+            {
+                MediumControl.MediumControl gas = Array.Find(pickers, m => m != null && m.Gas);
+                caption.Visible = box.Visible = unit.Visible = gas != null;
+                if (gas == null)
+                    return;
+                box.Location = new Point(gas.Left + 4, gas.Top + 30);
+                unit.Location = new Point(box.Right + 4, box.Top + 3);
+                if (box.Text == String.Empty)
+                    box.Text = ((PhisicGasFeature)gas.medium).Pressure.ToString();
+            };
+            foreach (MediumControl.MediumControl m in pickers)
+            {
+                if (m == null)
+                    continue;
+                m.OnChangeIndex += show;
+                m.Load += (s, e) => show(m.Index);
+            }
+            show(0);
+        }
+
+        /// <summary>
+        /// The gases among the pickers take the pressure of the box (bar), at which their
+        /// properties are found; false when a gas is chosen and the box holds no positive number.
+        /// </summary>
+        protected static bool SetGasPressure(TextBox box, params MediumControl.MediumControl[] pickers)
+        {
+            double p;
+            bool valid = double.TryParse(box.Text, out p) && p > 0.0;
+            foreach (MediumControl.MediumControl m in pickers)
+            {
+                if (m != null && m.Gas)
+                {
+                    if (!valid)
+                        return false;
+                    ((PhisicGasFeature)m.medium).Pressure = p;
+                }
+            }
+            return true;
         }
 
         /// <summary>

@@ -858,6 +858,7 @@ namespace LanguageSwitcher
             AddCommonItem("err_Сухость выходного пара задана не корректно", "Сухость выходного пара задана не корректно", "Dryness of outlet steam is incorrect");
             AddCommonItem("err_Запас задан не корректно", "Запас задан не корректно", "Surface margin is incorrect");
             AddCommonItem("err_Давление насыщенного пара задано не корректно", "Давление насыщенного пара задано не корректно", "Inlet steam pressure is incorrect");
+            AddCommonItem("err_Давление газа задано не корректно", "Давление газа задано не корректно", "Gas pressure is incorrect");
             AddCommonItem("err_Температура воды на входе по холодному контуру задана не корректно", "Температура воды на входе по холодному контуру задана не корректно", "Inlet temperature of cold side is incorrect");
             AddCommonItem("err_Температура воды на входе по горячему контуру задана не корректно", "Температура воды на входе по горячему контуру задана не корректно", "Inlet temperature of hot side is incorrect");
             AddCommonItem("err_Расход по холодному контуру задан не корректно", "Расход по холодному контуру задан не корректно", "Fluid flow by cold side is incorrect");

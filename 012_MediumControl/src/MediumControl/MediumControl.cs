@@ -35,6 +35,7 @@ namespace MediumControl
             {
                 PrimaryFeature phFeature = m_manager[m_index];
                 textBoxMedium.Text = phFeature.Name;
+                m_gas = phFeature is PhisicGasFeature;
                 if (phFeature.Mixed)
                 {
                     labelPossiblePercentages.Visible = labelPercent.Visible = textBoxPercent.Visible = true;
@@ -64,6 +65,12 @@ namespace MediumControl
         {
             get { return textBoxPercent; }
             set { textBoxPercent = value; }
+        }
+
+        // газ ли выбранный теплоноситель (его свойства берутся при давлении PhisicGasFeature.Pressure)
+        public bool Gas
+        {
+            get { return m_gas; }
         }
 
 //------------------------------------------------------------------------------------
