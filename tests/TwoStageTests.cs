@@ -30,6 +30,14 @@ namespace HotExchager_Solver.Tests
             return Application.OpenForms.OfType<frmGVS>().Single();
         }
 
+        /// <summary>The model (series and size) of a row of a list, by default the selected one.</summary>
+        private static string Model(frmGVS gvs, string list, int row = -1)
+        {
+            ListView lv = Find<ListView>(gvs, list);
+            string text = (row < 0 ? lv.SelectedItems[0] : lv.Items[row]).SubItems[1].Text;
+            return string.Join("-", text.Split('-').Take(2));
+        }
+
         [Fact]
         public void EachSchemeShowsTheExchangersOfItsStages()
         {
@@ -45,13 +53,16 @@ namespace HotExchager_Solver.Tests
                 Assert.Equal("100", first.SubItems[2].Text);                          // cheapest first, as Form9
             }
             Assert.True(Find<Button>(gvs, "button1").Enabled);
-            // The stage-1 duty of separate stages is 65 % of the total as the panel says.
-            Assert.Equal(65, gvs.DQ1);
-            Assert.Equal(0.65, gvs.Q1 / (gvs.Q1 + gvs.Q2), 6);
+            // The stage loads Form11 computed: 65 % of the 320.8 kW on stage 1 as the panel says.
+            Assert.Equal("Ст. 2: " + 112.3 + " кВт (35 %)    Ст. 1: " + 208.5 + " кВт (65 %)", Find<Label>(gvs, "loadsTwoSteps").Text);
             // A monoblock pair is one model in both stages.
-            string stage2 = Find<ListView>(gvs, "listMonoblock0").SelectedItems[0].SubItems[1].Text;
-            string stage1 = Find<ListView>(gvs, "listMonoblock1").SelectedItems[0].SubItems[1].Text;
-            Assert.Equal(string.Join("-", stage2.Split('-').Take(2)), string.Join("-", stage1.Split('-').Take(2)));
+            Assert.Equal(Model(gvs, "listMonoblock0"), Model(gvs, "listMonoblock1"));
+            // A monoblock model chosen in Form11 is where the list starts.
+            string chosen = Model(gvs, "listMonoblock0", 2);
+            gvs.monoblockIndex = Utility.KitConstant.monoShift;
+            gvs.curMonoIndex = ((Utility.PTO_Name)new Utility.MonoblockList()).GetList().IndexOf(chosen);
+            Call(gvs, "FillScheme", Field(gvs, "m_mono"));
+            Assert.Equal(chosen, Model(gvs, "listMonoblock0"));
         }
 
         [Fact]
@@ -69,14 +80,31 @@ namespace HotExchager_Solver.Tests
             Assert.True(Number(form, "txtT11") > t11);
 
             Fill(form, "checkBox1", true, "checkBox2", false, "checkBox3", false);
-            frmGVS gvs = Search(form);
-            Assert.Equal(75, gvs.DQ1);
-            Assert.Equal(25, gvs.DQ2);
+            Assert.Matches(@"\(25 %\) .*\(75 %\)$", Find<Label>(Search(form), "loadsTwoSteps").Text);
 
             // A split that leaves a stage nothing is refused before any search.
             Find<TextBox>(panel, "txtQ1").Text = "100";
             Assert.False(panel.IsValid());
             Assert.False(Find<Button>(form, "button2").Enabled);
+        }
+
+        [Fact]
+        public void ASecondSearchInTheSameWindowShowsOnlyItsOwnSolutions()
+        {
+            // Form11's own inputs with Gгвс 4 t/h: the cheapest exchangers of the stages differ.
+            Form11 form = Open<Form11>();
+            Fill(form, "txtGgvs", 4, "checkBox3", true);
+            frmGVS gvs = Search(form);
+            Assert.NotEqual(Model(gvs, "listTwoSteps0"), Model(gvs, "listTwoSteps1"));
+            Fill(form, "checkBoxSameStages", true);
+            Assert.Same(gvs, Search(form));
+            Assert.Equal(Model(gvs, "listTwoSteps0"), Model(gvs, "listTwoSteps1"));
+            // Without a stage-2 hot pressure drop only the low return has a solution.
+            Fill(form, "txtP1", 0);
+            Search(form);
+            Assert.False(Find<ListView>(gvs, "listTwoSteps0").Parent.Visible);
+            Assert.False(Find<ListView>(gvs, "listMonoblock0").Parent.Visible);
+            Assert.True(Find<ListView>(gvs, "listLowReverse0").Parent.Visible);
         }
 
         [Fact]

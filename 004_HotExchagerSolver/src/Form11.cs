@@ -2555,6 +2555,7 @@ namespace HotExchager_Solver
                     m_gvs.monoblockIndex = comboBox4.SelectedIndex;
                     m_gvs.curMonoIndex = m_OPMD_Selecter_Monoblock.ptoIndex;
                     m_gvs.flangeInclude = m_bFlanceInclude;
+                    m_gvs.sameStages = checkBoxSameStages.Checked;
                     m_gvs.UpdateForm();
                     m_gvs.Activate();
                 }

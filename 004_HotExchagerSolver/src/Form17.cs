@@ -122,9 +122,15 @@ namespace HotExchager_Solver
             Put(new GroupBox(), "groupBox3", 364, 110, 414).Height = 400;
 
             GVSCalcParams p = new GVSCalcParams();
-            txtT1.Text = p.T1.ToString(); txtG1.Text = p.G1.ToString(); txtGco.Text = p.Gco.ToString(); txtTco.Text = p.Tco.ToString();
-            txtB1.Text = p.B1.ToString(); txtGgvs.Text = p.Ggvs.ToString(); txtTc.Text = p.Tco.ToString();
-            txtX1.Text = p.R1.ToString(); txtX2.Text = p.R2.ToString();
+            txtT1.Text = p.T1.ToString();
+            txtG1.Text = p.G1.ToString();
+            txtGco.Text = p.Gco.ToString();
+            txtTco.Text = p.Tco.ToString();
+            txtB1.Text = p.B1.ToString();
+            txtGgvs.Text = p.Ggvs.ToString();
+            txtTc.Text = p.Tco.ToString();
+            txtX1.Text = p.R1.ToString();
+            txtX2.Text = p.R2.ToString();
             btnCRM.Enabled = false;
             radioButton2.CheckedChanged += (s, e) => { if (m_bLoaded) ptoSelecter1.monoblock = ptoSelecter2.monoblock = radioButton2.Checked; };
             button1.Click += new EventHandler(button1_Click);
@@ -230,15 +236,29 @@ namespace HotExchager_Solver
         {
             if (stage2)
             {
-                p.Index2 = sel.ptoIndex; p.Plates2 = sel.plates; p.Proc2 = sel.proc; p.Geometry2 = sel.geometry;
-                p.TinkeredIndex2 = sel.tinkeredIndex; p.CurDn2 = sel.curDns;
-                p.HardHot2 = sel.hardHot; p.SoftHot2 = sel.softHot; p.HardCold2 = sel.hardCold; p.SoftCold2 = sel.softCold;
+                p.Index2 = sel.ptoIndex;
+                p.Plates2 = sel.plates;
+                p.Proc2 = sel.proc;
+                p.Geometry2 = sel.geometry;
+                p.TinkeredIndex2 = sel.tinkeredIndex;
+                p.CurDn2 = sel.curDns;
+                p.HardHot2 = sel.hardHot;
+                p.SoftHot2 = sel.softHot;
+                p.HardCold2 = sel.hardCold;
+                p.SoftCold2 = sel.softCold;
             }
             else
             {
-                p.Index1 = sel.ptoIndex; p.Plates1 = sel.plates; p.Proc1 = sel.proc; p.Geometry1 = sel.geometry;
-                p.TinkeredIndex1 = sel.tinkeredIndex; p.CurDn1 = sel.curDns;
-                p.HardHot1 = sel.hardHot; p.SoftHot1 = sel.softHot; p.HardCold1 = sel.hardCold; p.SoftCold1 = sel.softCold;
+                p.Index1 = sel.ptoIndex;
+                p.Plates1 = sel.plates;
+                p.Proc1 = sel.proc;
+                p.Geometry1 = sel.geometry;
+                p.TinkeredIndex1 = sel.tinkeredIndex;
+                p.CurDn1 = sel.curDns;
+                p.HardHot1 = sel.hardHot;
+                p.SoftHot1 = sel.softHot;
+                p.HardCold1 = sel.hardCold;
+                p.SoftCold1 = sel.softCold;
             }
         }
 
@@ -312,27 +332,33 @@ namespace HotExchager_Solver
             report.SolutionII = ptoSelecter2.solution;
             report.TwoStepIndex1 = p.Index1;
             report.TwoStepIndex2 = p.Index2;
-            report.PlatesStep1 = p.Plates1; report.GeometryStep1 = p.Geometry1; report.ProcStep1 = p.Proc1;
-            report.TinkeredIndexStep1 = p.TinkeredIndex1; report.CurDnsStep1 = p.CurDn1;
-            report.HardHotStep1 = p.HardHot1; report.SoftHotStep1 = p.SoftHot1; report.HardColdStep1 = p.HardCold1; report.SoftColdStep1 = p.SoftCold1;
-            report.PlatesStep2 = p.Plates2; report.GeometryStep2 = p.Geometry2; report.ProcStep2 = p.Proc2;
-            report.TinkeredIndexStep2 = p.TinkeredIndex2; report.CurDnsStep2 = p.CurDn2;
-            report.HardHotStep2 = p.HardHot2; report.SoftHotStep2 = p.SoftHot2; report.HardColdStep2 = p.HardCold2; report.SoftColdStep2 = p.SoftCold2;
+            report.PlatesStep1 = p.Plates1;
+            report.GeometryStep1 = p.Geometry1;
+            report.ProcStep1 = p.Proc1;
+            report.TinkeredIndexStep1 = p.TinkeredIndex1;
+            report.CurDnsStep1 = p.CurDn1;
+            report.HardHotStep1 = p.HardHot1;
+            report.SoftHotStep1 = p.SoftHot1;
+            report.HardColdStep1 = p.HardCold1;
+            report.SoftColdStep1 = p.SoftCold1;
+            report.PlatesStep2 = p.Plates2;
+            report.GeometryStep2 = p.Geometry2;
+            report.ProcStep2 = p.Proc2;
+            report.TinkeredIndexStep2 = p.TinkeredIndex2;
+            report.CurDnsStep2 = p.CurDn2;
+            report.HardHotStep2 = p.HardHot2;
+            report.SoftHotStep2 = p.SoftHot2;
+            report.HardColdStep2 = p.HardCold2;
+            report.SoftColdStep2 = p.SoftCold2;
             report.ID = m_sID;
             return report;
         }
 
         /// <summary>
         /// The print model of both stages: each stage's print report comes from
-        /// GetValidateCalcPrintReport with the solver set to that stage, and its fields go to the
-        /// members of the same name with the stage suffix (II for stage 2, I for stage 1); these are the
-        /// fields GetValidateCalcPrintReport fills.
+        /// GetValidateCalcPrintReport with the solver set to that stage and goes to stage II
+        /// (stage 2) or stage I through TwoStepReportPrint.SetStage.
         /// </summary>
-        private static readonly string[] c_printFields = { "PTOType", "Solution", "FullSpeciality", "MaxPower", "PlateComponent",
-            "Q", "G1", "G2", "T1", "T2", "T3", "T4", "SpeedHotString", "SpeedColdString", "HeName", "Configure", "MaxT", "SourceDQ",
-            "SourceDPHot", "SourceDPCold", "DQ", "StringTag", "Square", "PlaneMaterial", "ConnectionHot", "FrameLength", "MaxPlanes",
-            "Record", "HotVolume", "ColdVolume", "Picture" };
-
         private TwoStepReportPrint GetPrintReport(int lang)
         {
             GVSCalcParams p = m_params;
@@ -350,9 +376,7 @@ namespace HotExchager_Solver
                 crep.T2 = stage == 2 ? p.T11 : p.T2;
                 crep.T3 = stage == 2 ? p.T41 : p.B1;
                 crep.T4 = stage == 2 ? p.T3 : p.B11;
-                string suffix = stage == 2 ? "II" : "I";
-                foreach (string name in c_printFields)
-                    typeof(TwoStepReportPrint).GetProperty(name + suffix).SetValue(print, typeof(ConstractReport).GetProperty(name).GetValue(crep, null), null);
+                print.SetStage(stage == 2, crep);
             }
             return print;
         }

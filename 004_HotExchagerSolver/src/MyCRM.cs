@@ -2,8 +2,10 @@ namespace HotExchager_Solver
 {
     /// <summary>
     /// Values of the CRM row as the row gives them (Q in the QMeasure unit, G1 and G2 in the Gunit
-    /// unit), and whether the user has edited them since. An untouched value is shown and
-    /// exported as stored instead of being converted back from SI.
+    /// unit), and whether the user has edited them since. Form11's Q box shows an untouched Q
+    /// from the stored value instead of converting it back from SI. Exports are always converted
+    /// from the computed values: each row frmGVS exports is one stage, not the whole load the CRM
+    /// row gives.
     /// </summary>
     public class MyCRM
     {

@@ -39,6 +39,10 @@ namespace HotExchager_Solver
         #region Values set by Form11
         public TwoStepReport Report { get; set; }
         internal DeltaP_Settings DeltaP_Set { get; set; }
+        /// <summary>
+        /// Form11's monoblock search (from KitConstant.monoShift on: one chosen model) and the
+        /// position of the chosen model in MonoblockList.
+        /// </summary>
         public int monoblockIndex { get; set; }
         public int curMonoIndex { get; set; }
         /// <summary>
@@ -72,7 +76,8 @@ namespace HotExchager_Solver
 
         /// <summary>
         /// One scheme: its panel, one list per stage (index 0 stage 2, 1 stage 1; low has one),
-        /// the stage solvers in the same order and the detail boxes.
+        /// the stage solvers in the same order and the detail boxes. found holds the solvers the
+        /// current search set until UpdateForm shows them.
         /// </summary>
         private class Scheme
         {
@@ -80,9 +85,11 @@ namespace HotExchager_Solver
             public GVS_Solution type;
             public ListView[] lists;
             public Solver_Base[] solvers;
+            public Solver_Base[] found;
             public ArrayList[] items;
             public TextBox[,] fields;
             public Label dpUnit;
+            public Label loads;
             public TextBox txtPrice;
             public Button btnPrint;
             public bool visible = true;
@@ -92,7 +99,6 @@ namespace HotExchager_Solver
         private Scheme m_two;
         private Scheme m_mono;
         private Scheme m_low;
-        private MyCRM m_MyCRM;
         private bool m_bLoaded;
         private FlowLayoutPanel flowLayoutPanel1;
         private Button button2;
@@ -104,9 +110,13 @@ namespace HotExchager_Solver
             InitializeComponent();
         }
 
+        /// <summary>
+        /// Form11 hands over the values of its CRM row, which only Form11's Q box uses: they give
+        /// the whole load, while each exported row is one stage, so FillDataRow converts the stage
+        /// solver's values and nothing is kept here.
+        /// </summary>
         public void SetCRM(ref MyCRM crm)
         {
-            m_MyCRM = crm;
         }
 
         public void SetVisibility(bool twoStep, bool monoblock, bool lowReverse)
@@ -123,24 +133,30 @@ namespace HotExchager_Solver
         /// </summary>
         public void SetTwoStep(Solver_Base stage1, Solver_Base stage2)
         {
-            m_two.solvers = new Solver_Base[] { stage2, stage1 };
+            m_two.found = new Solver_Base[] { stage2, stage1 };
         }
 
         public void SetMonoblock(Solver_Base stage1, Solver_Base stage2)
         {
-            m_mono.solvers = new Solver_Base[] { stage2, stage1 };
+            m_mono.found = new Solver_Base[] { stage2, stage1 };
         }
 
         public void SetLowR(Solver_Base solver)
         {
-            m_low.solvers = new Solver_Base[] { solver };
+            m_low.found = new Solver_Base[] { solver };
         }
 
         /// <summary>
-        /// Refills every scheme from the solvers last set.
+        /// Shows the schemes this search set; a scheme it found no solution for is hidden, not
+        /// left with the previous search's exchangers.
         /// </summary>
         public void UpdateForm()
         {
+            foreach (Scheme s in new Scheme[] { m_two, m_mono, m_low })
+            {
+                s.solvers = s.found;
+                s.found = null;
+            }
             ApplyVisibility();
             foreach (Scheme s in new Scheme[] { m_two, m_mono, m_low })
             {
@@ -217,7 +233,9 @@ namespace HotExchager_Solver
         /// <summary>
         /// Prices every candidate from its record 0 (as Form11 prices them), sorts each stage by
         /// price and, where a stage does not have to match the other, keeps the first 10 (30 with
-        /// onePtoManyDn) as Form9 does. Then selects the first row of stage 2.
+        /// onePtoManyDn) as Form9 does. Then selects the first row of stage 2, or for a monoblock
+        /// model chosen in Form11 (monoblockIndex from monoShift on) its first row, and shows the
+        /// stage loads of Form11's split.
         /// </summary>
         private void FillScheme(Scheme s)
         {
@@ -262,11 +280,26 @@ namespace HotExchager_Solver
                 foreach (double m in minStage)
                     s.minPrice += m;
             }
+            int first = 0;
+            if (s == m_mono && monoblockIndex >= KitConstant.monoShift)
+            {
+                string chosen = m_solver.GetMonoblock(curMonoIndex).ToString();
+                first = Math.Max(0, s.items[0].Cast<HotExchanger>().ToList().FindIndex(he => he.ToString() == chosen));
+            }
             // Paired stages get their partner from the selection in stage 2.
             for (int k = 0; k < (paired ? 1 : s.lists.Length); k++)
             {
                 if (s.lists[k].Items.Count > 0)
-                    s.lists[k].Items[0].Selected = true;
+                {
+                    s.lists[k].Items[first].Selected = true;
+                    s.lists[k].EnsureVisible(first);
+                }
+            }
+            if (s.lists.Length > 1)
+            {
+                string kW = " " + m_languageSwitcher.Translate("QMeasure", "кВт");
+                s.loads.Text = m_languageSwitcher.GetValue("frmGVS_label1") + " " + GetDoubleFormat(Q2 / 1000.0, 1) + kW + " (" + GetDoubleFormat(DQ2, 0) + " %)    "
+                    + m_languageSwitcher.GetValue("frmGVS_label2") + " " + GetDoubleFormat(Q1 / 1000.0, 1) + kW + " (" + GetDoubleFormat(DQ1, 0) + " %)";
             }
         }
 
@@ -492,31 +525,12 @@ namespace HotExchager_Solver
         {
             TwoStepReportPrint r = new TwoStepReportPrint();
             r.Version = ((language == 0) ? "версия " : "version ") + VersionControl.HeatExchangerVersion.Version;
-            ConstractReport c = GetStagePrintReport(s.solvers[0], sel[0], language);
-            r.PTOTypeII = c.PTOType; r.LengthStepII = c.DataLength; r.PicturePTOStepII = c.PicturePTO; r.CommentPTOStepII = c.CommentText;
-            r.PictureII = c.Picture; r.PlateComponentII = c.PlateComponent; r.ChannelHotComponentII = c.ChannelHotComponent; r.ChannelColdComponentII = c.ChannelColdComponent;
-            r.HotVolumeII = c.HotVolume; r.ColdVolumeII = c.ColdVolume; r.SDQII = c.SDQ; r.StringTagII = c.StringTag; r.MaxPowerII = c.MaxPower;
-            r.SolutionII = c.Solution; r.RecordII = c.Record; r.SpeedHotStringII = c.SpeedHotString; r.SpeedColdStringII = c.SpeedColdString;
-            r.FrameLengthII = c.FrameLength; r.MaxPlanesII = c.MaxPlanes; r.ConnectionHotII = c.ConnectionHot; r.ConnectionColdII = c.ConnectionHot;
-            r.QII = c.Q; r.G1II = c.G1; r.T1II = c.T1; r.T2II = c.T2; r.G2II = c.G2; r.T3II = c.T3; r.T4II = c.T4;
-            r.MediemHotNameII = c.MediemHotName; r.MediemColdNameII = c.MediemColdName; r.WeightII = c.Weight; r.HeNameII = c.HeName; r.ConfigureII = c.Configure;
-            r.MaxTII = c.MaxT; r.SourceDQII = c.SourceDQ; r.DQII = c.DQ; r.SourceDPHotII = c.SourceDPHot; r.SourceDPColdII = c.SourceDPCold; r.SquareII = c.Square;
-            r.WCHotII = c.Record.WCHot; r.WPHotII = c.Record.WPHot; r.WCColdII = c.Record.WCCold; r.WPColdII = c.Record.WPCold;
-            r.SearchStringIndexII = c.SearchStringIndex; r.PlaneMaterialII = c.PlaneMaterial; r.WrapperMaterialII = c.WrapperMaterial; r.FullSpecialityII = c.FullSpeciality;
             r.ID = m_sID;
-            if (sel.Length > 1)
+            for (int k = 0; k < sel.Length; k++)
             {
-                c = GetStagePrintReport(s.solvers[1], sel[1], language);
-                r.PTOTypeI = c.PTOType; r.LengthStepI = c.DataLength; r.PicturePTOStepI = c.PicturePTO; r.CommentPTOStepI = c.CommentText;
-                r.PictureI = c.Picture; r.PlateComponentI = c.PlateComponent; r.ChannelHotComponentI = c.ChannelHotComponent; r.ChannelColdComponentI = c.ChannelColdComponent;
-                r.HotVolumeI = c.HotVolume; r.ColdVolumeI = c.ColdVolume; r.SDQI = c.SDQ; r.StringTagI = c.StringTag; r.MaxPowerI = c.MaxPower;
-                r.SolutionI = c.Solution; r.RecordI = c.Record; r.SpeedHotStringI = c.SpeedHotString; r.SpeedColdStringI = c.SpeedColdString;
-                r.FrameLengthI = c.FrameLength; r.MaxPlanesI = c.MaxPlanes; r.ConnectionHotI = c.ConnectionHot; r.ConnectionColdI = c.ConnectionHot;
-                r.QI = c.Q; r.G1I = c.G1; r.T1I = c.T1; r.T2I = c.T2; r.G2I = c.G2; r.T3I = c.T3; r.T4I = c.T4;
-                r.MediemHotNameI = c.MediemHotName; r.MediemColdNameI = c.MediemColdName; r.WeightI = c.Weight; r.HeNameI = c.HeName; r.ConfigureI = c.Configure;
-                r.MaxTI = c.MaxT; r.SourceDQI = c.SourceDQ; r.DQI = c.DQ; r.SourceDPHotI = c.SourceDPHot; r.SourceDPColdI = c.SourceDPCold; r.SquareI = c.Square;
-                r.WCHotI = c.Record.WCHot; r.WPHotI = c.Record.WPHot; r.WCColdI = c.Record.WCCold; r.WPColdI = c.Record.WPCold;
-                r.SearchStringIndexI = c.SearchStringIndex; r.PlaneMaterialI = c.PlaneMaterial; r.WrapperMaterialI = c.WrapperMaterial; r.FullSpecialityI = c.FullSpeciality;
+                ConstractReport c = GetStagePrintReport(s.solvers[k], sel[k], language);
+                r.SetStage(k == 0, c);
+                r.SetStageDetails(k == 0, c);
             }
             return r;
         }
@@ -635,7 +649,8 @@ namespace HotExchager_Solver
         {
             HotRecord rex = he.GetRecord(0);
             dr[KitConstant.PassOn] = rex.x2;
-            dr["DnHot"] = he.crmDnHot; dr["DnCold"] = he.crmDnCold;
+            dr["DnHot"] = he.crmDnHot;
+            dr["DnCold"] = he.crmDnCold;
             dr["R1"] = rex.dPHot * 10.0 / 98067.0;
             dr["R2"] = rex.dPCold * 10.0 / 98067.0;
             dr["R1S"] = solver.DeltaPHot / 1000.0;
@@ -722,6 +737,8 @@ namespace HotExchager_Solver
             }
             s.dpUnit = NewLabel("dpUnit", "", x[7], y + 28, false);
             s.panel.Controls.Add(s.dpUnit);
+            s.loads = NewLabel("loads" + type.ToString(), "", 250, 3, false);
+            s.panel.Controls.Add(s.loads);
             y += 46;
             for (int k = 0; k < stages; k++)
             {

@@ -43,6 +43,67 @@ namespace HotExchager_Solver
             m_DataSet.Tables.Add(m_StepI.ReportDataTable);
             m_DataSet.Tables.Add(m_Common.ReportDataTable);
         }
+
+        /// <summary>
+        /// Puts the print report of one stage into stage II (network water first) or stage I:
+        /// the fields GetValidateCalcPrintReport fills.
+        /// </summary>
+        public void SetStage(bool stageII, ConstractReport c)
+        {
+            ConstractReport s = stageII ? m_StepII : m_StepI;
+            s.PTOType = c.PTOType;
+            s.Solution = c.Solution;
+            s.FullSpeciality = c.FullSpeciality;
+            s.MaxPower = c.MaxPower;
+            s.PlateComponent = c.PlateComponent;
+            s.Q = c.Q;
+            s.G1 = c.G1;
+            s.G2 = c.G2;
+            s.T1 = c.T1;
+            s.T2 = c.T2;
+            s.T3 = c.T3;
+            s.T4 = c.T4;
+            s.SpeedHotString = c.SpeedHotString;
+            s.SpeedColdString = c.SpeedColdString;
+            s.HeName = c.HeName;
+            s.Configure = c.Configure;
+            s.MaxT = c.MaxT;
+            s.SourceDQ = c.SourceDQ;
+            s.SourceDPHot = c.SourceDPHot;
+            s.SourceDPCold = c.SourceDPCold;
+            s.DQ = c.DQ;
+            s.StringTag = c.StringTag;
+            s.Square = c.Square;
+            s.PlaneMaterial = c.PlaneMaterial;
+            s.ConnectionHot = c.ConnectionHot;
+            s.FrameLength = c.FrameLength;
+            s.MaxPlanes = c.MaxPlanes;
+            s.Record = c.Record;
+            s.HotVolume = c.HotVolume;
+            s.ColdVolume = c.ColdVolume;
+            s.Picture = c.Picture;
+        }
+
+        /// <summary>
+        /// The rest of a stage that frmGVS's print report fills: length table, pictures, comment,
+        /// channel assembly, media, weight and materials. The connection line serves both sides.
+        /// </summary>
+        public void SetStageDetails(bool stageII, ConstractReport c)
+        {
+            ConstractReport s = stageII ? m_StepII : m_StepI;
+            s.DataLength = c.DataLength;
+            s.PicturePTO = c.PicturePTO;
+            s.CommentText = c.CommentText;
+            s.ChannelHotComponent = c.ChannelHotComponent;
+            s.ChannelColdComponent = c.ChannelColdComponent;
+            s.SDQ = c.SDQ;
+            s.MediemHotName = c.MediemHotName;
+            s.MediemColdName = c.MediemColdName;
+            s.Weight = c.Weight;
+            s.WrapperMaterial = c.WrapperMaterial;
+            s.SearchStringIndex = c.SearchStringIndex;
+            s.ConnectionCold = c.ConnectionHot;
+        }
         #region свойства
 
 
