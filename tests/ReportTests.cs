@@ -1,5 +1,8 @@
+using System;
+using System.CodeDom.Compiler;
 using System.Collections.Generic;
 using System.Data;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -115,6 +118,99 @@ namespace HotExchager_Solver.Tests
 
             Assert.Empty(Names(open));
             Assert.Empty(Directory.GetFiles(ReportsFolder));
+        }
+
+        /// <summary>
+        /// Clicks the button that shows Form13 or FormSendCalculates as a dialog; a timer fills the
+        /// dialog and saves, prints and sends from Form13, then closes it, or sends from FormSendCalculates.
+        /// </summary>
+        private static void Report(Form window, string button)
+        {
+            List<Form> done = new List<Form>();
+            Timer driver = new Timer { Interval = 100 };
+            driver.Tick += (s, e) =>
+            {
+                Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && (f is Form13 || f is FormSendCalculates) && !done.Contains(f));
+                if (form == null)
+                    return;
+                done.Add(form);
+                form.BeginInvoke((Action)(() =>
+                {
+                    if (form is FormSendCalculates)
+                    {
+                        if (form.Controls.Find("textBoxEmail", true).Length > 0)
+                            Fill(form, "textBoxFullName", "Ivanov Ivan", "textBoxEmail", "ivanov@example.org");
+                        Click(form, "buttonSend");
+                        return;
+                    }
+                    Fill(form, "textBoxCompany", "Teploset", "textBoxObject", "Kotelnaya 1", "textBoxNameCalculate", window.Name, "textBoxAutor", "Ivanov");
+                    Click(form, "buttonSave");
+                    Click(form, "buttonPrint");
+                    Click(form, "buttonSendToSolvotro");
+                    form.Close();
+                }));
+            };
+            driver.Start();
+            Click(window, button);
+            driver.Dispose();
+        }
+
+        /// <summary>
+        /// Run by ReportsLeaveTheProgramRunningAfterACollection in a process of its own: reports of a
+        /// design (0.5 Gcal/h, hot water 85 → 75 °C, in the form's Gcal/h and t/h) and of a two-stage
+        /// scheme are saved, printed and sent, the design one once more from «Открыть»; then a collection.
+        /// </summary>
+        private void SaveSendAndCollect()
+        {
+            Form1 design = Open<Form1>();
+            Fill(design, "txtQ", "0.5", "txtT1", "85", "txtT2", "75", "txtT3", "10", "txtT4", "60", "txtDPHot", "50", "txtDPCold", "50");
+            Click(design, "btnSearch");
+            Form11 twoStage = Open<Form11>();
+            Fill(twoStage, "txtT1", 70, "txtG", 10, "txtGco", 0, "txtB1", 5, "txtT3", 60, "txtGgvs", 5, "checkAllowChange", false, "checkBox1", true);
+            Click(twoStage, "button2");
+            for (int i = 0; i < 5; i++)     // the order of finalizers varies: an undisposed Form13 aborts about every second time
+            {
+                Report(Application.OpenForms.OfType<Form9>().Single(), "button4");
+                Report(Application.OpenForms.OfType<frmGVS>().Single(), "button1");
+            }
+            FormOpenCalculates open = ShowOpenForm();
+            Find<ListView>(open, "listViewOpen").Items.Cast<ListViewItem>().Single(i => i.SubItems[1].Text == "Form9").Selected = true;
+            Report(open, "buttonSendToSolvotro");
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+
+            IEnumerable<string> sent = Directory.GetFiles(Path.Combine(Home, "SolvotroOutbox")).Select(File.ReadAllText);
+            Assert.Equal(6, sent.Count(m => m.Contains("Мощность: 0.5 Гкал/ч") && m.Contains("Массовый расход: 49.88 т/ч")));     // 5 from Form13, 1 from «Открыть»
+        }
+
+        /// <summary>
+        /// The result windows read the exchanger pictures from HexImages beside the running exe, so
+        /// SaveSendAndCollect runs in a child mono process whose exe, a small host built here, lies
+        /// in this test's folder beside a copy of HexImages. A finalizer that throws ends that process.
+        /// </summary>
+        [Fact]
+        public void ReportsLeaveTheProgramRunningAfterACollection()
+        {
+            string host = Path.Combine(Home, "host.exe"), bin = Path.GetDirectoryName(GetType().Assembly.Location);
+            CompilerResults built = new Microsoft.CSharp.CSharpCodeProvider().CompileAssemblyFromSource(new CompilerParameters { GenerateExecutable = true, OutputAssembly = host },
+                "static class Host { [System.STAThread] static void Main(string[] a) {\n"
+                + "object test = System.Activator.CreateInstance(System.Reflection.Assembly.LoadFrom(a[0]).GetType(a[1]));\n"
+                + "test.GetType().GetMethod(a[2], System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(test, null);\n"
+                + "((System.IDisposable)test).Dispose(); } }");
+            Assert.False(built.Errors.HasErrors);
+            Directory.CreateDirectory(Path.Combine(Home, "HexImages"));
+            File.Copy(Path.Combine(bin, "HexImages", "Empty.jpg"), Path.Combine(Home, "HexImages", "Empty.jpg"));
+            string args = string.Join(" ", new[] { host, GetType().Assembly.Location, GetType().FullName, "SaveSendAndCollect" }.Select(a => "\"" + a + "\""));
+            ProcessStartInfo start = new ProcessStartInfo("mono", args) { UseShellExecute = false, RedirectStandardError = true };
+            start.EnvironmentVariables["MONO_PATH"] = bin;     // the program and the test's assemblies
+            using (Process child = Process.Start(start))
+            {
+                System.Threading.Tasks.Task<string> error = child.StandardError.ReadToEndAsync();
+                if (!child.WaitForExit(180000))
+                    child.Kill();
+                child.WaitForExit();
+                Assert.True(child.ExitCode == 0, error.Result);
+            }
         }
 
         [Fact]

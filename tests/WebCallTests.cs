@@ -310,6 +310,9 @@ namespace HotExchager_Solver.Tests
             ol.PtoIndex = "0"; ol.PlatesNumber = "21"; ol.ArrangementIndex = "0"; ol.ArrangementPercent = "0"; ol.PlatesNumberOfFirstBlock = "0";
             Assert.True(WebSolver().Calculate(ol, out solutions, out errors));
             Assert.Equal(CalculationType.Validate_Liquid_Liquid_plus, Assert.Single(solutions).calcType);
+            // the margin of the same row rated by WebValidateCalcPlus
+            DataRow plus = WebSolver().WebValidateCalcPlus(LiquidRow("ptoIndex", 0, "PlatesNum", 21, "geometry", 0, "ProcVisible", false)).webTable.Rows[0];
+            Assert.Equal((double)plus["X"], solutions[0].X, 1);
         }
 
         [Fact]

@@ -829,9 +829,9 @@ namespace GalsaVan
                         // Ki is recomputed from the given load over area times the temperature
                         // difference.
                         record.Ki = Q / (record.Square * dDeltaT);
-                        // OutDQ is the percent deviation of the computed load from the given one.
-                        // For example, 110 against 100 gives 10.
-                        this.OutDQ = (((record.Q - Q) / Q) * 100);
+                        // OutDQ is the margin of the computed K over the required Ki in percent, as
+                        // WebValidateCalcPlus gives it. For example, 5500 against 5000 gives 10.
+                        record.OutDQ = (record.Kc - record.Ki) / record.Ki * 100;
                         standartList.Add(temp);
                     }
                     // Собрать ответы

@@ -819,6 +819,7 @@ namespace HotExchager_Solver
 
             FormSendCalculates formSend = new FormSendCalculates(calculateName, info);
             formSend.ShowDialog();
+            formSend.Dispose();
 
             // ShowDialog blocks, so the folder and its files are deleted only after the send
             // dialog closes.

@@ -1419,6 +1419,7 @@ namespace HotExchager_Solver
                     form.PrintReport = this.GetPrintReport(0);
                     form.PrintReport_en = this.GetPrintReport(1);
                     form.ShowDialog();
+                    form.Dispose();
                 }
                 else
                 {

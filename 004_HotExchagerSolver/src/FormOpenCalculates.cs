@@ -593,6 +593,7 @@ namespace HotExchager_Solver {
                 filesFolderPath + "\\" + listViewOpen.SelectedItems[0].SubItems[1].Text);
             FormSendCalculates toSolvotro = new FormSendCalculates(calculateTitle, calculateInfo);
             toSolvotro.ShowDialog();
+            toSolvotro.Dispose();
         }
         
         /// <summary>

@@ -495,7 +495,7 @@ namespace HotExchager_Solver
             labelInfo.BackColor = Color.White;
             labelInfo.Font = new Font("Microsoft Sans Serif", 9);
             labelInfo.Text += "\n" + m_languageSwitcher.Translate("reg", "Здравствуйте! Вас приветствует расчетная программа компании ") +
-                "\n" + m_languageSwitcher.Translate("reg", "Для дальнейшего использования программы необходимо пройти регистрацию."); 
+                m_languageSwitcher.GetValue("CompanyName") + m_languageSwitcher.Translate("reg", "Для дальнейшего использования программы необходимо пройти регистрацию."); 
             
             linkLabelTip = new LinkLabel();
             linkLabelTip.SuspendLayout();
@@ -1209,7 +1209,7 @@ namespace HotExchager_Solver
         public static string HDSerialNumber()
         {
 
-            // Without WMI (Mono throws here) there is no serial: callers fall back to CaesarCryptor.GeneralKey.
+            // Without WMI (Mono throws NotImplementedException here) there is no serial: callers fall back to CaesarCryptor.GeneralKey.
             try
             {
                 ManagementObjectSearcher objMOS = new ManagementObjectSearcher("SELECT * FROM Win32_PhysicalMedia");
@@ -1220,7 +1220,7 @@ namespace HotExchager_Solver
                         return objMO["SerialNumber"].ToString().Trim(' ');
                 }
             }
-            catch (Exception)
+            catch (NotImplementedException)
             {
             }
 

@@ -1015,10 +1015,10 @@ namespace HotExchager_Solver
         protected string RoundString(string primaryText, int charNumber)
         {
             double valDouble = 0;
-            // Decimal points are swapped for commas before parsing, so the parse assumes a culture
-            // with a comma decimal separator; text that fails to parse becomes 0 rather than
-            // raising an error.
-            primaryText = primaryText.Replace('.', ',');
+            // Decimal points are swapped for the current culture's decimal separator before parsing,
+            // so the value reads alike in any culture; text that fails to parse becomes 0 rather
+            // than raising an error.
+            primaryText = primaryText.Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
             Double.TryParse(primaryText, out valDouble);
             // The result is formatted by the current culture, so "12.345" rounded to 2 places
             // prints as "12,35" under a comma culture and "12.35" under a dot culture.

@@ -437,6 +437,7 @@ namespace HotExchager_Solver
                 form.PrintReportTwoStep = GetPrintReport(s, sel, 0);
                 form.PrintReportTwoStep_en = GetPrintReport(s, sel, 1);
                 form.ShowDialog();
+                form.Dispose();
             }
             else
             {
