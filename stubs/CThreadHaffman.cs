@@ -37,7 +37,11 @@ namespace HaffmanDotNet
         private static void FillCodes(Node n, string prefix, string[] codes)
         {
             if (n == null) return;
-            if (n.Symbol >= 0) { codes[n.Symbol] = prefix; return; }
+            if (n.Symbol >= 0)
+            {
+                codes[n.Symbol] = prefix;
+                return;
+            }
             FillCodes(n.Left, prefix + "0", codes);
             FillCodes(n.Right, prefix + "1", codes);
         }
@@ -56,13 +60,24 @@ namespace HaffmanDotNet
                 for (int i = 0; i < 256; i++) if (freq[i] > 0) count++;
                 w.Write(count);
                 for (int i = 0; i < 256; i++)
-                    if (freq[i] > 0) { w.Write((byte)i); w.Write((int)freq[i]); }
+                {
+                    if (freq[i] > 0)
+                    {
+                        w.Write((byte)i);
+                        w.Write((int)freq[i]);
+                    }
+                }
                 int acc = 0, bits = 0;
                 foreach (byte b in input)
                     foreach (char c in codes[b])
                     {
                         acc = (acc << 1) | (c == '1' ? 1 : 0);
-                        if (++bits == 8) { w.Write((byte)acc); acc = 0; bits = 0; }
+                        if (++bits == 8)
+                        {
+                            w.Write((byte)acc);
+                            acc = 0;
+                            bits = 0;
+                        }
                     }
                 if (bits > 0) w.Write((byte)(acc << (8 - bits)));
                 w.Flush();
@@ -77,7 +92,11 @@ namespace HaffmanDotNet
                 int length = r.ReadInt32();
                 int count = r.ReadInt32();
                 long[] freq = new long[256];
-                for (int i = 0; i < count; i++) { byte s = r.ReadByte(); freq[s] = r.ReadInt32(); }
+                for (int i = 0; i < count; i++)
+                {
+                    byte s = r.ReadByte();
+                    freq[s] = r.ReadInt32();
+                }
                 Node root = BuildTree(freq);
                 output = new byte[length];
                 Node n = root;
@@ -88,7 +107,11 @@ namespace HaffmanDotNet
                     for (int k = 7; k >= 0 && pos < length; k--)
                     {
                         n = ((b >> k) & 1) == 0 ? n.Left : n.Right;
-                        if (n.Symbol >= 0) { output[pos++] = (byte)n.Symbol; n = root; }
+                        if (n.Symbol >= 0)
+                        {
+                            output[pos++] = (byte)n.Symbol;
+                            n = root;
+                        }
                     }
                 }
             }

@@ -56,7 +56,11 @@ namespace HotExchager_Solver
             pictureBox1 = Put(new PictureBox(), "pictureBox1", 550, 112, 190);
             pictureBox1.Height = 230;
             EndLayout(346, 320);
-            txtG1.Text = "10"; txtG2.Text = "10"; txtT1.Text = "90"; txtT3.Text = "10"; txtDQ.Text = "0";
+            txtG1.Text = "10";
+            txtG2.Text = "10";
+            txtT1.Text = "90";
+            txtT3.Text = "10";
+            txtDQ.Text = "0";
             this.Load += new EventHandler(Form10_Load);
             this.ResumeLayout(false);
         }

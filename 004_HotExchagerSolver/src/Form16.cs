@@ -74,7 +74,11 @@ namespace HotExchager_Solver
             pictureBox1 = Put(new PictureBox(), "pictureBox1", 550, 112, 190);
             pictureBox1.Height = 230;
             EndLayout(346, 320);
-            txtQ.Text = "1000"; txtT1.Text = "90"; txtT2.Text = "70"; txtT3.Text = "10"; txtT4.Text = "60";
+            txtQ.Text = "1000";
+            txtT1.Text = "90";
+            txtT2.Text = "70";
+            txtT3.Text = "10";
+            txtT4.Text = "60";
             comboG.SelectedIndexChanged += (s, e) => ShowResult();
             this.Load += new EventHandler(Form16_Load);
             this.ResumeLayout(false);

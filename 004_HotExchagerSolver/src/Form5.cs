@@ -74,9 +74,19 @@ namespace HotExchager_Solver
             airChart = Put(new ObdeRix.AirChart(), "airChart", 530, 112, 210);
             airChart.Height = 250;
             EndLayout(376, 340);
-            txtG1.Text = "0.1"; txtG2.Text = "10"; txtT1.Text = "140"; txtT3.Text = "10"; txtP.Text = "3"; txtXin.Text = "1"; txtDQ.Text = "0";
+            txtG1.Text = "0.1";
+            txtG2.Text = "10";
+            txtT1.Text = "140";
+            txtT3.Text = "10";
+            txtP.Text = "3";
+            txtXin.Text = "1";
+            txtDQ.Text = "0";
             txtXin.Enabled = false;
-            checkBox1.CheckedChanged += (s, e) => { txtT1.Enabled = !checkBox1.Checked; txtXin.Enabled = checkBox1.Checked; };
+            checkBox1.CheckedChanged += (s, e) =>
+            {
+                txtT1.Enabled = !checkBox1.Checked;
+                txtXin.Enabled = checkBox1.Checked;
+            };
             this.Load += new EventHandler(Form5_Load);
             this.ResumeLayout(false);
         }
