@@ -43,6 +43,8 @@ namespace HotExchager_Solver.Tests
         {
             FormReg reg = new FormReg();
             reg.Show();
+            // the greeting names the company
+            Assert.Contains(ls.Translate("reg", "Здравствуйте! Вас приветствует расчетная программа компании ") + ls.GetValue("CompanyName"), ((Label)Field(reg, "labelInfo")).Text);
             Fill(reg, "radioButtonHaveKey", true);
             Click(reg, "nextButton");
             Fill(reg, "textBoxKey", "Q7ZK-made-up-key");
