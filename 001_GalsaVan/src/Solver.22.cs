@@ -114,11 +114,11 @@ namespace GalsaVan
             };
 
             SetFlanceAllDelivery(hotExchanger);
-            hotExchanger.FlanceWrapperPrice = new double[]
+            hotExchanger.FlanceWrapperDelivery = new int[]
             {
-                GetPriceFromXML(GetValue(PlateMaterialAndGasketKeys.G_Flange_DN200_PN25)),
-                GetPriceFromXML(GetValue(PlateMaterialAndGasketKeys.G_Flange_DN200_PN25)),
-                GetPriceFromXML(GetValue(PlateMaterialAndGasketKeys.G_Flange_DN150_PN25))
+                GetDeliveryFromXML(GetValue(PlateMaterialAndGasketKeys.G_Flange_DN200_PN25)),
+                GetDeliveryFromXML(GetValue(PlateMaterialAndGasketKeys.G_Flange_DN200_PN25)),
+                GetDeliveryFromXML(GetValue(PlateMaterialAndGasketKeys.G_Flange_DN150_PN25))
             };
 
             if (m_bWeightXML)
