@@ -54,7 +54,7 @@ namespace GalsaVan
 				this.GetPriceFromXML(GetValue(PlateMaterialAndGasketKeys.T845))
 			};
             this.SetFlanceAllDelivery(hotExchanger);
-            hotExchanger.FlanceWrapperPrice = new double[]
+            hotExchanger.FlanceWrapperDelivery = new int[]
 			{
 				this.GetDeliveryFromXML(GetValue(PlateMaterialAndGasketKeys.T847)),
 				this.GetDeliveryFromXML(GetValue(PlateMaterialAndGasketKeys.T847)),
