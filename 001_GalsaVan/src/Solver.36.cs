@@ -844,9 +844,8 @@ namespace GalsaVan
 				cm.Parameters.AddWithValue("@user", Environment.UserName);
 				cm.Parameters.AddWithValue("@com", comment);
 				cn.Open();
-				// Failures of the stored procedure are swallowed, so the caller gets no sign that
-				// nothing was stored.
-				try { cm.ExecuteNonQuery(); } catch { }
+				// Failures of the stored procedure are passed on to the caller.
+				cm.ExecuteNonQuery();
 			}
 		}
 
