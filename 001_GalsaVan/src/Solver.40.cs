@@ -1026,11 +1026,11 @@ namespace GalsaVan
                     break;
                 }
             }
-            // If no TM+TL split fits, the search carries on with TK+TM, starting from the count
-            // where this loop stopped.
+            // If no TM+TL split fits, the search carries on with TK+TM, starting from the same
+            // initial count.
             if (record == null)
             {
-                NStart = N;
+                N = NStart;
                 record = TechPolytic_TKTM(rTK, rTM, dT, ref he, NStart);
             }
             return record;
