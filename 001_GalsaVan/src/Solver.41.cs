@@ -37,8 +37,8 @@ namespace GalsaVan
             ComputeDP(ref he, out double dpHot, out double dpCold, out double Wp_hot, out double Wp_cold);
             int iMax = he.GetMaxChannels(m_nMaxPowerIndex);
             int i;
-            // After the loop, i equals iMax when nothing was accepted. That value is passed to the
-            // fallback below as its starting count.
+            // After the loop, i equals iMax when nothing was accepted; the fallback below then
+            // starts again from NStart.
             for (i = NStart; i < iMax; i++)
             {
                 // n12 runs from 2 to i - 3, so each channel type gets at least two channels in the
@@ -207,8 +207,8 @@ namespace GalsaVan
             if (Result == null)
             {
                 // When no mixed split passes, the single-type search over rTK is tried instead,
-                // starting after the last count examined.
-                Result = TechPolytic_Simple(rTK, i, dT, ref he);
+                // over the same counts.
+                Result = TechPolytic_Simple(rTK, NStart, dT, ref he);
             }
             return Result;
         }
