@@ -136,6 +136,12 @@ namespace HotExchager_Solver.Tests
         {
             Form5 form = Open<Form5>();
             string area = Calculate(form, "button2", "txtSquare");
+            // Steam superheated to 140 °C and condensed in part: the duty is the superheat plus the condensed share.
+            Fill(form, "txtG1", 0.3);
+            Calculate(form, "button2", "txtQ");
+            TalveNex.Solver_Base s = (TalveNex.Solver_Base)Field(form, "m_solver");
+            CombineFeature steam = ((PhisicFeatureManager)Field(form, "m_manager")).GetCombineFeature(0);
+            Assert.Equal(1.0, s.G1 * (steam.Air.Cp((s.T1 + s.Ts) / 2, 0) * (s.T1 - s.Ts) + steam.AirDH(s.Ts, 1, s.Xout)) / s.Q, 2);
             Fill(form, "checkBox1", true, "txtXin", 0.9);
             foreach (double g1 in new[] { 0.3, 0.4 })     // condensed in full with subcooling, and in part
             {

@@ -418,9 +418,9 @@ namespace GalsaVan
             }
             if (m_Xout != -1)
             {
-                // Overall outlet vapour fraction. For example, Q equal to half of AirDH · G1 gives
-                // Xout = 0.5.
-                m_Xout = XoutPrev = 1.0 - Q / (comb.AirDH(m_Ts, 1.0, 0.0) * m_G1);
+                // Overall outlet vapour fraction. For example, with Xin = 1, a condensation duty
+                // Q − Q1 equal to half of AirDH · G1 gives Xout = 0.5.
+                m_Xout = XoutPrev = m_Xin - (Q - Q1) / (comb.AirDH(m_Ts, 1.0, 0.0) * m_G1);
             }
             log = "";
             // This accepts partial condensation with some vapour left, or condensation that is
