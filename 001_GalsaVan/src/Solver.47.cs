@@ -208,9 +208,11 @@ namespace GalsaVan
             double portRadius = portDiameter / 2;
 
             // The port cut-out is subtracted only when x falls within a port's vertical span. The
-            // offset is measured from the left port's edge in both cases.
-            if (x > subtractRadiusLeft - portRadius && x < subtractRadiusLeft + portRadius || x > subtractRadiusRight - portRadius && x < subtractRadiusRight + portRadius)
+            // offset is measured from the edge of the port whose span contains x.
+            if (x > subtractRadiusLeft - portRadius && x < subtractRadiusLeft + portRadius)
                 sps -= calculateCircleChord(portRadius, x - (subtractRadiusLeft - portRadius)); //Если заходит в область порта, то вычитаем длину хорды в том месте, где касается порта
+            else if (x > subtractRadiusRight - portRadius && x < subtractRadiusRight + portRadius)
+                sps -= calculateCircleChord(portRadius, x - (subtractRadiusRight - portRadius));
 
             return sps;
         }
