@@ -727,6 +727,8 @@ namespace GalsaVan
 			Q = qM.ConvertToSI(Q, new Guid(OL.QMeasureID));
 			G1 = gM.ConvertToSI(G1, new Guid(OL.GMeasureID));
 			G2 = gM.ConvertToSI(G2, new Guid(OL.GMeasureID));
+			DeltaPHot = rM.ConvertToSI(DeltaPHot, new Guid(OL.RMeasureID));
+			DeltaPCold = rM.ConvertToSI(DeltaPCold, new Guid(OL.RMeasureID));
             m_manager = new PhisicFeatureManager();
 			// The saturation temperature comes from the hot medium's combined features at
 			// DeltaAirP.
