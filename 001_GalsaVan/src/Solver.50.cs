@@ -319,9 +319,9 @@ namespace GalsaVan
             this.CpHot = feature1.Cp(cp, 0);
 
             cp = (T3 + T4) / 2;
-            // This uses ShellHotIndex with side flag 1, not ShellColdIndex, for the cold-side
+            // This uses ShellColdIndex with side flag 1 for the cold-side
             // properties.
-            feature1 = m_manager.GetPrimaryFeature(ShellHotIndex);
+            feature1 = m_manager.GetPrimaryFeature(ShellColdIndex);
             this.RoCold = feature1.Ro(cp, 1);
             this.LambdaCold = feature1.Lambda(cp, 1);
             this.VfCold = feature1.Vf(cp, 1);
