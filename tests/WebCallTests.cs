@@ -192,6 +192,8 @@ namespace HotExchager_Solver.Tests
             string dat = solver.DatReport(ol, webRow, "Client");
             Assert.Contains("<Autor>Client</Autor>", dat);
             Assert.Contains("<_Q>200000</_Q>", dat);
+            // A web temperature below the kit's takes the lowest kit temperature.
+            Assert.Contains("<MaxT>130</MaxT>", solver.DatReport(LiquidRow("T", 100.0), webRow, "Client"));
         }
 
         [Fact]

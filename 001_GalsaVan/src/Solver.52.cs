@@ -232,12 +232,13 @@ namespace GalsaVan
             foreach (int temper in MaxT)
             {
                 // Matches the first entry of KitTemperature.MaxT within 1 degree of drOL["T"]; if
-                // none matches, MaxTIndex ends equal to the array length and MaxT[MaxTIndex]
-                // throws IndexOutOfRangeException.
+                // none matches, the entry GetNearest gives is used.
                 if (Math.Abs(temper - (double)drOL["T"]) < 1)
                     break;
                 MaxTIndex++;
             }
+            if (MaxTIndex == MaxT.Length)
+                MaxTIndex = Array.IndexOf(MaxT, KitTemperature.GetNearest((double)drOL["T"]));
 
             drNewRow1["MaxT"] = MaxT[MaxTIndex];
             drNewRow1["MaxTIndex"] = MaxTIndex;
