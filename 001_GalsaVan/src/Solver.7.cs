@@ -219,13 +219,13 @@ namespace GalsaVan
             exchanger.Features = features;
 
             int[] weights = AllocateWeightMemory(property.Count);
-            // With m_bWeightXML set, weights come from the catalogue, keyed by entries placed
-            // after the three price blocks.
+            // With m_bWeightXML set, weights come from the catalogue, keyed by the first block's
+            // entries.
             if (m_bWeightXML)
             {
                 for (int i = 0; i < property.Count; i++)
                 {
-                    weights[i] = (int)GetWeightFromXML(property.GuidString[i + 3 * property.Count]);
+                    weights[i] = (int)GetWeightFromXML(property.GuidString[i]);
                 }
             }
             else
@@ -369,7 +369,7 @@ namespace GalsaVan
             {
                 for (int i = 0; i < property.Count; i++)
                 {
-                    weights[i] = (int)GetWeightFromXML(property.GuidString[i + 3 * property.Count]);
+                    weights[i] = (int)GetWeightFromXML(property.GuidString[i]);
                 }
             }
             else

@@ -517,7 +517,7 @@ namespace GalsaVan
             {
                 for (i = 0; i < tp.Count; i++)
                 {
-                    weight[i] = (int)GetWeightFromXML(tp.GuidString[i + 3 * tp.Count]);
+                    weight[i] = (int)GetWeightFromXML(tp.GuidString[i]);
                 }
             }
             else
