@@ -111,8 +111,8 @@ namespace GalsaVan
 
                 furniture.SMO = new double[3];
                 furniture.Titan = new double[] { 
-                    GetWeightFromXML(GetValue(PlateMaterialAndGasketKeys.WeightPlateTitan)), 
-                    GetWeightFromXML(GetValue(PlateMaterialAndGasketKeys.WeightPlateTitan_304)), 0 };
+                    GetWeightFromXML(GetValue(PlateMaterialAndGasketKeys.WeightPlateTitan_304)), 
+                    GetWeightFromXML(GetValue(PlateMaterialAndGasketKeys.WeightPlateTitan_316)), 0 };
                 SetWrappersAll(GetWeightFromXML, furniture);
             }
             else
@@ -174,9 +174,9 @@ namespace GalsaVan
             furniture.Titan = new double[] { 
                 GetDeliveryFromXML(GetValue(PlateMaterialAndGasketKeys.WeightPlateTitan_304)), 
                 GetDeliveryFromXML(GetValue(PlateMaterialAndGasketKeys.WeightPlateTitan_316)), 0 };
-            // This runs in the delivery block but passes GetWeightFromXML, so the wrapper values
-            // stored in FDelivery come from the weight reader.
-            SetWrappersAll(GetWeightFromXML, furniture);
+            // This runs in the delivery block and passes the delivery reader, so the wrapper values
+            // stored in FDelivery come from GetDeliveryFromXML.
+            SetWrappersAll(x => GetDeliveryFromXML(x), furniture);
             FillDictPlate(furniture.dicPlateAISI316, new double[] { 
                 GetDeliveryFromXML(GetValue(PlateMaterialAndGasketKeys.WeightPlateAISI316)), 
                 GetDeliveryFromXML(GetValue(PlateMaterialAndGasketKeys.WeightPlateAISI317)), 0, 0 });
