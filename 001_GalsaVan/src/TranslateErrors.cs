@@ -5,8 +5,8 @@ namespace GalsaVan
     public class TranslateErrors
     {
         /// <summary>
-        /// This field holds only the language flag read by the constructor. It does not select
-        /// which table is used after construction.
+        /// This field holds only the language flag. The Translate setter re-selects the current
+        /// table from it.
         /// </summary>
         bool m_tranlate;
         Dictionary<string, string> m_dictionaryAllErrorsRus = new Dictionary<string, string>();
@@ -23,11 +23,10 @@ namespace GalsaVan
            // choice stores a reference to the same instance, not a copy, so the order only matters
            // if the choice ever comes to depend on the contents.
            LoadDictionaty();
-           // The language is chosen once, here, from the Translate flag. When this runs, no caller
+           // The language is first chosen here, from the Translate flag. When this runs, no caller
            // can have set the flag yet, so m_tranlate still has its default of false and the
-           // Russian table becomes current. Setting Translate later changes only the flag:
-           // m_dictionaryCurrent and everything read through GetTranslate and Dictionary stay as
-           // chosen here.
+           // Russian table becomes current. Setting Translate later re-selects
+           // m_dictionaryCurrent, and GetTranslate and Dictionary then read the newly chosen table.
            if (Translate == false) 
            {
                // This assignment shares the Russian dictionary instance, so changes made through
@@ -46,7 +45,7 @@ namespace GalsaVan
 
        
         /// <summary>
-        /// Reading this property returns the flag as last set. Writing it does not re-select
+        /// Reading this property returns the flag as last set. Writing it re-selects
         /// m_dictionaryCurrent.
         /// </summary>
         public bool Translate
@@ -58,6 +57,7 @@ namespace GalsaVan
             set
             {
                 m_tranlate = value;
+                m_dictionaryCurrent = value ? m_dictionaryAllErrorsEng : m_dictionaryAllErrorsRus;
             }
         }
 
@@ -322,7 +322,7 @@ namespace GalsaVan
 
        
         /// <summary>
-        /// Looks up a code or a Russian text in the table chosen at construction. It never returns
+        /// Looks up a code or a Russian text in the current table. It never returns
         /// a null reference.
         /// </summary>
         public string GetTranslate(string key)
