@@ -1515,7 +1515,7 @@ namespace TalveNex
             }
 
             // Price frame selection goes through GetFrameIndex (1-based), hence the -1 below. A
-            // plate count in a gap between frames gives index 0 here and reads element -1.
+            // plate count in a gap between frames gives the last frame.
             int Index = GetFrameIndex(1, N, power, config);
 
             res += ConstComplectPrice;
@@ -2059,9 +2059,9 @@ namespace TalveNex
                 }
             }
 
-            // 0 is returned only when N falls in a gap between frames. Callers subtract 1 from the
-            // result to index price and length arrays.
-            return 0;
+            // N falls in a gap between frames: the last frame is taken, as in GetMassComplect.
+            // Callers subtract 1 from the result to index price and length arrays.
+            return length;
         }
         #endregion
 
@@ -2545,6 +2545,7 @@ namespace TalveNex
             if (this.TP.plateSplit.Length == 0)
             {
                 errors.Add(LocalizationResources.Errors.Hex.FrameNumber);
+                return;
             }
 
             // проверка количества пластин для первой рамы
