@@ -616,6 +616,12 @@ namespace HotExchager_Solver
                 return;
             }
 
+            if (ReportCurrent == null)
+            {
+                MessageBox.Show(m_languageSwitcher.Translate("err", "Ошибка ввода данных"), m_languageSwitcher.GetValue("CompanyName"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return;
+            }
+
             ReportCurrent.Company = Company;
             ReportCurrent.Object = Object;
             ReportCurrent.Autor = Autor;
@@ -775,6 +781,12 @@ namespace HotExchager_Solver
             if (!CheckValidationField())
             {
                 MessageBox.Show(Error, m_languageSwitcher.Translate("err", "Ошибка ввода данных"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return;
+            }
+
+            if (ReportCurrent == null)
+            {
+                MessageBox.Show(m_languageSwitcher.Translate("err", "Ошибка ввода данных"), m_languageSwitcher.GetValue("CompanyName"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
             }
 
