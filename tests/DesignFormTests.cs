@@ -43,6 +43,10 @@ namespace HotExchager_Solver.Tests
             Assert.Contains(solver.Solution.Cast<HotExchanger>(), h => h.PTOType == 1 && h.Count == 1 && h.GetRecord(0).ChannelType == Channel.TK);
             // Both flows from the heat balance, kg/s.
             Assert.Equal(new[] { 5.96, 2.39 }, new[] { Math.Round(solver.G1, 2), Math.Round(solver.G2, 2) });
+            // The catalogue link after the row was deselected does nothing.
+            Form9 result = Application.OpenForms.OfType<Form9>().Last();
+            result.Controls.OfType<ListView>().First().SelectedItems.Clear();
+            Call(result, "catalogRedirectLinkLabel_LinkClicked", null, null);
         }
 
         [Fact]

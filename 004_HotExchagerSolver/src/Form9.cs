@@ -1213,7 +1213,7 @@ namespace HotExchager_Solver
                 this.txtG11.Text = GetDoubleFormat(this.m_solver.G1 * 3600.0, 2);
                 this.txtG22.Text = GetDoubleFormat(this.m_solver.G2 * 3600.0, 2);
             }
-            this.txtTHot.Text = GetDoubleFormat(this.m_solver.T1, 1) + " -> " + GetDoubleFormat(this.m_solver.T2, 1);
+            if (!this.m_bAir) this.txtTHot.Text = GetDoubleFormat(this.m_solver.T1, 1) + " -> " + GetDoubleFormat(this.m_solver.T2, 1);
             // The cold side is written T4 <- T3, so both lines read in the direction of flow.
             this.txtTCold.Text = GetDoubleFormat(this.m_solver.T4, 1) + " <- " + GetDoubleFormat(this.m_solver.T3, 1);
             this.txtShellHot.Text = this.m_solver.ShellHotName;
@@ -1410,6 +1410,7 @@ namespace HotExchager_Solver
             {
                 if (!this.m_bCRM)
                 {
+                    if (this.GetCurSel() < 0) return;
                     HotExchanger he = (HotExchanger)this.m_list[this.GetCurSel()];
                     Form13 form = new Form13();
                     form.IsOnlyDorreviaForm = m_xgNames.IsIn(he.Name) || m_xbNames.IsIn(he.Name);
@@ -1621,6 +1622,7 @@ namespace HotExchager_Solver
 
         private void catalogRedirectLinkLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
+            if (this.GetCurSel() < 0) return;
             var he = (HotExchanger)this.m_list[this.GetCurSel()];
             RedirectToPhe(he);
         }
