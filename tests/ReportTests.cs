@@ -90,7 +90,14 @@ namespace HotExchager_Solver.Tests
             // The Cyrillic filter finds the Latin name through its transliteration.
             Find<TextBox>(open, "textBoxFilterNameCalculate").Text = "Тепловой";
             Assert.Equal(new[] { "Teplovoy punkt" }, Names(open));
+            // A bracket in a filter is searched as text.
+            Find<TextBox>(open, "textBoxFilterNameCalculate").Text = "punkt (";
+            Assert.Empty(Names(open));
+            Find<TextBox>(open, "textBoxFilterNameCalculate").Text = "";
+            Find<TextBox>(open, "textBoxFilterAutor").Text = "Ivanov [";
+            Assert.Empty(Names(open));
 
+            Find<TextBox>(open, "textBoxFilterAutor").Text = "";
             Find<TextBox>(open, "textBoxFilterNameCalculate").Text = "";
             ComboBox type = Find<ComboBox>(open, "comboBoxFilterTypeCalculation");
             type.SelectedIndex = type.Items.IndexOf(ls.Translate("FormOpen", "2х ступенчатая схема ГВС"));

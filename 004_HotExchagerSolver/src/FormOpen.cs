@@ -174,11 +174,11 @@ namespace HotExchager_Solver
                 string filterByNameTranslate = convertLetters.Translite(filterText);
 
                 //This regex filter source language
-                System.Text.RegularExpressions.Regex regexFirst = new System.Text.RegularExpressions.Regex(filterText,
+                System.Text.RegularExpressions.Regex regexFirst = new System.Text.RegularExpressions.Regex(System.Text.RegularExpressions.Regex.Escape(filterText),
                     System.Text.RegularExpressions.RegexOptions.IgnoreCase);
 
                 //This regex filter translate language
-                System.Text.RegularExpressions.Regex regexTranslate = new System.Text.RegularExpressions.Regex(filterByNameTranslate,
+                System.Text.RegularExpressions.Regex regexTranslate = new System.Text.RegularExpressions.Regex(System.Text.RegularExpressions.Regex.Escape(filterByNameTranslate),
                             System.Text.RegularExpressions.RegexOptions.IgnoreCase);
 
                 //filter first
@@ -245,10 +245,10 @@ namespace HotExchager_Solver
                 string filterByAutorTranslate = convertLetters.Translite(filterText);
 
                 //This regex filter source language
-                System.Text.RegularExpressions.Regex regexFirst = new System.Text.RegularExpressions.Regex(filterText,
+                System.Text.RegularExpressions.Regex regexFirst = new System.Text.RegularExpressions.Regex(System.Text.RegularExpressions.Regex.Escape(filterText),
                                                                         System.Text.RegularExpressions.RegexOptions.IgnoreCase);
                 //This regex filter translate language
-                System.Text.RegularExpressions.Regex regexTranslate = new System.Text.RegularExpressions.Regex(filterByAutorTranslate,
+                System.Text.RegularExpressions.Regex regexTranslate = new System.Text.RegularExpressions.Regex(System.Text.RegularExpressions.Regex.Escape(filterByAutorTranslate),
                                                                          System.Text.RegularExpressions.RegexOptions.IgnoreCase);
 
                 //filter first
@@ -356,7 +356,8 @@ namespace HotExchager_Solver
                     {
                         text[1] = r.ReadLine();
 
-                        text[2] = TranslateCalculationType(r.ReadLine());
+                        string storedType = r.ReadLine();
+                        text[2] = TranslateCalculationType(storedType);
 
                         text[3] = r.ReadLine();
                         sortDate.Add(Convert.ToDateTime(text[3]));
@@ -371,8 +372,8 @@ namespace HotExchager_Solver
 
                         // Two-stage calculations keep one solution per stage and show them joined
                         // with "; ".
-                        if (text[2].ToString() == "2х ступенчатая схема ГВС" ||
-                           text[2].ToString() == "Поверочный расчет, 2-х ст. схема")
+                        if (storedType == "2х ступенчатая схема ГВС" ||
+                           storedType == "Поверочный расчет, 2-х ст. схема")
                         {
                             XmlNodeList xmlNodeListI = xmlDoc.GetElementsByTagName("SolutionI");
                             XmlNodeList xmlNodeListII = xmlDoc.GetElementsByTagName("SolutionII");
