@@ -1563,8 +1563,8 @@ namespace LanguageSwitcher
         /// <summary>
         /// This has side effects on every call. It creates the Mediums folder if it is missing,
         /// then moves every ApplicationData file whose name contains the MediumMask text into it.
-        /// File.Move throws IOException if a file of the same name already sits in the target
-        /// folder. It needs the common dictionary loaded, because it calls GetValue("MediumMask").
+        /// A file whose name already sits in the target folder is left where it is. It needs the
+        /// common dictionary loaded, because it calls GetValue("MediumMask").
         /// </summary>
         public string GetMediumFolder()
         {
@@ -1576,7 +1576,7 @@ namespace LanguageSwitcher
             }
             foreach (string file in Directory.GetFiles(appDataDir))
             {
-                if (file.Contains(GetValue("MediumMask")))
+                if (file.Contains(GetValue("MediumMask")) && !File.Exists(mediumDir + Path.GetFileName(file)))
                 {
                     File.Move(file, mediumDir + Path.GetFileName(file));
                 }
