@@ -410,7 +410,7 @@ namespace MathCore
                 Sum_XXY += Y[i] * X[i] * X[i];
             }
             return new MyVector3D(
-                FindOneSolutionForVector3D(itNumber,
+                FindOneSolutionForVector3D(X.Count,
                 Sum_X, Sum_XX, Sum_X,
                 Sum_XX, Sum_XXX, Sum_XX,
                 Sum_XXX, Sum_XXXX, Sum_Y,
