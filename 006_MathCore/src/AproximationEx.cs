@@ -436,9 +436,9 @@ namespace MathCore
         {
             MyMatrix3x3 A = new MyMatrix3x3(A11, A12, A13, A21, A22, A23, A31, A32, A33);
             MyVector3D v = new MyVector3D(B1, B2, B3);
-            // Same Cramer's rule and 0.001 near-singular cutoff as LinearSolver.Solve3x3.
+            // Same Cramer's rule and singular cutoff as LinearSolver.Solve3x3.
             double d = A.Det();
-            if (Math.Abs(d) < 0.001) return new MyVector3D(0.0, 0.0, 0.0);
+            if (LinearSolver.IsSingular(A, d)) return new MyVector3D(0.0, 0.0, 0.0);
 
             MyMatrix3x3 th = new MyMatrix3x3(A);
             MyMatrix3x3 tk = new MyMatrix3x3(A);

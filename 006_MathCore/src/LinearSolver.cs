@@ -18,9 +18,9 @@ namespace MathCore
             // Solves by Cramer's rule: each unknown is the determinant with one column replaced by
             // B, divided by det A.
             double a = A.Det;
-            // A near-singular system (|det| < 0.001) returns (0, 0). This cannot be told apart
-            // from a genuine zero solution.
-            if (Math.Abs(a) < 0.001) return new MyVector(0.0, 0.0);
+            // A singular system (det negligible beside the products it is made of) returns (0, 0).
+            // This cannot be told apart from a genuine zero solution.
+            if (Math.Abs(a) <= 1e-12 * (Math.Abs(A.A11 * A.A22) + Math.Abs(A.A12 * A.A21))) return new MyVector(0.0, 0.0);
 
             // t1 has column 1 replaced by B, giving the first unknown. t2 has column 2 replaced,
             // giving the second.
@@ -40,8 +40,7 @@ namespace MathCore
         /// <returns>Вектор-алгоритм решений размерностью 2х1</returns>
         public static MyVector Solve2x2(double A11, double A12, double A21, double A22, double B1, double B2)
         {
-            // Convenience overload that wraps the scalars and uses the same 0.001 singularity
-            // cutoff.
+            // Convenience overload that wraps the scalars and uses the same singularity cutoff.
             MyMatrix2x2 A = new MyMatrix2x2(A11, A12, A21, A22);
             MyVector B = new MyVector(B1, B2);
             return Solve2x2(A, B);
@@ -56,7 +55,7 @@ namespace MathCore
         {
             double d = matrix.Det();
             // A near-singular system returns the zero vector, as in the 2x2 case.
-            if (Math.Abs(d) < 0.001) return new MyVector3D(0.0, 0.0, 0.0);
+            if (IsSingular(matrix, d)) return new MyVector3D(0.0, 0.0, 0.0);
 
             MyMatrix3x3 th = new MyMatrix3x3(matrix);
             MyMatrix3x3 tk = new MyMatrix3x3(matrix);
@@ -76,6 +75,16 @@ namespace MathCore
             double z = tl.Det() / d;
 
             return new MyVector3D(x, y, z);
+        }
+
+        /// <summary>
+        /// True when det is negligible beside the six products it is the sum of.
+        /// </summary>
+        internal static bool IsSingular(MyMatrix3x3 m, double det)
+        {
+            double scale = Math.Abs(m.A11 * m.A22 * m.A33) + Math.Abs(m.A12 * m.A23 * m.A31) + Math.Abs(m.A13 * m.A21 * m.A32)
+                + Math.Abs(m.A13 * m.A22 * m.A31) + Math.Abs(m.A11 * m.A23 * m.A32) + Math.Abs(m.A12 * m.A21 * m.A33);
+            return Math.Abs(det) <= 1e-12 * scale;
         }
 
     }
