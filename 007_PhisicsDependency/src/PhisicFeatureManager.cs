@@ -3071,11 +3071,11 @@ namespace PhisicsDependency
                 if (IsSugar(guid) > 0)
                 {
                     //Индекс
-                    index = GetIndex(KitConstant.SugarSyrop);
+                    index = Array.IndexOf(objs, objs.FirstOrDefault(p => p.ToString() == KitConstant.SugarSyrop));
                 }
             }
             // −1 means the identifier is neither a listed medium nor a known sugar concentration.
-            // A sugar match needs the KitConstant.SugarSyrop entry in m_list, or GetIndex throws.
+            // A sugar match needs the KitConstant.SugarSyrop entry in m_list, or −1 is returned.
             return index;
         }
         public PrimaryFeature this[int index]
