@@ -113,12 +113,12 @@ namespace PhisicsDependency
             double temp2 = 0;
             double temp3 = 0;
             temp2 = 11.37088854431116 + (0.04142419158197 * GetT(T)) + (0.00010505658268 * Math.Exp(0.0001 * Temp*Temp));
-            // The correction applies only above 83 °C and uses the raw T, so T above 90 keeps
-            // adding (T-83)^4 while the base term is clamped. Example: T = 85 adds 16 × 0.000105.
-            if (T > c)
+            // The correction applies only above 83 °C and uses the clamped T, so T above 90
+            // adds at most (90-83)^4, like the clamped base term. Example: T = 85 adds 16 × 0.000105.
+            if (GetT(T) > c)
             {
                 
-                temp3 = T - c;
+                temp3 = GetT(T) - c;
                 temp3 *= temp3;
                 temp3 *= temp3;
                 temp2 += (temp3 * 0.00010535005992);
