@@ -311,8 +311,8 @@ namespace PhisicsDependency
             data[ind++] = 3.302;
             data[ind++] = 3.321;
             data[ind++] = 3.339;
+            data[ind++] = 3.358;
             data[ind++] = 3.376;
-            data[ind++] = 3.383;
             data[ind++] = 3.395;
             data[ind++] = 3.413;
             data[ind++] = 3.432;
@@ -498,7 +498,7 @@ namespace PhisicsDependency
             data[ind++] = 2.563;
             data[ind++] = 2.584;
             data[ind++] = 2.605;
-            data[ind++] = 2.637;
+            data[ind++] = 2.626;
             data[ind++] = 2.648;
             data[ind++] = 2.669;
             data[ind++] = 2.69;
