@@ -315,7 +315,7 @@ namespace PhisicsDependency
             data[ind++] = (0.396);
             data[ind++] = (0.394);
             data[ind++] = (0.392);
-            data[ind++] = (0.34);
+            data[ind++] = (0.39);
             data[ind++] = (0.388);
             data[ind++] = (0.386);
             data[ind++] = (0.383);
@@ -506,7 +506,7 @@ namespace PhisicsDependency
             data[ind++] = (0.25);
             data[ind++] = (0.246);
             data[ind++] = (0.242);
-            data[ind++] = (0.290);
+            data[ind++] = (0.239);
             data[ind++] = (0.235);
             data[ind++] = (0.232);
             data[ind++] = (0.228);
