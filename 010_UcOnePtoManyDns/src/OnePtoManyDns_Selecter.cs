@@ -168,7 +168,7 @@ namespace UcOnePtoManyDns
         {
             get
             {
-                TalveNex.HotExchanger phe = m_solver.HotExchangerList[m_ptoIndex] as TalveNex.HotExchanger;
+                TalveNex.HotExchanger phe = !monoblock ? m_solver.HotExchangerList[m_ptoIndex] as TalveNex.HotExchanger : m_solver.GetMonoblock(m_ptoIndex);
                 return string.Format("{0} {1} мм", phe, Convert.ToInt32(phe.DyHot * 1000));
             }
         }
