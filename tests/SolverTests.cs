@@ -80,6 +80,9 @@ namespace HotExchager_Solver.Tests
             Assert.True(water.Ro(90, 0) < water.Ro(20, 0));
             Assert.Equal(1162.79, MeasureConverter.ConvertQ(1, QMeasure.Gcal, QMeasure.kWat), 2);
             Assert.Equal(1000, MeasureConverter.ConvertQ(1, QMeasure.Mwat, QMeasure.kWat), 6);
+            // Shown values round half up; a shown weight is never below the weight.
+            Assert.Equal(3.15, double.Parse(DigitalProcess.MathTrancate(3.147, 2, false)));
+            Assert.Equal(1250, DigitalProcess.CorrectWeight(1245, 0));
         }
 
         [Fact]

@@ -37,11 +37,11 @@ namespace Utility
                 {
                     Value = Value * 10.0;
                 }
-                // The cast to int drops the fraction of Value, so only that single next digit
+                // Math.Truncate drops the fraction of Value, so only that single next digit
                 // decides whether crAdd is added.
-                if ((int)Value % 10 >= 5)
+                if (Math.Truncate(Value) % 10 >= 5)
                 {
-                    double crAdd = 1.0;
+                    double crAdd = 0.5;
                     for (int i = 0; i < Sign; i++)
                     {
                         crAdd = crAdd / 10.0;
@@ -119,11 +119,11 @@ namespace Utility
             }
             else if (100 <= weight && weight < 1000)
             {
-                // Convert.ToInt32 rounds x to the nearest integer. When the fraction is below 0.5
+                // Math.Round rounds x to the nearest integer. When the fraction is below 0.5
                 // it rounded down, so 5 is added. For example, 123 gives x 12.3, which becomes 120
                 // and then 125, while 127 gives x 12.7, which becomes 130.
                 double x = weight / 10;
-                int ix = Convert.ToInt32(x) * 10;
+                int ix = (int)Math.Round(x, MidpointRounding.AwayFromZero) * 10;
                 if (x - (int)x < 0.5)
                 {
                     ix += 5;
@@ -135,7 +135,7 @@ namespace Utility
                 // The same scheme with a step of 10. For example, 1234 gives x 123.4, which
                 // becomes 1230 and then 1240, while 1237 becomes 1240 directly.
                 double x = weight / 10.0;
-                int ix = Convert.ToInt32(x) * 10;
+                int ix = (int)Math.Round(x, MidpointRounding.AwayFromZero) * 10;
                 if (x - (int)x < 0.5)
                 {
                     ix += 10;
