@@ -89,7 +89,7 @@ namespace Utility
         {
             double RetVal;
             if (From == GMeasure.kg)
-                RetVal = G * 3600 / Ro * 1000;
+                RetVal = G * 3.6 / Ro * 1000;
             else
                 RetVal = G / Ro * 1000;
             return RetVal;
@@ -253,7 +253,7 @@ namespace Utility
         public static string CastGuidToGMeasureString(Guid measureGuid)
         {
             // The manager is built with status 0, which has no m3/h entry, so for that guid
-            // GetAssortment returns null and reading name throws.
+            // GetAssortment returns null and an empty string is returned.
             GMeasureManager man = new GMeasureManager();
             Guid T = new Guid("07db4c19-2b41-4ddf-bf95-a11fe7879abd");
             Guid kg_s = new Guid("23DCA111-A4C6-4df2-9D39-5D2C59721F38");
@@ -273,7 +273,8 @@ namespace Utility
             }
             if (measureGuid == m3_h)
             {
-                return man.GetAssortment(m3_h).name;
+                var m3Assortment = man.GetAssortment(m3_h);
+                return m3Assortment != null ? m3Assortment.name : String.Empty;
             }
             return String.Empty;
         }
