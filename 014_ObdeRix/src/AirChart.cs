@@ -641,14 +641,14 @@ namespace ObdeRix
                 (int)(X1 - X0 + 1), (int)(Y0 - Y1 + 1));
             g.DrawRectangle(PaintPen, rcFrame);
             // With the defaults, (200 - -60) / 20 + 1 = 14 labels, from 200 down to -60. Labels
-            // are spaced over the frame height by their count, and grid lines by degrees.
+            // and grid lines are both spaced over the frame height by degrees.
             int nTMarks = (int)((m_MaxOutT - m_MinOutT) / m_N + 1);
             for (i = 0; i < nTMarks; i++)
             {
                 str = ((int)(m_MaxOutT - i * m_N)).ToString();
                 szout = g.MeasureString(str, LabelFont);
 
-                Y = (int)(rcFrame.Height * (float)i / (float)(nTMarks - 1) + rcFrame.Y);
+                Y = (int)((Y0 - Y1) / (m_MaxOutT - m_MinOutT) * i * m_N + Y1);
                 g.DrawString(str, LabelFont,
                          new SolidBrush(m_FontColor),
                          new PointF(X0 - delta_X - szout.Width,
