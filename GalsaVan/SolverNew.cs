@@ -35,9 +35,9 @@ namespace GalsaVan
             double lRo = liquidRo.Value(t);
             double aRo = airRo.Value(t);
 
-            // Mixture density by volume additivity: 1/ro = x/lRo + (1-x)/aRo, rearranged. With x =
-            // 0 the result is the air density aRo; with x = 1 it is lRo. Both densities are taken
-            // at the same temperature t.
+            // Mixture density by volume additivity: 1/ro = x/aRo + (1-x)/lRo, rearranged, x being
+            // the steam dryness. With x = 0 the result is the liquid density lRo; with x = 1 it is
+            // aRo. Both densities are taken at the same temperature t.
             return (lRo * aRo) / (x * (lRo - aRo) + aRo);
             
         }
