@@ -45,8 +45,8 @@ namespace PhisicsDependency
         #region IAirDH Members
 
         /// <summary>
-        /// Evaporation heat from the same exponential fit as below, multiplied by the change in
-        /// content from Xin to Xout.
+        /// Evaporation heat from the same exponential fit as below, multiplied by the vapour
+        /// fraction condensed, Xin − Xout.
         /// </summary>
         public double Value(double T, double Xin, double Xout)
         {
