@@ -382,12 +382,12 @@ namespace GalsaVan
 			};
             // The named locals feed both channel records and SetInvariantValues, so one edit
             // changes every place they are passed.
-            double num = 0.64;
+            double length = 0.64;
             double dx = 0.14;
             double dx2 = 0.14;
-            double num2 = 0.05;
+            double dn = 0.05;
             double dy = 0.061;
-            double num3 = 0.003;
+            double delta = 0.003;
             double C = 1.1327;
             double min = 0.5;
             double max = 0.6;
@@ -395,14 +395,14 @@ namespace GalsaVan
             double surfDegree = -0.23;
             // min, max, aSurf and surfDegree are overwritten between the two AddHotRecord calls,
             // so each call must stay after the values meant for it.
-            hotExchanger.AddHotRecord(Channel.TL, max, 0.43, num3, dx, num, min, aSurf, surfDegree);
+            hotExchanger.AddHotRecord(Channel.TL, max, 0.43, delta, dx, length, min, aSurf, surfDegree);
             // This model has TL and TK records only, no TM.
             min = 0.13;
             max = 0.65;
             aSurf = 0.25219;
             surfDegree = -0.04;
-            hotExchanger.AddHotRecord(Channel.TK, max, 0.43, num3, dx, num, min, aSurf, surfDegree);
-            hotExchanger.SetInvariantValues(this.m_standartNames.HH_16, num2, dx2);
+            hotExchanger.AddHotRecord(Channel.TK, max, 0.43, delta, dx, length, min, aSurf, surfDegree);
+            hotExchanger.SetInvariantValues(this.m_standartNames.HH_16, dn, dx2);
             hotExchanger.DyHot1 = (hotExchanger.DyCold1 = dy);
             hotExchanger.crmName = this.m_crmNames.HH_16;
             // MinChannels is set explicitly here to 10.
@@ -410,7 +410,7 @@ namespace GalsaVan
             hotExchanger.guid = new Guid("06C55B5E-C064-4B97-BF3F-9CDCDA5B02D8");
             hotExchanger.Dns = new double[]
 			{
-				num2
+				dn
 			};
             hotExchanger.KSI = C;
             hotExchanger.KM = 1.0;
@@ -421,12 +421,12 @@ namespace GalsaVan
             this.SetFlanceWrapperAllPrice(hotExchanger);
             this.SetFlanceAllDelivery(hotExchanger);
             this.SetFlanceWrapperAllDelivery(hotExchanger);
-            // num4 is reused: one XML weight fills all three flange slots, then is replaced by a
+            // flangeWeight is reused: one XML weight fills all three flange slots, then is replaced by a
             // second key for the wrapper flanges.
-            double num4 = this.GetWeightFromXML(GetValue(PlateMaterialAndGasketKeys.T844));
-            hotExchanger.FlanceWeight = FlancePrice(num4, num4, num4);
-            num4 = this.GetWeightFromXML(GetValue(PlateMaterialAndGasketKeys.T847));
-            hotExchanger.FlanceWrapperWeight = FlancePrice(num4, num4, num4);
+            double flangeWeight = this.GetWeightFromXML(GetValue(PlateMaterialAndGasketKeys.T844));
+            hotExchanger.FlanceWeight = FlancePrice(flangeWeight, flangeWeight, flangeWeight);
+            flangeWeight = this.GetWeightFromXML(GetValue(PlateMaterialAndGasketKeys.T847));
+            hotExchanger.FlanceWrapperWeight = FlancePrice(flangeWeight, flangeWeight, flangeWeight);
             hotExchanger.AddKeyValue(KitConstant.AISI_316, this.GetDeltaArray(4.0, 4.0, -1.0));
             hotExchanger.AddKeyValue(KitConstant.SMO_254, this.GetDeltaArray(-1.0, -1.0, -1.0));
             hotExchanger.AddKeyValue(KitConstant.Titan, this.GetDeltaArray(-1.0, -1.0, -1.0));
@@ -570,8 +570,8 @@ namespace GalsaVan
             features.D = 640;
             features.E = 162;
             hotExchanger.Features = features;
-            // Channel volume is dx * num * 0.001, e.g. 0.14 * 0.64 * 0.001 = 0.0000896.
-            hotExchanger.ChannelVolumeHot = (hotExchanger.ChannelVolumeCold = dx * num * 0.001);
+            // Channel volume is dx * length * 0.001, e.g. 0.14 * 0.64 * 0.001 = 0.0000896.
+            hotExchanger.ChannelVolumeHot = (hotExchanger.ChannelVolumeCold = dx * length * 0.001);
             hotExchanger.SetMaxChannels();
             this.m_list.Add(hotExchanger);
         }

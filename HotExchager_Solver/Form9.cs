@@ -221,7 +221,7 @@ namespace HotExchager_Solver
             if (this.m_list != null)
             {
                 Assortment prices = null;
-                int num = this.m_solver.onePtoManyDn ? 30 : 10;
+                int maxCount = this.m_solver.onePtoManyDn ? 30 : 10;
                 float maxValue = float.MaxValue;
                 string material = m_plate_manager.GetName(this.lambdaIndex);
                 foreach (HotExchanger exchanger in this.m_list)
@@ -241,9 +241,9 @@ namespace HotExchager_Solver
                 // This runs after the loop, so the price comparer sees the prices just written.
                 this.SortSolution(1);
                 int count = this.m_list.Count;
-                if (count > num)
+                if (count > maxCount)
                 {
-                    this.m_list.RemoveRange(num, count - num);
+                    this.m_list.RemoveRange(maxCount, count - maxCount);
                 }
             }
         }
@@ -319,8 +319,8 @@ namespace HotExchager_Solver
                     record.Volume = volume;
                     str = DigitalProcess.MathTrancate(volume, 3, true);
                     item.SubItems.Add(str);
-                    int num5 = record.x2 ? 2 : 1;
-                    str = num5.ToString();
+                    int passes = record.x2 ? 2 : 1;
+                    str = passes.ToString();
                     item.SubItems.Add(str);
                     string material = m_plate_manager.GetName(this.lambdaIndex);
                     int delivery = exchanger.GetDelivery(plates, material, WrapperName, this.m_solver.MaxPowerIndex, this.plateThicknessIndex, this.m_bFlanceInclude, this.m_flangeHot, this.m_flangeCold, this.m_dtPrice);
@@ -825,7 +825,7 @@ namespace HotExchager_Solver
                 this.m_SelectedHe.PlaneCount = plates;
                 if (!this.m_xgmNames.IsIn(exchanger.Name))
                 {
-                    double num3 = 0.0;
+                    double percent = 0.0;
                     if (exchanger2.Count == 2)
                     {
                         if (this.m_SelectedHe.Configure == 2)
@@ -833,18 +833,18 @@ namespace HotExchager_Solver
                             // The percent is the share of one kind among plates-1 channels.
                             // Example: 41 plates with 10 TM channels gives 25. Configurations that
                             // are not mixed keep 0.
-                            num3 = (((double)re.ChannelCount_TM) / ((double)(plates - 1))) * 100.0;
+                            percent = (((double)re.ChannelCount_TM) / ((double)(plates - 1))) * 100.0;
                         }
                     }
                     else if ((this.m_SelectedHe.Configure == 3) || (this.m_SelectedHe.Configure == 5))
                     {
-                        num3 = (((double)re.ChannelCount_TM) / ((double)(plates - 1))) * 100.0;
+                        percent = (((double)re.ChannelCount_TM) / ((double)(plates - 1))) * 100.0;
                     }
                     else if (this.m_SelectedHe.Configure == 4)
                     {
-                        num3 = (((double)re.ChannelsCount) / ((double)(plates - 1))) * 100.0;
+                        percent = (((double)re.ChannelsCount) / ((double)(plates - 1))) * 100.0;
                     }
-                    this.m_SelectedHe.Percent = Convert.ToInt32(num3);
+                    this.m_SelectedHe.Percent = Convert.ToInt32(percent);
                 }
                 else if (this.m_SelectedHe.Configure > 2)
                 {
@@ -997,14 +997,14 @@ namespace HotExchager_Solver
                 dr["T3"] = this.m_solver.T3;
                 dr["T4"] = this.m_solver.T4;
                 dr[c_TS] = rex.TsOUT;
-                double num3 = this.m_solver.DeltaAirP / 98067.0;
-                dr[c_PS] = num3;
+                double steamPressure = this.m_solver.DeltaAirP / 98067.0;
+                dr[c_PS] = steamPressure;
                 dr["LMTD"] = rex.dT;
             }
             dr["G1"] = this.m_solver.G1 * 3.6;
             dr["G2"] = this.m_solver.G2 * 3.6;
             dr["Q"] = this.m_solver.Q * 0.86;
-            int num4 = 0;
+            int maxT = 0;
             if (he.PTOType == 0)
             {
                 dr["P"] = this.m_P;
@@ -1019,17 +1019,17 @@ namespace HotExchager_Solver
             }
             if (he.PTOType == 0)
             {
-                num4 = this.m_nMaxT;
+                maxT = this.m_nMaxT;
             }
             else
             {
-                num4 = he.Name.StartsWith(m_tinkeredNames.Prefix) ? 200 : 180;                
+                maxT = he.Name.StartsWith(m_tinkeredNames.Prefix) ? 200 : 180;                
             }
-            dr["T"] = num4;
-            dr["MaxWorkTemp"] = num4;
+            dr["T"] = maxT;
+            dr["MaxWorkTemp"] = maxT;
             dr["FrameType"] = he.FrameType;
-            int num5;
-            dr["PlatesNum"] = num5 = rex.plates;
+            int plates;
+            dr["PlatesNum"] = plates = rex.plates;
             if (!rex.Mixed)
             {
                 if (he.PTOType == 0)
@@ -1060,39 +1060,39 @@ namespace HotExchager_Solver
                 // 41 plates and ChannelCount_TM 10 give 10/40*100 = 25, or 75 for XGM. The value
                 // is clamped to 1..99, so a mixed arrangement never reads as all of one kind.
                 dr["Arrangement"] = rex.Configure;
-                double num6;
+                double percent;
                 if (rex.ChannelType1 == Channel.TL)
                 {
-                    num6 = (((double)rex.ChannelCount_TM) / ((double)(num5 - 1))) * 100.0;
-                    if (m_xgmNames.IsIn(he.Name)) num6 = 100.0 - num6;
+                    percent = (((double)rex.ChannelCount_TM) / ((double)(plates - 1))) * 100.0;
+                    if (m_xgmNames.IsIn(he.Name)) percent = 100.0 - percent;
                 }
                 else
                 {
-                    num6 = (((double)rex.ChannelsCount) / ((double)(num5 - 1))) * 100.0;
+                    percent = (((double)rex.ChannelsCount) / ((double)(plates - 1))) * 100.0;
                 }
-                int num7 = Convert.ToInt32(num6);
-                if (num7 < 1)
+                int wholePercent = Convert.ToInt32(percent);
+                if (wholePercent < 1)
                 {
-                    num7 = 1;
+                    wholePercent = 1;
                 }
-                if (num7 > 99)
+                if (wholePercent > 99)
                 {
-                    num7 = 99;
+                    wholePercent = 99;
                 }
-                dr["Percent"] = num7;
+                dr["Percent"] = wholePercent;
             }
             dr["HeatExchangeSurface"] = rex.Square;
             dr["EffectiveSurface"] = rex.Square;
             dr["NetWeight"] = he.GetWeight(rex.plates, m_plate_manager.GetName(this.lambdaIndex), this.m_wrapperName, this.m_solver.MaxPowerIndex, this.m_PTOSpeciality.Index, this.m_bFlanceInclude, this.m_flangeHot, this.m_flangeCold, this.m_dtPrice);
             dr["VelocityInPortHot"] = Math.Round(rex.WPHot, 2);
             dr["VelocityInPortCold"] = Math.Round(rex.WPCold, 2);
-            int num8, num9, num10;
-            this.GetCommonSize(ref he, out num8, out num9, out num10, rex.pass, rex.plates, rex.Configure);
-            dr["ptoLength"] = num8;
-            dr["ptoWidth"] = num9;
-            dr["ptoHeight"] = num10;
-            dr["FrameLength"] = num8;
-            dr["MaxPlateCount"] = this.m_solver.GetMaxPlanes(he, rex.x2 ? 2 * num5 + 1 : num5, this.m_solver.MaxPowerIndex, rex.Configure);
+            int length, width, height;
+            this.GetCommonSize(ref he, out length, out width, out height, rex.pass, rex.plates, rex.Configure);
+            dr["ptoLength"] = length;
+            dr["ptoWidth"] = width;
+            dr["ptoHeight"] = height;
+            dr["FrameLength"] = length;
+            dr["MaxPlateCount"] = this.m_solver.GetMaxPlanes(he, rex.x2 ? 2 * plates + 1 : plates, this.m_solver.MaxPowerIndex, rex.Configure);
             dr["RO1"] = this.m_solver.RoHot / 1000.0;
             dr["RO2"] = this.m_solver.RoCold / 1000.0;
             // Cp in J/(kg K) goes to kcal/(kg K). Example: 4187 gives 1.0.
@@ -1109,7 +1109,7 @@ namespace HotExchager_Solver
             int np, nc;
             // For a two-pass record the split covers all plates, not plates-1; the result feeds
             // the side volumes below.
-            KitConstant.GetN12(rex.x2 ? num5 : (num5 - 1), out np, out nc);
+            KitConstant.GetN12(rex.x2 ? plates : (plates - 1), out np, out nc);
             dr["AssemblingHotChanels"] = rex.assemblingHotChannels;
             dr["AssemblingColdChanels"] = rex.assemblingColdChannels;
             // Hot medium: index 0 gets one of two fixed GUIDs chosen by m_bAir. An index below
