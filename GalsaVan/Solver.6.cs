@@ -114,26 +114,26 @@ namespace GalsaVan
 
             // One frame length and one weight per variant. Both arrays are sized by Count, so the
             // loop below fills every slot.
-            int[] array = GetFrames(tinkeredProperty.Count);
-            int[] array2 = AllocateWeightMemory(tinkeredProperty.Count);
+            int[] frames = GetFrames(tinkeredProperty.Count);
+            int[] weights = AllocateWeightMemory(tinkeredProperty.Count);
             index = 0;
             while (index < tinkeredProperty.Count)
             {
                 // Frame length grows linearly with plate count. For 30 plates, 11 + 1.75 * 30 =
                 // 63.5, and Convert.ToInt32 rounds halves to even, giving 64. For 200 plates the
                 // result is 361.
-                array[index] = Convert.ToInt32(11d + (1.75 * tinkeredProperty.GetPlateSplit(index)));
+                frames[index] = Convert.ToInt32(11d + (1.75 * tinkeredProperty.GetPlateSplit(index)));
                 // Weight for this model comes from the price data by article id, not from a
                 // formula.
-                array2[index] = Convert.ToInt32(this.GetWeightFromXML(tinkeredProperty.GuidString[index]));
+                weights[index] = Convert.ToInt32(this.GetWeightFromXML(tinkeredProperty.GuidString[index]));
                 // The price is narrowed to float by Convert.ToSingle before it is stored.
                 tinkeredProperty.SetPrice(index, Convert.ToSingle(this.GetPriceFromXML(tinkeredProperty.GuidString[index])));
                 tinkeredProperty.SetDelivery(index, GetDeliveryFromXML(tinkeredProperty.GuidString[index]));
                 ++index;
             }
 
-            hotFeatures.L16 = array;
-            tinkeredProperty.Weight = array2;
+            hotFeatures.L16 = frames;
+            tinkeredProperty.Weight = weights;
             // The volume is the same on both sides and is derived from the channel geometry: 0.607
             // * 0.18 * 0.0015 = 0.00016389.
             hotExchanger.ChannelVolumeHot = hotExchanger.ChannelVolumeCold = ChannelPitch * ChannelWidth * ChannelCrossSectionArea;
@@ -205,17 +205,17 @@ namespace GalsaVan
                 D = 235
             };
 
-            int[] array = GetFrames(tinkeredProperty.Count);
-            int[] array2 = AllocateWeightMemory(tinkeredProperty.Count);
+            int[] frames = GetFrames(tinkeredProperty.Count);
+            int[] weights = AllocateWeightMemory(tinkeredProperty.Count);
             index = 0;
             while (index < tinkeredProperty.Count)
             {
                 // For 30 plates, 7 + 2.6 * 30 = 85. For 36 plates, 7 + 93.6 = 100.6, which rounds
                 // to 101.
-                array[index] = Convert.ToInt32(7.0 + (2.6 * (double)tinkeredProperty.GetPlateSplit(index)));
+                frames[index] = Convert.ToInt32(7.0 + (2.6 * (double)tinkeredProperty.GetPlateSplit(index)));
                 // Estimated weight. For 30 plates, 1.5 + 4.8 - 1.0 = 5.3, which becomes 5. For 36
                 // plates, 1.5 + 5.76 - 1.0 = 6.26, which becomes 6.
-                array2[index] = Convert.ToInt32(1.5 + (0.16 * tinkeredProperty.GetPlateSplit(index)) - 1.0);
+                weights[index] = Convert.ToInt32(1.5 + (0.16 * tinkeredProperty.GetPlateSplit(index)) - 1.0);
 
                 tinkeredProperty.SetPrice(index, Convert.ToSingle(this.GetPriceFromXML(tinkeredProperty.GuidString[index])));
                 tinkeredProperty.SetDelivery(index, GetDeliveryFromXML(tinkeredProperty.GuidString[index]));
@@ -223,8 +223,8 @@ namespace GalsaVan
                 ++index;
             }
 
-            hotFeatures.L16 = array;
-            tinkeredProperty.Weight = array2;
+            hotFeatures.L16 = frames;
+            tinkeredProperty.Weight = weights;
             hotExchanger.TP = tinkeredProperty;
             hotExchanger.Features = hotFeatures;
             // A fixed channel volume, not derived from the geometry as in XB59.
@@ -290,8 +290,8 @@ namespace GalsaVan
                 D = 285
             };
 
-            int[] array = GetFrames(tinkeredProperty.Count);
-            int[] array2 = AllocateWeightMemory(tinkeredProperty.Count);
+            int[] frames = GetFrames(tinkeredProperty.Count);
+            int[] weights = AllocateWeightMemory(tinkeredProperty.Count);
             channelIndex = 0;
             while (channelIndex < tinkeredProperty.Count)
             {
@@ -299,16 +299,16 @@ namespace GalsaVan
                 double number = tinkeredProperty.GetPlateSplit(channelIndex);
 
                 // For 20 plates, 7 + 2.6 * 20 = 59.
-                array[channelIndex] = Convert.ToInt32(7.0 + (2.6 * number));
+                frames[channelIndex] = Convert.ToInt32(7.0 + (2.6 * number));
                 // For 20 plates, 1.6 + 2.8 - 1.0 = 3.4, which becomes 3.
-                array2[channelIndex] = Convert.ToInt32(1.6 + (0.14 * number) - 1.0);
+                weights[channelIndex] = Convert.ToInt32(1.6 + (0.14 * number) - 1.0);
                 tinkeredProperty.SetPrice(channelIndex, Convert.ToSingle(this.GetPriceFromXML(tinkeredProperty.GuidString[channelIndex])));
                 tinkeredProperty.SetDelivery(channelIndex, GetDeliveryFromXML(tinkeredProperty.GuidString[channelIndex]));
                 ++channelIndex;
             }
 
-            hotFeatures.L16 = array;
-            tinkeredProperty.Weight = array2;
+            hotFeatures.L16 = frames;
+            tinkeredProperty.Weight = weights;
             hotExchanger.Features = hotFeatures;
 
             hotExchanger.TP = tinkeredProperty;
@@ -391,8 +391,8 @@ namespace GalsaVan
                 D = 380
             };
 
-            int[] array = GetFrames(tinkeredProperty.Count);
-            int[] array2 = AllocateWeightMemory(tinkeredProperty.Count);
+            int[] frames = GetFrames(tinkeredProperty.Count);
+            int[] weights = AllocateWeightMemory(tinkeredProperty.Count);
 
             channelIndex = 0;
             while (channelIndex < tinkeredProperty.Count)
@@ -400,10 +400,10 @@ namespace GalsaVan
                 // Frame and weight are computed from GetPlateSplit before SetPlateSplit stores
                 // plates[channelIndex] further down in the same pass. The order of the steps in
                 // this loop therefore decides which plate count these formulas see.
-                array[channelIndex] = Convert.ToInt32(7.0 + (2.6 * tinkeredProperty.GetPlateSplit(channelIndex)));
+                frames[channelIndex] = Convert.ToInt32(7.0 + (2.6 * tinkeredProperty.GetPlateSplit(channelIndex)));
                 // The weight formula is 6.0 + 0.38 * plates - 1.0. For 60 plates it gives 27.8,
                 // which becomes 28.
-                array2[channelIndex] = Convert.ToInt32(6.0 + (0.38 * tinkeredProperty.GetPlateSplit(channelIndex)) - 1.0);
+                weights[channelIndex] = Convert.ToInt32(6.0 + (0.38 * tinkeredProperty.GetPlateSplit(channelIndex)) - 1.0);
                 tinkeredProperty.SetPrice(channelIndex, Convert.ToSingle(this.GetPriceFromXML(tinkeredProperty.GuidString[channelIndex])));
                 tinkeredProperty.SetDelivery(channelIndex, GetDeliveryFromXML(tinkeredProperty.GuidString[channelIndex]));
                 // Stores the plate count for this variant from the plates array.
@@ -411,8 +411,8 @@ namespace GalsaVan
                 ++channelIndex;
             }
 
-            hotFeatures.L16 = array;
-            tinkeredProperty.Weight = array2;
+            hotFeatures.L16 = frames;
+            tinkeredProperty.Weight = weights;
 
             hotExchanger.Features = hotFeatures;
             hotExchanger.TP = tinkeredProperty;
@@ -478,8 +478,8 @@ namespace GalsaVan
             hotFeatures.C = 170;
             hotFeatures.D = 380;
 
-            int[] array = GetFrames(tinkeredProperty.Count);
-            int[] array2 = AllocateWeightMemory(tinkeredProperty.Count);
+            int[] frames = GetFrames(tinkeredProperty.Count);
+            int[] weights = AllocateWeightMemory(tinkeredProperty.Count);
 
             index = 0;
             while (index < tinkeredProperty.Count)
@@ -487,14 +487,14 @@ namespace GalsaVan
                 tinkeredProperty.SetPrice(index, Convert.ToSingle(this.GetPriceFromXML(tinkeredProperty.GuidString[index])));
                 tinkeredProperty.SetDelivery(index, GetDeliveryFromXML(tinkeredProperty.GuidString[index]));
                 // For 60 plates, 7 + 2.6 * 60 = 163.
-                array[index] = Convert.ToInt32(7.0 + (2.6 * (double)tinkeredProperty.GetPlateSplit(index)));
+                frames[index] = Convert.ToInt32(7.0 + (2.6 * (double)tinkeredProperty.GetPlateSplit(index)));
                 // For 60 plates, 6.0 + 22.8 - 1.0 = 27.8, which becomes 28.
-                array2[index] = Convert.ToInt32(6.0 + (0.38 * tinkeredProperty.GetPlateSplit(index)) - 1.0);
+                weights[index] = Convert.ToInt32(6.0 + (0.38 * tinkeredProperty.GetPlateSplit(index)) - 1.0);
                 ++index;
             }
 
-            hotFeatures.L16 = array;
-            tinkeredProperty.Weight = array2;
+            hotFeatures.L16 = frames;
+            tinkeredProperty.Weight = weights;
             hotExchanger.TP = tinkeredProperty;
 
             hotExchanger.Features = hotFeatures;
@@ -582,22 +582,22 @@ namespace GalsaVan
 
             // Plain arrays sized by Count, instead of the GetFrames and AllocateWeightMemory
             // helpers.
-            int[] array = new int[tinkeredProperty.Count];
-            int[] array2 = new int[tinkeredProperty.Count];
+            int[] frames = new int[tinkeredProperty.Count];
+            int[] weights = new int[tinkeredProperty.Count];
 
             for (int i = 0; i < tinkeredProperty.Count; i++)
             {
                 // For 30 plates, 64 + 1.44 * 30 = 107.2, which becomes 107. For 90 plates, 64 +
                 // 129.6 = 193.6, which becomes 194.
-                array[i] = Convert.ToInt32(64.0 + (1.44 * (double)tinkeredProperty.GetPlateSplit(i)));
+                frames[i] = Convert.ToInt32(64.0 + (1.44 * (double)tinkeredProperty.GetPlateSplit(i)));
                 // As with XB59, the weight is read from the price data by article id.
-                array2[i] = Convert.ToInt32(this.GetWeightFromXML(tinkeredProperty.GuidString[i]));
+                weights[i] = Convert.ToInt32(this.GetWeightFromXML(tinkeredProperty.GuidString[i]));
                 tinkeredProperty.SetPrice(i, Convert.ToSingle(this.GetPriceFromXML(tinkeredProperty.GuidString[i])));
                 tinkeredProperty.SetDelivery(i, GetDeliveryFromXML(tinkeredProperty.GuidString[i]));
             }
 
-            hotFeatures.L16 = array;
-            tinkeredProperty.Weight = array2;
+            hotFeatures.L16 = frames;
+            tinkeredProperty.Weight = weights;
             hotExchanger.ChannelVolumeHot = hotExchanger.ChannelVolumeCold = 0.00014;
             hotExchanger.TP = tinkeredProperty;
 
