@@ -881,9 +881,9 @@ namespace GalsaVan
 		}
 		public void AddDorrevia()
 		{
-			Add_Dorrevia_В3_020();
-			Add_Dorrevia_В3_027();
-			Add_Dorrevia_В3_052();
+			Add_Dorrevia_B3_020();
+			Add_Dorrevia_B3_027();
+			Add_Dorrevia_B3_052();
 			Add_Dorrevia_D55();
 			Add_Dorrevia_B3_095();
 			Add_Dorrevia_XB66();

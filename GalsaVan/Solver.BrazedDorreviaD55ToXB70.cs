@@ -218,7 +218,7 @@ namespace GalsaVan
             // Twenty-five articles per block across two blocks, with 50 identifiers in total.
             tp = CreateTinkeredProperty(25, 2);
             he.TP = tp;
-            he.SetInvariantValues(m_dorreviaCollection.В3_095, 0.53E-1, 9.5e-2);
+            he.SetInvariantValues(m_dorreviaCollection.B3_095, 0.53E-1, 9.5e-2);
 	        he.DyHot1 = he.DyCold1 = 0.054;
 	        he.PTOType = 1;
 	        he.FrameType = FrameComposition.BR;

@@ -389,9 +389,9 @@ namespace GalsaVan
         }
 
         /// <summary>
-        /// GalsaVan.Dorrevia_В3_020
+        /// GalsaVan.Dorrevia_B3_020
         /// </summary>
-        private void Add_Dorrevia_В3_020()
+        private void Add_Dorrevia_B3_020()
         {
             #region Оброботка входных данных
 
@@ -449,7 +449,7 @@ namespace GalsaVan
                         gamma,
                         R,
                         n_exp);
-            #region Добавляем Тарелки для В3_020
+            #region Добавляем Тарелки для B3_020
 
             // This model has two sides, so GuidString is read in two blocks, at 0 and at tp.Count.
             tp = CreateTinkeredProperty(
@@ -463,7 +463,7 @@ namespace GalsaVan
 
             // Устанавливаем неизменные размеры теплообменника
             hot.SetInvariantValues(
-                m_dorreviaCollection.В3_020,
+                m_dorreviaCollection.B3_020,
                 H,
                 b);
 
@@ -595,9 +595,9 @@ namespace GalsaVan
         }
 
         /// <summary>
-        /// GalsaVan.Dorrevia_В3_027
+        /// GalsaVan.Dorrevia_B3_027
         /// </summary>
-        private void Add_Dorrevia_В3_027()
+        private void Add_Dorrevia_B3_027()
         {
             #region Оброботка входных данных
 
@@ -654,7 +654,7 @@ namespace GalsaVan
                         R,
                         n_exp);
 
-            #region Добавляем Тарелки для В3_027
+            #region Добавляем Тарелки для B3_027
 
             // There are ten plate sizes over two sides, so the second block is read from index 10.
             tp = CreateTinkeredProperty(10, 2);
@@ -663,7 +663,7 @@ namespace GalsaVan
 
             // Устанавливаем неизменные размеры теплообменника
             hot.SetInvariantValues(
-                m_dorreviaCollection.В3_027,
+                m_dorreviaCollection.B3_027,
                 H,
                 b);
 
@@ -806,9 +806,9 @@ namespace GalsaVan
         }
 
         /// <summary>
-        /// GalsaVan.Dorrevia_В3_052
+        /// GalsaVan.Dorrevia_B3_052
         /// </summary>
-        private void Add_Dorrevia_В3_052()
+        private void Add_Dorrevia_B3_052()
         {
             #region Оброботка входных данных
 
@@ -929,7 +929,7 @@ namespace GalsaVan
 
             // Устанавливаем неизменные размеры теплообменника
             hot.SetInvariantValues(
-                m_dorreviaCollection.В3_052,
+                m_dorreviaCollection.B3_052,
                 H,
                 b);
 

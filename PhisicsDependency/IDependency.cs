@@ -197,10 +197,10 @@ namespace PhisicsDependency
         {
             // Converts Celsius to kelvin; the same 273.15 is then used to form the reduced value
             // 273.15 / T.
-            double T = t + с_AbsT;
+            double T = t + c_AbsT;
             // T_AbsT equals 1 at t = 0 and falls as t rises; at t = 100 it is 273.15 / 373.15,
             // about 0.732.
-            double T_AbsT = с_AbsT / T;
+            double T_AbsT = c_AbsT / T;
             // Linear in concentration and in the reduced inverse temperature, plus a cross term
             // and a square term: A0 + A1*m + A2*x + A3*m*x + A4*x^2.
             return this.m_A[0] +
@@ -218,7 +218,7 @@ namespace PhisicsDependency
         /// The first letter of this name is not a Latin c; any reference to it must use the same
         /// character.
         /// </summary>
-        const double с_AbsT = 273.15;
+        const double c_AbsT = 273.15;
     }
     
     /// <summary>

@@ -22,26 +22,22 @@ namespace Utility
             m_list.Add(m_Prefix + "-066");
         }
 
-        /// <summary>
-        /// The property names begin with a non-Latin character. Callers must use the identical
-        /// character to compile against them.
-        /// </summary>
-        public string В3_020
+        public string B3_020
         {
             get { return m_list[0]; }
         }
 
-        public string В3_027
+        public string B3_027
         {
             get { return m_list[1]; }
         }
 
-        public string В3_052
+        public string B3_052
         {
             get { return m_list[2]; }
         }
 
-        public string В3_095
+        public string B3_095
         {
             get { return m_list[3]; }
         }
