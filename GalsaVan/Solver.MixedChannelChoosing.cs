@@ -1030,7 +1030,6 @@ namespace GalsaVan
             // initial count.
             if (record == null)
             {
-                N = NStart;
                 record = TechPolytic_TKTM(rTK, rTM, dT, ref he, NStart);
             }
             return record;
