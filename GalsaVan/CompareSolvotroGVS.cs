@@ -99,6 +99,12 @@ namespace GalsaVan
         {
             return String.Format("{0} {1}", GetType().Name, solution);
         }
+
+        /// <summary>A shallow copy, so a monoblock pairing can set its own price, weight and length.</summary>
+        public PrimarySolution Copy()
+        {
+            return (PrimarySolution)MemberwiseClone();
+        }
     }
 
 	/// <summary>

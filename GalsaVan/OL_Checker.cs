@@ -1398,7 +1398,7 @@ namespace GalsaVan {
 
 				string sStreamPressColumnName = "PMeasureId";
 				// After every branch P is divided by 98067. Net effect per unit: the first Guid
-				// gives P / 1000 / 98067, the second gives P / 10, and every other Guid leaves P
+				// gives P * 1000 / 98067, the second gives P / 10, and every other Guid leaves P
 				// unchanged.
 				if (drIn.Table.Columns[sStreamPressColumnName] != null
 					&& drIn[sStreamPressColumnName] != DBNull.Value) {
@@ -1408,7 +1408,7 @@ namespace GalsaVan {
 					Guid Bar = new Guid("1ee221c6-51ed-4352-ba21-7f5a8b7eee5c");
 					Guid Ati = new Guid("587C6B87-C5E6-488F-A69A-D8E84CAF7EB2");
 					if (Mpa == gPressMeasure) {
-						P = P / 1000; //from KPa to Mpa
+						P = P * 1000; //from KPa to Pa
 					}
 					else if (At == gPressMeasure) {
 						P = (P / 10) * 98067; //from mmWater to Pa
@@ -2147,7 +2147,7 @@ namespace GalsaVan {
 				Guid Bar = new Guid("1ee221c6-51ed-4352-ba21-7f5a8b7eee5c");
 				Guid Ati = new Guid("587C6B87-C5E6-488F-A69A-D8E84CAF7EB2");
 				if (Mpa == gPressMeasure) {
-					P = P / 1000; //from KPa to Mpa
+					P = P * 1000; //from KPa to Pa
 				}
 				else if (At == gPressMeasure) {
 					P = (P / 10) * 98067; //from mmWater to Pa

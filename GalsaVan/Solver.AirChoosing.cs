@@ -46,7 +46,7 @@ namespace GalsaVan
                 {
                     offerHR = hotChannel[hcIdx];
                     // For SL_333 the TK arrangement is not tried beyond split index 26.
-                    if (he.Name == tkName.SL_333 && pIdx > 26 && offerHR.ChannelType == Channel.TK) break;
+                    if (he.Name == tkName.SL_333 && pIdx > 26 && offerHR.ChannelType == Channel.TK) continue;
                     // The plate conductivity is forced to the AISI 316 value for this evaluation
                     // and restored after, so later searches keep the configured material.
                     double lambdasaved = m_lambdaP;

@@ -397,17 +397,15 @@ namespace GalsaVan
             channelIndex = 0;
             while (channelIndex < tinkeredProperty.Count)
             {
-                // Frame and weight are computed from GetPlateSplit before SetPlateSplit stores
-                // plates[channelIndex] further down in the same pass. The order of the steps in
-                // this loop therefore decides which plate count these formulas see.
+                // Stores the plate count for this variant from the plates array, before the frame
+                // and weight formulas read it back through GetPlateSplit.
+                tinkeredProperty.SetPlateSplit(channelIndex, plates[channelIndex]);
                 frames[channelIndex] = Convert.ToInt32(7.0 + (2.6 * tinkeredProperty.GetPlateSplit(channelIndex)));
                 // The weight formula is 6.0 + 0.38 * plates - 1.0. For 60 plates it gives 27.8,
                 // which becomes 28.
                 weights[channelIndex] = Convert.ToInt32(6.0 + (0.38 * tinkeredProperty.GetPlateSplit(channelIndex)) - 1.0);
                 tinkeredProperty.SetPrice(channelIndex, Convert.ToSingle(this.GetPriceFromXML(tinkeredProperty.GuidString[channelIndex])));
                 tinkeredProperty.SetDelivery(channelIndex, GetDeliveryFromXML(tinkeredProperty.GuidString[channelIndex]));
-                // Stores the plate count for this variant from the plates array.
-                tinkeredProperty.SetPlateSplit(channelIndex, plates[channelIndex]);
                 ++channelIndex;
             }
 

@@ -408,8 +408,8 @@ namespace GalsaVan
             // null if no model matches crmName.
             var price = ComputePriceForMonoblock((HotExchanger)m_list.ToArray().FirstOrDefault(h => ((HotExchanger)h).crmName == ps1.crmName),
                                                  ps1.platesNum, ps2.platesNum, MaxPowerIndex, true, flangeHot, flangeCold, m_dtPrice, EURO);
-            // This overwrites the price on ps1 and ps2. These objects are shared across pairings,
-            // so the last pairing evaluated is the one that stays on them.
+            // This overwrites the price on ps1 and ps2, which each pairing passes as copies of its
+            // own.
             ps1.price = price;
             ps2.price = 0;
 
@@ -643,10 +643,11 @@ namespace GalsaVan
                         {
                             if (IsMonoblockSolutionValid(ps1, ps2))
                             {
-                                var mbs = new SolvotroGvsSolution(ps1, ps2, GetPriceForMonoblock(ps1, ps2), GVS_Solution.Monoblock);
-                                ps1.nettoWeight = GetWeightForMonoblock(ps1, ps2);
-                                ps2.nettoWeight = 0;
-                                ps1.ptoLength = ps2.ptoLength = GetLengthForMonoblock(ps1, ps2);
+                                PrimarySolution s1 = ps1.Copy(), s2 = ps2.Copy();
+                                var mbs = new SolvotroGvsSolution(s1, s2, GetPriceForMonoblock(s1, s2), GVS_Solution.Monoblock);
+                                s1.nettoWeight = GetWeightForMonoblock(s1, s2);
+                                s2.nettoWeight = 0;
+                                s1.ptoLength = s2.ptoLength = GetLengthForMonoblock(s1, s2);
                                 solution.Add(mbs);
                             }
                         }
@@ -660,10 +661,11 @@ namespace GalsaVan
                         {
                             if (IsMonoblockSolutionValid(ps1, ps2))
                             {
-                                var mbs = new SolvotroGvsSolution(ps1, ps2, GetPriceForMonoblock(ps1, ps2), GVS_Solution.Monoblock);
-                                ps1.nettoWeight = GetWeightForMonoblock(ps1, ps2);
-                                ps2.nettoWeight = 0;
-                                ps1.ptoLength = ps2.ptoLength = GetLengthForMonoblock(ps1, ps2);
+                                PrimarySolution s1 = ps1.Copy(), s2 = ps2.Copy();
+                                var mbs = new SolvotroGvsSolution(s1, s2, GetPriceForMonoblock(s1, s2), GVS_Solution.Monoblock);
+                                s1.nettoWeight = GetWeightForMonoblock(s1, s2);
+                                s2.nettoWeight = 0;
+                                s1.ptoLength = s2.ptoLength = GetLengthForMonoblock(s1, s2);
                                 solution.Add(mbs);
                             }
                         }

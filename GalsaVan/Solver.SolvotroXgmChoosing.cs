@@ -252,9 +252,9 @@ namespace GalsaVan
                 int channels1 = (record1 == null) ? 10000 : record1.ChannelsCount;
                 int channels2 = (record2 == null) ? 10000 : record2.ChannelsCount;
                 int channels3 = (record3 == null) ? 10000 : record3.ChannelsCount;
-                // Hot is compared only against middle. Low is weighed against middle only when hot
-                // did not win that comparison.
-                if (channels1 < channels2)
+                // Hot wins only with fewer channels than both others; otherwise middle and low are
+                // weighed, low winning a tie.
+                if (channels1 < channels2 && channels1 < channels3)
                 {
                     if (channels1 < 10000)
                         result = he1;

@@ -393,11 +393,11 @@ namespace HotExchager_Solver
             }
 
             // Gives the earliest and latest dates so the caller can preset the range. With no .bin
-            // file in the list, sortDate is empty and indexing throws.
+            // file in the list, both are now, as the pickers start.
             sortDate.Sort();
 
-            from = sortDate[0];
-            to = sortDate[sortDate.Count - 1];
+            from = sortDate.Count > 0 ? sortDate[0] : DateTime.Now;
+            to = sortDate.Count > 0 ? sortDate[sortDate.Count - 1] : DateTime.Now;
         }
 
         private string TranslateCalculationType(string originalText)

@@ -126,11 +126,11 @@ namespace HotExchager_Solver {
         }
         
         /// <summary>
-        /// prices.dat is resolved against the current working directory, not the start-up folder
-        /// used for hotexchangers.dat. A missing file throws out of the constructor.
+        /// prices.dat is read from the program's own folder, whatever the working directory a file
+        /// dialog has left. A missing file throws out of the constructor.
         /// </summary>
         internal static void setPricetable(System.Data.DataTable table) {
-            using (FileStream fs = new FileStream(Environment.CurrentDirectory + @"\prices.dat", FileMode.Open, FileAccess.Read)) {
+            using (FileStream fs = new FileStream(Path.GetDirectoryName(typeof(FormOpenCalculates).Assembly.Location) + @"\prices.dat", FileMode.Open, FileAccess.Read)) {
                 fs.Position = 0;
                 byte[] data = new byte[fs.Length];
                 fs.Read(data, 0, Convert.ToInt32(fs.Length));

@@ -1035,28 +1035,27 @@ namespace HotExchager_Solver
 
         protected string RoundQString(string primaryText, string unitGuid)
         {
-            // Unit guids are compared as exact strings, so case matters: the third guid is
-            // upper-case and only matches text stored the same way.
+            // Unit guids are compared as exact strings in the lower case that the saved XML holds.
             if (unitGuid == "648c0045-b97f-4a06-87ca-9af85e4aba07")
             {
-                // МВт
+                // Гкал/ч
                 return RoundString(primaryText, 6); ;
 
             }
             else if (unitGuid == "273fc2c2-7683-4265-a8a6-400847fd8e0a")
             {
-                // ГДж/ч
+                // МВт
                 return RoundString(primaryText, 6); ;
             }
-            else if (unitGuid == "91C829FA-6AE8-4315-91F3-02FE38D185DC")
+            else if (unitGuid == "91c829fa-6ae8-4315-91f3-02fe38d185dc")
             {
                 // ккал/ч
                 return RoundString(primaryText, 0); ;
             }
             else
             {
-                // Units with no explicit case, including the default "Вт" from GetMeasure, keep
-                // two decimals.
+                // Units with no explicit case, and a calculation saved without GuidQ, keep two
+                // decimals.
                 return RoundString(primaryText, 2);
             }
         }
@@ -1168,9 +1167,10 @@ namespace HotExchager_Solver
         {
             XmlNodeList xnList = xmlCalculationInfo.GetElementsByTagName(tag);
 
+            XmlNodeList unitGuid = xmlCalculationInfo.GetElementsByTagName("GuidQ");
             if (xnList != null && xnList.Count != 0)
             {
-                return field + ": " + RoundQString(xnList[0].InnerText, unit) + " " + unit + Environment.NewLine;
+                return field + ": " + RoundQString(xnList[0].InnerText, unitGuid.Count != 0 ? unitGuid[0].InnerText : "") + " " + unit + Environment.NewLine;
             }
             else
             {

@@ -203,7 +203,7 @@ namespace PhisicsDependency
             Y[i++] = 4.64E-3;
             Y[i++] = 3.97E-3;
             Y[i++] = 3.54E-3;
-            Y[i++] = 3.40E-3;
+            Y[i++] = 3.24E-3;
             Y[i++] = 2.99E-3;
             Y[i++] = 2.77E-3;
             Y[i++] = 2.59E-3;

@@ -317,7 +317,7 @@ namespace Utility
         }
         
         /// <summary>
-        /// kgf/cm2 and unknown guids fall back to kPa.
+        /// kgf/cm2 takes the bar member, whose factor ConvertR shares with it; unknown guids fall back to kPa.
         /// </summary>
         public static RMeasure CastGuidToRMeasure(Guid measureGuid)
         {
@@ -330,7 +330,7 @@ namespace Utility
             {
                 r = RMeasure.WaterColumn;
             }
-            else if (measureGuid == new Guid("1EE221C6-51ED-4352-BA21-7F5A8B7EEE5C"))
+            else if (measureGuid == new Guid("1EE221C6-51ED-4352-BA21-7F5A8B7EEE5C") || measureGuid == new Guid("587C6B87-C5E6-488F-A69A-D8E84CAF7EB2"))
             {
                 r = RMeasure.bar;
             }

@@ -58,7 +58,7 @@ namespace HotExchager_Solver.Tests
             Save("TwoReport", report, name);
         }
 
-        /// <summary>FormOpenCalculates reads prices.dat from the current folder.</summary>
+        /// <summary>FormOpenCalculates reads prices.dat from the program's folder.</summary>
         private static FormOpenCalculates ShowOpenForm()
         {
             FormOpenCalculates form = new FormOpenCalculates();
@@ -74,6 +74,13 @@ namespace HotExchager_Solver.Tests
         [Fact]
         public void SavedReportsAreListedAndFilteredByNameAndType()
         {
+            // A folder whose files are no saved calculations lists nothing, and the filters still load.
+            Directory.CreateDirectory(ReportsFolder);
+            File.WriteAllText(Path.Combine(ReportsFolder, "notes.txt"), "");
+            FormOpenCalculates empty = ShowOpenForm();
+            Assert.Empty(Names(empty));
+            Assert.Equal(0, Find<ComboBox>(empty, "comboBoxFilterTypeCalculation").SelectedIndex);
+
             SaveDesignReport("Teplovoy punkt");
             SaveTwoStepReport("GVS shkola");
 
@@ -218,6 +225,26 @@ namespace HotExchager_Solver.Tests
                 child.WaitForExit();
                 Assert.True(child.ExitCode == 0, error.Result);
             }
+        }
+
+        [Fact]
+        public void ASavedReportIsSentFromAnyWorkingFolderWithThePowerInItsUnit()
+        {
+            ConstractReport report = new ConstractReport();
+            report.ReportType = 0;
+            report.Solution = "HH 04-16/25";
+            report.DataLength = new DataTable("Length");
+            report.Q = 0.004;
+            report.GuidQ = new Guid("273fc2c2-7683-4265-a8a6-400847fd8e0a");     // MW
+            Save("SaveReport", report, "Malaya nagruzka");
+
+            // A file dialog has left another working folder, without prices.dat.
+            Environment.CurrentDirectory = Directory.CreateDirectory(Path.Combine(Home, "import")).FullName;
+            FormOpenCalculates open = ShowOpenForm();
+            Find<ListView>(open, "listViewOpen").Items[0].Selected = true;
+            Report(open, "buttonSendToSolvotro");
+            string message = File.ReadAllText(Directory.GetFiles(Path.Combine(Home, "SolvotroOutbox")).Single());
+            Assert.Contains("Мощность: 0.004 МВт", message);
         }
 
         [Fact]

@@ -80,6 +80,10 @@ namespace HotExchager_Solver.Tests
             Assert.True(water.Ro(90, 0) < water.Ro(20, 0));
             Assert.Equal(1162.79, MeasureConverter.ConvertQ(1, QMeasure.Gcal, QMeasure.kWat), 2);
             Assert.Equal(1000, MeasureConverter.ConvertQ(1, QMeasure.Mwat, QMeasure.kWat), 6);
+            // 1 kgf/cm2 is 98.067 kPa, not 1 kPa.
+            Assert.Equal(98.067, new MeasureConverter().ConvertR(1, new Guid("587C6B87-C5E6-488F-A69A-D8E84CAF7EB2"), new Guid("0da74ffe-93e3-4cd8-a484-0b1c214e25ec")), 6);
+            // The 44 % heat carrier lies between its 40 % and 49 % neighbours at 25 °C too (3.24 mm2/s).
+            Assert.InRange(new ThermagentIndustrial_Vf { K = 44 }.Value(25), 3.2e-6, 3.3e-6);
             // Shown values round half up; a shown weight is never below the weight.
             Assert.Equal(3.15, double.Parse(DigitalProcess.MathTrancate(3.147, 2, false)));
             Assert.Equal(1250, DigitalProcess.CorrectWeight(1245, 0));
@@ -106,6 +110,11 @@ namespace HotExchager_Solver.Tests
                     Assert.True(tl.Ct > tk.Ct, he.Name);
             }
             Assert.Equal(m_list.Count, m_list.Cast<HotExchanger>().Select(h => h.Name).Distinct().Count());
+            // A brazed variant's frame and weight follow its own plate count: for 30 plates
+            // 7 + 2.6 * 30 = 85 and 6 + 0.38 * 30 - 1 = 16.
+            HotExchanger xb51 = m_list.Cast<HotExchanger>().Single(h => h.Name == new DorreviaName().XB51L);
+            Assert.Equal(30, xb51.TP.GetPlateSplit(0));
+            Assert.Equal(new[] { 85, 16 }, new[] { xb51.Features.L16[0], xb51.TP.Weight[0] });
         }
 
         /// <summary>

@@ -20,6 +20,7 @@ namespace HotExchager_Solver.Tests
     {
         private static readonly Guid kWt = new Guid("04399cad-00fb-4ce2-8de2-31bb946792dc");
         private static readonly Guid kgPerS = new Guid("23DCA111-A4C6-4df2-9D39-5D2C59721F38");
+        private static readonly Guid kPa = new Guid("0da74ffe-93e3-4cd8-a484-0b1c214e25ec");
         private static readonly string water = new PhisicFeatureManager().water.guid;
 
         /// <summary>A web solver with the catalogue built in code and a medium manager.</summary>
@@ -41,7 +42,7 @@ namespace HotExchager_Solver.Tests
             string[] doubles = { "T1", "T2", "T3", "T4", "Q", "G1", "G2", "R1", "R2", "R3", "R4", "X", "P", "T",
                 "PercentHot", "PercentCold", "SaturationTemp", "StreamPress", "G11", "Gco", "Tco", "T9", "cyclePersent",
                 "Q1", "Q_1", "Q_2", "X_1", "X_2", "t11", "t21", "T11", "T21" };
-            string[] guids = { "QMeasureId", "GMeasureId", "RMeasureId", "EnvironmentHotId", "EnvironmentColdId",
+            string[] guids = { "PMeasureId", "QMeasureId", "GMeasureId", "RMeasureId", "EnvironmentHotId", "EnvironmentColdId",
                 "PlateMaterialId", "GasketMaterialId", "FlangeAssortmentHot", "FlangeAssortmentCold",
                 "PlugAssortmentHot", "PlugAssortmentCold" };
             string[] ints = { "PtoType", "plateThickIndex", "ptoIndex", "PlatesNum", "Percent", "geometry", "tinkeredIndex",
@@ -75,10 +76,10 @@ namespace HotExchager_Solver.Tests
         }
 
         /// <summary>Steam condensing at 120 °C to 90 °C, heating water 10→50, 200 kW.</summary>
-        private static DataRow SteamRow()
+        private static DataRow SteamRow(params object[] more)
         {
-            return LiquidRow("T1", 120.0, "T2", 90.0, "SaturationTemp", 120.0, "isAir", true,
-                "EnvironmentHotId", new Guid(((PrimaryFeature)new PhisicFeatureManager().GetCombineFeature(0)).guid));
+            return LiquidRow(new object[] { "T1", 120.0, "T2", 90.0, "SaturationTemp", 120.0, "isAir", true,
+                "EnvironmentHotId", new Guid(((PrimaryFeature)new PhisicFeatureManager().GetCombineFeature(0)).guid) }.Concat(more).ToArray());
         }
 
         /// <summary>Two-stage hot water: network 70 °C, tap water 5→60 °C at 5 t/h, 5 m water column drops, 7 % margins.</summary>
@@ -129,6 +130,8 @@ namespace HotExchager_Solver.Tests
             Assert.InRange(rc.T2, 38, 42);                  // 70 - 200 kW / (4.19 kJ/kgK * 1.6 kg/s)
             Assert.InRange(rc.G2, 1.15, 1.25);              // 200 kW / (4.19 * 40 K)
             NoErrors(OL_Checker.CheckFor(row));
+            // 981 kPa is 10 kgf/cm2, inside the 1..40 range.
+            Assert.Equal(1, OL_Checker.RestoreBalance(LiquidRow("T2", DBNull.Value, "G1", 1.6, "P", 981.0, "PMeasureId", kPa)).Code);
         }
 
         [Fact]
@@ -152,6 +155,7 @@ namespace HotExchager_Solver.Tests
             ResultChecker rc = OL_Checker.RestoreAirBalance(SteamRow());
             Assert.Equal(1, rc.Code);
             Assert.True(rc.G1Restored && rc.G1 > 0);
+            Assert.Equal(1, OL_Checker.RestoreAirBalance(SteamRow("P", 981.0, "PMeasureId", kPa)).Code);
             NoErrors(OL_Checker.CheckFor3(SteamRow()));
             Assert.NotEmpty(OL_Checker.CheckFor3(LiquidRow("T1", 120.0, "T2", 90.0, "isAir", true, "T3", 100.0, "T4", 130.0)));
 
@@ -333,10 +337,12 @@ namespace HotExchager_Solver.Tests
         [Fact]
         public void CalculateGvs2PairsTheTwoQuestionnaires()
         {
-            foreach (GVS_Solution kind in new[] { GVS_Solution.TwoSteps, GVS_Solution.Monoblock })
+            // 0: all types, k: exchanger k - 1, which gives a stage several candidates
+            foreach (var run in new[] { Tuple.Create(GVS_Solution.TwoSteps, "0"), Tuple.Create(GVS_Solution.Monoblock, "0"), Tuple.Create(GVS_Solution.Monoblock, "4") })
             {
+                GVS_Solution kind = run.Item1;
                 CalculateParameters stage1 = Questionnaire(), stage2 = Questionnaire();
-                stage1.SearchProperty = stage2.SearchProperty = "0";     // 0: all types, k: exchanger k - 1
+                stage1.SearchProperty = stage2.SearchProperty = run.Item2;
                 stage1.T1 = "40"; stage1.T2 = "20"; stage1.T3 = "5"; stage1.T4 = "30"; stage1.Q = "150";
                 stage2.T1 = "70"; stage2.T2 = "40"; stage2.T3 = "30"; stage2.T4 = "60"; stage2.Q = "180";
                 List<SolvotroGvsSolution> solutions;
@@ -347,6 +353,8 @@ namespace HotExchager_Solver.Tests
                 Assert.True(solutions.Select(g => g.price).SequenceEqual(solutions.Select(g => g.price).OrderBy(p => p)));
                 if (kind == GVS_Solution.TwoSteps)
                     Assert.Equal(solutions[0].firstStepSolution.price + solutions[0].secondStepSolution.price, solutions[0].price, 3);
+                else     // each monoblock pairing keeps its own price on its first stage
+                    Assert.All(solutions, g => Assert.Equal(g.price, g.firstStepSolution.price + g.secondStepSolution.price, 3));
             }
         }
 
